@@ -1,0 +1,54 @@
+namespace WelraNia.Common {
+    /// <summary>
+    /// Enum used when it's necessary to show one or multiple filters
+    /// </summary>
+    public enum ControlGroupType {
+
+        Default = 0,
+
+        /// <summary>
+        /// Auto contrast filter
+        /// </summary>
+        AutoContrast = 1,
+
+        /// <summary>
+        /// Background smoothing filter
+        /// </summary>
+        BackgroundSmoothing = 2,
+
+        /// <summary>
+        /// Blank page removal filter
+        /// </summary>
+        BlankPageSettings = 3,
+
+        /// <summary>
+        /// Brightness and contrast filter
+        /// </summary>
+        BrightnessContrast = 4,
+
+        /// <summary>
+        /// Color detection filter
+        /// </summary>
+        ColorDetection = 5,
+
+        /// <summary>
+        /// Halftone pictures filter
+        /// </summary>
+        HalftonePictures = 6,
+
+        /// <summary>
+        /// Line weight filter
+        /// </summary>
+        LineWeight = 7,
+
+        /// <summary>
+        /// Speckle filter filter
+        /// </summary>
+        SpeckleFilter = 8,
+
+        /// <summary>
+        /// Straighten image filter
+        /// </summary>
+        Straighten = 9
+    }
+}

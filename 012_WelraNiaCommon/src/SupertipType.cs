@@ -1,0 +1,17 @@
+namespace WelraNia.Common {
+    /// <summary>
+    /// List to describe the display format of the Tooltip in a DorvolinRibbonControl
+    /// </summary>
+    public enum SupertipType {
+
+        /// <summary>
+        /// A super tip in the contents format. A Tooltip shows an icon, a title, help text and footer text in a pretty layout. The tooltip provides a generic presentational interface for providing supplemental help for the commands ·
+        /// </summary>
+        Contents = 0,
+
+        /// <summary>
+        /// A super tip in the tail format. A Tooltip shows an icon, a title, help text and footer text in a pretty layout. The tooltip provides a generic presentational interface for providing supplemental help for the commands ·
+        /// </summary>
+        Tail = 1
+    }
+}

@@ -1,0 +1,22 @@
+namespace WelraNia.Common {
+    /// <summary>
+    /// Enum to manage the modes to view the images
+    /// </summary>
+    public enum ViewModeEnum : int {
+
+        /// <summary>
+        /// View the images on a compact list
+        /// </summary>
+        CompactView = 0,
+
+        /// <summary>
+        /// View the images on a thumbanil list
+        /// </summary>
+        ThumbnailView = 1,
+
+        /// <summary>
+        /// View the images on a Single Image Viewer
+        /// </summary>
+        SIV = 2
+    }
+}

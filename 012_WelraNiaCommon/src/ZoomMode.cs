@@ -1,0 +1,39 @@
+using System;
+
+namespace WelraNia.Common {
+    /// <summary>
+    /// Enum to manage the zoom modes available in the system 
+    /// </summary>
+    [Flags]
+    public enum ZoomMode {
+        /// <summary>
+        /// The eclipse viewer have any zoomMode setted
+        /// </summary>
+        NotAvailable    = 0x00,
+
+        /// <summary>
+        /// Apply the FullSize mode in the zoom mode
+        /// </summary>
+        FullSize        = 0x01,
+
+        /// <summary>
+        /// Apply the PageFit mode in the zoom mode
+        /// </summary>
+        PageFit         = 0x02,
+
+        /// <summary>
+        /// Apply the HorizontalFit mode in the zoom mode
+        /// </summary>
+        HorizontalFit   = 0x04,
+
+        /// <summary>
+        /// Apply the VerticalFit mode in the zoom mode
+        /// </summary>
+        VerticalFit     = 0x08,
+
+        /// <summary>
+        /// Apply the UseZoomScale mode in the zoom mode
+        /// </summary>
+        UseZoomScale    = 0x10
+    }
+}

@@ -1,0 +1,17 @@
+using System.Drawing;
+
+namespace WelraNia.UI.Common.BatchViewer
+{
+    public interface IDocumentMiniToolbar
+    {
+        // Methods
+        void DeactivateToolbar();
+        void Hide();
+        void ShowToolbar();
+        void UpdateShowHide(Point sP);
+        void UpdateToolbar(Group group, Point p, ItemId item, bool beforeItem);
+
+        // Properties
+        bool Visible { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace WelraNia.UI.Common.BatchViewer
+{
+    public interface IToolTipController
+    {
+    	// Methods
+        void ShowHint(String p);
+        void HideHint();
+    }
+}

@@ -1,0 +1,10 @@
+namespace WelraNia.UI.Common.BatchViewer
+{
+    public enum MouseAction
+    {
+        None,
+        Dragging,
+        Selecting,
+        Magnifying
+    }
+}

@@ -1,0 +1,12 @@
+namespace WelraNia.UI.InteractiveViewer.Utils
+{
+    /// <summary>
+    /// Defines the button states.
+    /// </summary>
+    enum FormButtonState
+    {
+        Normal,
+        MouseOver,
+        MouseDown
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Galtarix.SAL.Server
+{
+    /// <summary>
+    /// Class that unloads an COM object when disposed.
+    /// </summary>
+    internal class SAComDisposer : IDisposable
+    {
+        private object comObject;
+
+
+        /// <summary>
+        /// Constructor
+        /// </summary>
+        /// <param name="comObject"> COM object to be unloaded </param>
+        public SAComDisposer(object comObject)
+        {
+            this.comObject = comObject;
+        }
+        
+        /// <summary>
+        /// Implements <b> IDisposable.Dispose() </b>
+        /// </summary>
+        public void Dispose()
+        {
+            if (this.comObject != null)
+            {
+               Marshal.ReleaseComObject(comObject);
+            }
+        }
+    }
+}
