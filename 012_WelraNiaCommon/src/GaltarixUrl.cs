@@ -4,6 +4,7 @@ namespace WelraNia.Common {
     /// </summary>
     public enum GaltarixUrl {
         TechnicalSupport = 0,
-        LearnMore = 1
+        LearnMore = 1,
+        OverView = LearnMore
     }
 }

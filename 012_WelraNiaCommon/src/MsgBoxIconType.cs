@@ -10,5 +10,6 @@ namespace WelraNia.Common {
         ico_information = 1,
         ico_question = 2,
         ico_stop = 3,
+        eWarning = ico_exclamation,
     }
 }

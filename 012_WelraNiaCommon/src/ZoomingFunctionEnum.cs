@@ -14,6 +14,18 @@ namespace WelraNia.Common {
         /// <summary>
         /// Exponent zooming function.
         /// </summary>
-        Exponent = 2
+        Exponent = 2,
+        /// <summary>
+        /// No zooming function chosen: the slider shows the zoom scale itself.
+        /// </summary>
+        Unspecified = -1,
+        /// <summary>
+        /// Linear between the scale limits (Linear I).
+        /// </summary>
+        LineBeWtinRect = LinearI,
+        /// <summary>
+        /// Percentage around 100 % in the middle of the slider (Linear II).
+        /// </summary>
+        Percentage = LinearII
     }
 }

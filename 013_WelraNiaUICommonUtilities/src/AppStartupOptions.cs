@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 
-using Galtarix.Eclipse.Toolkit.Logging;
 using Galtarix.Eclipse.Toolkit.Storage;
 using System.Windows.Forms;
 

@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
-using System.Windows.Input;
 
 namespace WelraNia.UI.Common.Utilities
 {
@@ -101,10 +100,7 @@ namespace WelraNia.UI.Common.Utilities
 
         public void ShowHelp(Object helpID, IWin32Window owner = null)
         {
-            if((((byte)Keyboard.GetKeyStates(Key.LeftAlt)) & 1) > 0
-                || (((byte)Keyboard.GetKeyStates(Key.LeftCtrl)) & 1) > 0
-                || (((byte)Keyboard.GetKeyStates(Key.RightAlt)) & 1) > 0
-                || (((byte)Keyboard.GetKeyStates(Key.RightCtrl)) & 1) > 0)
+            if ((Control.ModifierKeys & (Keys.Alt | Keys.Control)) != 0)
             {
                 return;
             }

@@ -15,5 +15,23 @@ namespace WelraNia.UI.Common.Utilities
 
         Fatal,
 
+        // Method tracing, finer than Debug.
+        Method = -1,
+
+        // Other names the callers use, each the level it stands for (the filter compares values).
+        Trace = Method,
+        VeryVerbose = Method,
+        All = Method,
+        LOG_TRACE = Method,
+        Detail = Debug,
+        Verbose = Debug,
+        ERROR = Error,
+        ErrorsOnly = Error,
+        Minimal = Error,
+        Info = Application,
+        Normal = Application,
+        LOG_INFORMATION = Application,
+        Critical = Fatal,
+        LOG_CRITICAL = Fatal,
     }
 }

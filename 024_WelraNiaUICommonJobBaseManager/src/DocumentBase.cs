@@ -505,12 +505,12 @@ namespace WelraNia.UI.Common.JobBaseManager
             var selectedPageIDs = new List<int>();
             var allPageIDs = new Dictionary<String, List<int>>();
 
-            selectedPageIDs.Add(page.Number);
             allPageIDs.Add(this.Name, this.PageNumbers);
 
             SheetNumber++;
             page.SheetNumber = SheetNumber;
             page.Number = PageCount + 1;
+            selectedPageIDs.Add(page.Number);
             m_Pages.Add(page);
             MarkDocument(false);
             MarkPages(PageNumbers, false);

@@ -4,15 +4,11 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Skins;
 using DevExpress.Utils;
-using DevExpress.Utils.Design;
 using DevExpress.Utils.Drawing;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
-using DevExpress.XtraBars.Ribbon.Customization;
-using DevExpress.XtraBars.Ribbon.Internal;
 using DevExpress.XtraBars.Ribbon.ViewInfo;
 using DevExpress.XtraEditors.Repository;
-using DevExpress.XtraEditors.Tabbed;
 using DevExpress.XtraEditors.ViewInfo;
 
 namespace WelraNia.Common.UI

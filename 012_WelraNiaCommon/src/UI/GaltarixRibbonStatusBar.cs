@@ -915,6 +915,15 @@ namespace WelraNia.Common.UI
             this.ViewMode = ViewModeEnum.ThumbnailView;
         }
 
+        private void repoItem_ZoomSlider_ValueChanged(object sender, EventArgs e)
+        {
+            if (_bZoomScaleChanging || barItem_ZoomSlider.EditValue == null)
+            {
+                return;
+            }
+            ZoomScaleValue = CalcZoomScaleValue(Convert.ToInt32(barItem_ZoomSlider.EditValue));
+        }
+
         private void repoItem_ZoomSlider_EditValueChanging(object sender, ChangingEventArgs e)
         {
             OnZoomScaleChanging(e);

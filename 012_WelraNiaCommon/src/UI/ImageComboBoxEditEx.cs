@@ -4,7 +4,6 @@ namespace WelraNia.Common.UI
     using System.ComponentModel.Design;
     using System.Windows.Forms;
     using DevExpress.Utils;
-    using DevExpress.XtraEditors.DXErrorProvider;
     using DevExpress.XtraEditors.Registrator;
     using DevExpress.XtraEditors.Repository;
 

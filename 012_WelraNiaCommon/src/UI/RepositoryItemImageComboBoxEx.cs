@@ -3,7 +3,6 @@ namespace WelraNia.Common.UI
     using System.ComponentModel.Design;
     using System.Windows.Forms;
     using DevExpress.Utils;
-    using DevExpress.XtraEditors.DXErrorProvider;
     using DevExpress.XtraEditors.Registrator;
     using DevExpress.XtraEditors.Repository;
     using DevExpress.XtraEditors.Drawing;

@@ -1,0 +1,699 @@
+/*
+ * Stand-in for DevExpress.XtraBars.Ribbon on System.Windows.Forms. A RibbonControl shows its
+ * pages as tabs, each group as a labelled strip of buttons, and its quick access toolbar above;
+ * a RibbonStatusBar shows its links in a strip at the bottom. Clicking a shown link raises the
+ * item's ItemClick and the ribbon's ItemClick.
+ */
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.XtraBars.Ribbon.Gallery;
+using DevExpress.XtraBars.Ribbon.ViewInfo;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraBars.Ribbon
+{
+    /// <summary>Builds the WinForms control that shows one item link, and keeps it in step with the item.</summary>
+    internal static class LinkControls
+    {
+        public static Control Create(BarItemLink link, Action<BarItem, BarItemLink> onClick)
+        {
+            BarItem item = link.Item;
+            Control control;
+            var edit = item as BarEditItem;
+            if (edit != null)
+            {
+                control = CreateEditor(edit);
+            }
+            else if (item is BarStaticItem)
+            {
+                control = new Label { AutoSize = true, Padding = new Padding(2, 6, 2, 0) };
+            }
+            else if (item is BarButtonItem && ((BarButtonItem)item).CanDown)
+            {
+                var check = new CheckBox { Appearance = Appearance.Button, AutoSize = true, AutoCheck = false };
+                check.Click += (s, e) => onClick(item, link);
+                control = check;
+            }
+            else
+            {
+                var button = new Button { AutoSize = true, FlatStyle = FlatStyle.Flat };
+                button.FlatAppearance.BorderSize = 0;
+                button.Click += (s, e) => onClick(item, link);
+                button.DoubleClick += (s, e) => item.DoubleClick(link);
+                control = button;
+            }
+            control.Name = item.Name;
+            control.Tag = link;
+            control.Margin = new Padding(link.BeginGroup ? 8 : 1, 1, 1, 1);
+            EventHandler update = (s, e) => Update(control, item);
+            item.Changed += update;
+            control.Disposed += (s, e) => item.Changed -= update;
+            Update(control, item);
+            return control;
+        }
+
+        private static void Update(Control control, BarItem item)
+        {
+            if (control.IsDisposed)
+            {
+                return;
+            }
+            if (control.InvokeRequired)
+            {
+                control.BeginInvoke(new Action(() => Update(control, item)));
+                return;
+            }
+            if (!(item is BarEditItem))
+            {
+                control.Text = item.Caption;
+            }
+            control.Enabled = item.Enabled;
+            control.Visible = item.Visibility != BarItemVisibility.Never && item.Visibility != BarItemVisibility.OnlyInCustomizing;
+            var buttonBase = control as ButtonBase;
+            if (buttonBase != null)
+            {
+                buttonBase.Image = item.Glyph;
+                buttonBase.TextImageRelation = TextImageRelation.ImageBeforeText;
+            }
+            var check = control as CheckBox;
+            if (check != null)
+            {
+                check.Checked = ((BarButtonItem)item).Down;
+            }
+            var edit = item as BarEditItem;
+            if (edit != null)
+            {
+                SetEditorValue(control, edit.EditValue);
+            }
+        }
+
+        private static Control CreateEditor(BarEditItem item)
+        {
+            RepositoryItem repository = item.Edit;
+            int width = item.Width > 0 ? item.Width : 100;
+            var trackRepository = repository as RepositoryItemTrackBar;
+            if (trackRepository != null)
+            {
+                var track = new TrackBar { Width = width, AutoSize = false, Height = 24, TickStyle = TickStyle.None };
+                track.Minimum = trackRepository.Minimum;
+                track.Maximum = Math.Max(trackRepository.Minimum, trackRepository.Maximum);
+                track.ValueChanged += (s, e) => Edit(item, track.Value);
+                track.MouseUp += (s, e) => repository.RaiseMouseUp(track, e);
+                return track;
+            }
+            var comboRepository = repository as RepositoryItemComboBox;
+            if (comboRepository != null)
+            {
+                var combo = new ComboBox { Width = width, DropDownStyle = ComboBoxStyle.DropDownList };
+                var imageCombo = repository as RepositoryItemImageComboBox;
+                if (imageCombo != null)
+                {
+                    foreach (ImageComboBoxItem entry in imageCombo.Items)
+                    {
+                        combo.Items.Add(entry);
+                    }
+                }
+                combo.SelectedIndexChanged += (s, e) =>
+                {
+                    var entry = combo.SelectedItem as ImageComboBoxItem;
+                    Edit(item, entry != null ? entry.Value : combo.SelectedItem);
+                };
+                return combo;
+            }
+            if (repository is RepositoryItemSpinEdit)
+            {
+                var spin = new NumericUpDown { Width = width, Minimum = int.MinValue, Maximum = int.MaxValue };
+                spin.ValueChanged += (s, e) => Edit(item, spin.Value);
+                return spin;
+            }
+            var text = new TextBox { Width = width };
+            text.TextChanged += (s, e) => Edit(item, text.Text);
+            if (repository != null)
+            {
+                text.KeyDown += (s, e) => repository.RaiseKeyDown(text, e);
+            }
+            return text;
+        }
+
+        /// <summary>An edit made in a shown editor: the repository item may cancel it, then the value is taken.</summary>
+        private static void Edit(BarEditItem item, object value)
+        {
+            if (Equals(item.EditValue, value))
+            {
+                return;
+            }
+            if (item.Edit != null && !item.Edit.RaiseEditValueChanging(new ChangingEventArgs(item.EditValue, value)))
+            {
+                return;
+            }
+            item.EditValue = value;
+            item.Edit?.RaiseEditValueChanged(item);
+        }
+
+        private static void SetEditorValue(Control control, object value)
+        {
+            var track = control as TrackBar;
+            if (track != null && value != null)
+            {
+                int v = Convert.ToInt32(value);
+                track.Value = Math.Max(track.Minimum, Math.Min(track.Maximum, v));
+            }
+            var combo = control as ComboBox;
+            if (combo != null)
+            {
+                foreach (object entry in combo.Items)
+                {
+                    var image = entry as ImageComboBoxItem;
+                    if (Equals(image != null ? image.Value : entry, value))
+                    {
+                        combo.SelectedItem = entry;
+                    }
+                }
+            }
+            var spin = control as NumericUpDown;
+            if (spin != null && value != null)
+            {
+                spin.Value = Convert.ToDecimal(value);
+            }
+            var text = control as TextBox;
+            if (text != null && text.Text != Convert.ToString(value))
+            {
+                text.Text = Convert.ToString(value);
+            }
+        }
+
+        /// <summary>Fills a panel with one control per link, left to right.</summary>
+        public static void Fill(Control panel, BarItemLinkCollection links, Action<BarItem, BarItemLink> onClick)
+        {
+            panel.SuspendLayout();
+            foreach (Control old in new ArrayList(panel.Controls))
+            {
+                old.Dispose();
+            }
+            panel.Controls.Clear();
+            foreach (BarItemLink link in links)
+            {
+                panel.Controls.Add(Create(link, onClick));
+            }
+            panel.ResumeLayout();
+        }
+    }
+
+    public class RibbonPageGroup : Component
+    {
+        private readonly BarItemLinkCollection m_ItemLinks = new BarItemLinkCollection();
+
+        public RibbonPageGroup()
+        {
+        }
+
+        public RibbonPageGroup(string text)
+        {
+            Text = text;
+        }
+
+        public string Name { get; set; }
+
+        public string Text { get; set; }
+
+        public string KeyTip { get; set; }
+
+        public bool ShowCaptionButton { get; set; }
+
+        public bool CaptionButtonVisible { get; set; }
+
+        public bool AllowTextClipping { get; set; }
+
+        public bool Visible { get; set; } = true;
+
+        public Image Glyph { get; set; }
+
+        public BarItemLinkCollection ItemLinks
+        {
+            get { return m_ItemLinks; }
+        }
+    }
+
+    public class RibbonPageGroupCollection : List<RibbonPageGroup>
+    {
+        public RibbonPageGroup this[string name]
+        {
+            get { return Find(g => g.Name == name); }
+        }
+    }
+
+    public class RibbonPage : Component
+    {
+        private readonly RibbonPageGroupCollection m_Groups = new RibbonPageGroupCollection();
+
+        public RibbonPage()
+        {
+        }
+
+        public RibbonPage(string text)
+        {
+            Text = text;
+        }
+
+        public string Name { get; set; }
+
+        public string Text { get; set; }
+
+        public string KeyTip { get; set; }
+
+        public bool Visible { get; set; } = true;
+
+        public RibbonPageGroupCollection Groups
+        {
+            get { return m_Groups; }
+        }
+
+        public RibbonControl Ribbon { get; internal set; }
+
+        public int PageIndex
+        {
+            get { return Ribbon == null ? -1 : Ribbon.Pages.IndexOf(this); }
+        }
+    }
+
+    public class RibbonPageCollection : List<RibbonPage>
+    {
+        private readonly RibbonControl m_Owner;
+
+        internal RibbonPageCollection(RibbonControl owner)
+        {
+            m_Owner = owner;
+        }
+
+        public new void Add(RibbonPage page)
+        {
+            page.Ribbon = m_Owner;
+            base.Add(page);
+        }
+
+        public new void AddRange(IEnumerable<RibbonPage> pages)
+        {
+            foreach (RibbonPage page in pages)
+            {
+                Add(page);
+            }
+        }
+
+        public RibbonPage this[string text]
+        {
+            get { return Find(p => p.Text == text || p.Name == text); }
+        }
+    }
+
+    public class RibbonPageCategory : Component
+    {
+        public RibbonPageCollection Pages { get; } = new RibbonPageCollection(null);
+
+        public string Text { get; set; }
+
+        public bool Visible { get; set; }
+    }
+
+    public class RibbonPageCategoryCollection : List<RibbonPageCategory>
+    {
+    }
+
+    public class RibbonControl : Control, ISupportInitialize
+    {
+        private readonly BarManager m_Manager = new BarManager();
+        private readonly RibbonPageCollection m_Pages;
+        private readonly TabControl m_Tabs = new TabControl { Dock = DockStyle.Fill };
+        private readonly FlowLayoutPanel m_Toolbar = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 28, WrapContents = false };
+        private RibbonPage m_SelectedPage;
+        private bool m_Minimized;
+        private int m_InitCount;
+
+        public event ItemClickEventHandler ItemClick;
+
+        public event EventHandler SelectedPageChanged;
+
+        public event EventHandler MinimizedChanged;
+
+        public RibbonControl()
+        {
+            m_Pages = new RibbonPageCollection(this);
+            Dock = DockStyle.Top;
+            Height = 140;
+            Controls.Add(m_Tabs);
+            Controls.Add(m_Toolbar);
+            m_Manager.ItemClick += (s, e) => ItemClick?.Invoke(this, e);
+            m_Tabs.SelectedIndexChanged += (s, e) =>
+            {
+                var page = m_Tabs.SelectedTab == null ? null : (RibbonPage)m_Tabs.SelectedTab.Tag;
+                if (page != m_SelectedPage)
+                {
+                    m_SelectedPage = page;
+                    SelectedPageChanged?.Invoke(this, EventArgs.Empty);
+                }
+            };
+            QuickToolbarItemLinks.Changed += (s, e) => BuildToolbar();
+            PageHeaderItemLinks.Changed += (s, e) => BuildToolbar();
+        }
+
+        public BarManager Manager
+        {
+            get { return m_Manager; }
+        }
+
+        public BarItems Items
+        {
+            get { return m_Manager.Items; }
+        }
+
+        public RibbonPageCollection Pages
+        {
+            get { return m_Pages; }
+        }
+
+        public RibbonPageCategoryCollection Categories { get; } = new RibbonPageCategoryCollection();
+
+        public BarItemLinkCollection QuickToolbarItemLinks { get; } = new BarItemLinkCollection();
+
+        public BarItemLinkCollection PageHeaderItemLinks { get; } = new BarItemLinkCollection();
+
+        public RibbonStatusBar StatusBar { get; set; }
+
+        public object ApplicationButtonDropDownControl { get; set; }
+
+        public string ApplicationButtonText { get; set; }
+
+        public Image ApplicationIcon { get; set; }
+
+        public bool TransparentEditors { get; set; }
+
+        public bool ShowToolbarCustomizeItem { get; set; } = true;
+
+        public bool ShowCustomizationMenu { get; set; } = true;
+
+        public int MaxItemId { get; set; }
+
+        public RibbonPage SelectedPage
+        {
+            get { return m_SelectedPage; }
+            set
+            {
+                foreach (TabPage tab in m_Tabs.TabPages)
+                {
+                    if (tab.Tag == value)
+                    {
+                        m_Tabs.SelectedTab = tab;
+                    }
+                }
+                if (m_SelectedPage != value)
+                {
+                    m_SelectedPage = value;
+                    SelectedPageChanged?.Invoke(this, EventArgs.Empty);
+                }
+            }
+        }
+
+        public bool Minimized
+        {
+            get { return m_Minimized; }
+            set
+            {
+                if (m_Minimized == value)
+                {
+                    return;
+                }
+                m_Minimized = value;
+                Height = value ? 56 : 140;
+                MinimizedChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        public void BeginInit()
+        {
+            m_InitCount++;
+        }
+
+        public void EndInit()
+        {
+            if (--m_InitCount <= 0)
+            {
+                m_InitCount = 0;
+                Rebuild();
+            }
+        }
+
+        /// <summary>Registers an item with the ribbon, so that its clicks reach ItemClick.</summary>
+        internal void Register(BarItem item)
+        {
+            if (!Items.Contains(item))
+            {
+                Items.Add(item);
+            }
+            item.Manager = m_Manager;
+        }
+
+        private void OnLinkClick(BarItem item, BarItemLink link)
+        {
+            if (item.Manager == null)
+            {
+                item.Manager = m_Manager;
+            }
+            item.Click(link);
+        }
+
+        private void BuildToolbar()
+        {
+            var links = new BarItemLinkCollection();
+            foreach (BarItemLink link in QuickToolbarItemLinks)
+            {
+                ((IList)links).Add(link);
+            }
+            foreach (BarItemLink link in PageHeaderItemLinks)
+            {
+                ((IList)links).Add(link);
+            }
+            LinkControls.Fill(m_Toolbar, links, OnLinkClick);
+        }
+
+        /// <summary>Makes a tab per visible page and a captioned strip of link controls per group.</summary>
+        public void Rebuild()
+        {
+            foreach (BarItem item in Items)
+            {
+                item.Manager = m_Manager;
+            }
+            m_Tabs.SuspendLayout();
+            m_Tabs.TabPages.Clear();
+            foreach (RibbonPage page in m_Pages)
+            {
+                if (!page.Visible)
+                {
+                    continue;
+                }
+                var tab = new TabPage(page.Text) { Name = page.Name, Tag = page };
+                var groups = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false, AutoScroll = true };
+                foreach (RibbonPageGroup group in page.Groups)
+                {
+                    var box = new GroupBox { Text = group.Text, Name = group.Name, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Visible = group.Visible };
+                    var strip = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, MaximumSize = new Size(0, 80), FlowDirection = FlowDirection.TopDown };
+                    LinkControls.Fill(strip, group.ItemLinks, OnLinkClick);
+                    box.Controls.Add(strip);
+                    groups.Controls.Add(box);
+                }
+                tab.Controls.Add(groups);
+                m_Tabs.TabPages.Add(tab);
+                if (page == m_SelectedPage)
+                {
+                    m_Tabs.SelectedTab = tab;
+                }
+            }
+            if (m_SelectedPage == null && m_Tabs.TabPages.Count > 0)
+            {
+                m_SelectedPage = (RibbonPage)m_Tabs.TabPages[0].Tag;
+            }
+            m_Tabs.ResumeLayout();
+            BuildToolbar();
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            Rebuild();
+        }
+    }
+
+    public class RibbonStatusBar : Control
+    {
+        private readonly BarItemLinkCollection m_ItemLinks = new BarItemLinkCollection();
+        private readonly FlowLayoutPanel m_Left = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false };
+        private readonly FlowLayoutPanel m_Right = new FlowLayoutPanel { Dock = DockStyle.Right, WrapContents = false, AutoSize = true, FlowDirection = FlowDirection.LeftToRight };
+        private RibbonControl m_Ribbon;
+
+        public RibbonStatusBar()
+        {
+            Dock = DockStyle.Bottom;
+            Height = 30;
+            Controls.Add(m_Left);
+            Controls.Add(m_Right);
+            m_ItemLinks.Changed += (s, e) => { if (IsHandleCreated) Rebuild(); };
+        }
+
+        public BarItemLinkCollection ItemLinks
+        {
+            get { return m_ItemLinks; }
+        }
+
+        public RibbonControl Ribbon
+        {
+            get { return m_Ribbon; }
+            set
+            {
+                m_Ribbon = value;
+                if (value != null)
+                {
+                    value.StatusBar = this;
+                }
+            }
+        }
+
+        private void OnLinkClick(BarItem item, BarItemLink link)
+        {
+            if (item.Manager == null && m_Ribbon != null)
+            {
+                item.Manager = m_Ribbon.Manager;
+            }
+            item.Click(link);
+        }
+
+        /// <summary>Shows the links in order: right-aligned items at the right, the others at the left.</summary>
+        public void Rebuild()
+        {
+            var left = new BarItemLinkCollection();
+            var right = new BarItemLinkCollection();
+            foreach (BarItemLink link in m_ItemLinks)
+            {
+                ((IList)(link.Item.Alignment == BarItemLinkAlignment.Right ? right : left)).Add(link);
+            }
+            LinkControls.Fill(m_Left, left, OnLinkClick);
+            LinkControls.Fill(m_Right, right, OnLinkClick);
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            Rebuild();
+        }
+    }
+
+    public class RibbonForm : XtraForm
+    {
+        public RibbonControl Ribbon { get; set; }
+
+        public RibbonStatusBar StatusBar { get; set; }
+    }
+
+    public class SkinRibbonGalleryBarItem : BarItem
+    {
+        public RibbonGallery Gallery { get; } = new RibbonGallery();
+    }
+}
+
+namespace DevExpress.XtraBars.Ribbon.Gallery
+{
+    public class GalleryItem
+    {
+        public GalleryItem()
+        {
+        }
+
+        public GalleryItem(Image image, string caption, string description)
+        {
+            Image = image;
+            Caption = caption;
+            Description = description;
+        }
+
+        public string Caption { get; set; }
+
+        public string Description { get; set; }
+
+        public string Hint { get; set; }
+
+        public Image Image { get; set; }
+
+        public object Tag { get; set; }
+
+        public object Value { get; set; }
+
+        public bool Checked { get; set; }
+
+        public bool Visible { get; set; } = true;
+    }
+
+    public class GalleryItemCollection : List<GalleryItem>
+    {
+    }
+
+    public class GalleryItemGroup
+    {
+        public string Caption { get; set; }
+
+        public GalleryItemCollection Items { get; } = new GalleryItemCollection();
+    }
+
+    public class GalleryItemGroupCollection : List<GalleryItemGroup>
+    {
+    }
+
+    public class RibbonGallery
+    {
+        public GalleryItemGroupCollection Groups { get; } = new GalleryItemGroupCollection();
+
+        public List<GalleryItem> GetAllItems()
+        {
+            var items = new List<GalleryItem>();
+            foreach (GalleryItemGroup group in Groups)
+            {
+                items.AddRange(group.Items);
+            }
+            return items;
+        }
+    }
+}
+
+namespace DevExpress.XtraBars.Ribbon.ViewInfo
+{
+    using DevExpress.Skins;
+
+    public interface IRibbonItem
+    {
+    }
+
+    public class BaseRibbonViewInfo
+    {
+    }
+
+    /// <summary>How a drop-down button of the ribbon is drawn; the image index picks its state.</summary>
+    public class RibbonDropDownItemViewInfo
+    {
+        public RibbonDropDownItemViewInfo(BaseRibbonViewInfo viewInfo, IRibbonItem item)
+        {
+            ViewInfo = viewInfo;
+            Item = item;
+        }
+
+        public BaseRibbonViewInfo ViewInfo { get; private set; }
+
+        public IRibbonItem Item { get; private set; }
+
+        protected virtual int CalcImageIndex(SkinElementInfo info)
+        {
+            return info == null ? 0 : Math.Max(0, info.ImageIndex);
+        }
+    }
+}

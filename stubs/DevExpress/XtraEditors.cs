@@ -1,0 +1,803 @@
+/*
+ * Stand-in for DevExpress.XtraEditors (forms, labels, buttons, panels and editors), each built on
+ * the System.Windows.Forms control that does the same job. An editor's settings live in its
+ * repository item (Properties), found by EditorTypeName in EditorRegistrationInfo.
+ */
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Registrator;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors
+{
+    public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
+
+    public enum HighlightStyle { Default, Standard, Skinned }
+
+    public class XtraForm : Form
+    {
+        private readonly UserLookAndFeel m_LookAndFeel = new UserLookAndFeel();
+
+        public UserLookAndFeel LookAndFeel
+        {
+            get { return m_LookAndFeel; }
+        }
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+    }
+
+    public class XtraUserControl : UserControl
+    {
+        private readonly UserLookAndFeel m_LookAndFeel = new UserLookAndFeel();
+
+        public UserLookAndFeel LookAndFeel
+        {
+            get { return m_LookAndFeel; }
+        }
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+    }
+
+    /// <summary>The base of the suite's controls: a look and feel and a super tip.</summary>
+    public class BaseControl : Control
+    {
+        private readonly UserLookAndFeel m_LookAndFeel = new UserLookAndFeel();
+
+        public UserLookAndFeel LookAndFeel
+        {
+            get { return m_LookAndFeel; }
+        }
+
+        public SuperToolTip SuperTip { get; set; }
+
+        public string ToolTip { get; set; }
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+    }
+
+    public class LabelControl : Label
+    {
+        public LabelControl()
+        {
+            AutoSize = true;
+        }
+
+        public LabelAutoSizeMode AutoSizeMode { get; set; }
+
+        public bool AllowHtmlString { get; set; }
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+
+        public SuperToolTip SuperTip { get; set; }
+    }
+
+    public class SimpleButton : Button
+    {
+        private readonly UserLookAndFeel m_LookAndFeel = new UserLookAndFeel();
+
+        public UserLookAndFeel LookAndFeel
+        {
+            get { return m_LookAndFeel; }
+        }
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+
+        public SuperToolTip SuperTip { get; set; }
+    }
+
+    public class PanelControl : Panel, ISupportInitialize
+    {
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
+
+        private readonly UserLookAndFeel m_LookAndFeel = new UserLookAndFeel();
+
+        public UserLookAndFeel LookAndFeel
+        {
+            get { return m_LookAndFeel; }
+        }
+
+        public BorderStyles BorderStyle { get; set; }
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+    }
+
+    /// <summary>An editor: a host control around the WinForms control that edits the value.</summary>
+    public class BaseEdit : BaseControl
+    {
+        private RepositoryItem m_Properties;
+        private object m_EditValue;
+
+        public event EventHandler EditValueChanged;
+
+        public event ChangingEventHandler EditValueChanging;
+
+        public virtual string EditorTypeName
+        {
+            get { return "BaseEdit"; }
+        }
+
+        public RepositoryItem Properties
+        {
+            get
+            {
+                if (m_Properties == null)
+                {
+                    EditorClassInfo info = EditorRegistrationInfo.Default.Editors[EditorTypeName];
+                    m_Properties = info != null ? (RepositoryItem)Activator.CreateInstance(info.PropertiesType) : CreateRepositoryItem();
+                    m_Properties.OwnerEdit = this;
+                }
+                return m_Properties;
+            }
+        }
+
+        protected virtual RepositoryItem CreateRepositoryItem()
+        {
+            return new RepositoryItem();
+        }
+
+        public virtual object EditValue
+        {
+            get { return m_EditValue; }
+            set
+            {
+                if (Equals(m_EditValue, value))
+                {
+                    return;
+                }
+                var args = new ChangingEventArgs(m_EditValue, value);
+                EditValueChanging?.Invoke(this, args);
+                if (args.Cancel)
+                {
+                    return;
+                }
+                m_EditValue = args.NewValue;
+                OnEditValueChanged();
+            }
+        }
+
+        protected virtual void OnEditValueChanged()
+        {
+            EditValueChanged?.Invoke(this, EventArgs.Empty);
+        }
+    }
+
+    public class TextEdit : BaseEdit
+    {
+        public override string EditorTypeName
+        {
+            get { return "TextEdit"; }
+        }
+    }
+
+    public class ButtonEdit : TextEdit
+    {
+        public override string EditorTypeName
+        {
+            get { return "ButtonEdit"; }
+        }
+    }
+
+    public class SpinEdit : BaseEdit
+    {
+        private readonly NumericUpDown m_Box = new NumericUpDown { Dock = DockStyle.Fill, Minimum = int.MinValue, Maximum = int.MaxValue };
+
+        public SpinEdit()
+        {
+            Height = 20;
+            Controls.Add(m_Box);
+            m_Box.ValueChanged += (s, e) => EditValue = m_Box.Value;
+        }
+
+        public override string EditorTypeName
+        {
+            get { return "SpinEdit"; }
+        }
+
+        protected override RepositoryItem CreateRepositoryItem()
+        {
+            return new RepositoryItemSpinEdit();
+        }
+
+        public decimal Value
+        {
+            get { return Convert.ToDecimal(EditValue ?? 0m); }
+            set { EditValue = value; }
+        }
+
+        protected override void OnEditValueChanged()
+        {
+            decimal value = Convert.ToDecimal(EditValue ?? 0m);
+            if (m_Box.Value != value)
+            {
+                m_Box.Value = value;
+            }
+            base.OnEditValueChanged();
+        }
+    }
+
+    public class ImageComboBoxEdit : BaseEdit
+    {
+        public override string EditorTypeName
+        {
+            get { return "ImageComboBoxEdit"; }
+        }
+
+        protected override RepositoryItem CreateRepositoryItem()
+        {
+            return new RepositoryItemImageComboBox();
+        }
+
+        public int SelectedIndex
+        {
+            get
+            {
+                var items = ((RepositoryItemImageComboBox)Properties).Items;
+                for (int i = 0; i < items.Count; i++)
+                {
+                    if (Equals(items[i].Value, EditValue))
+                    {
+                        return i;
+                    }
+                }
+                return -1;
+            }
+            set
+            {
+                var items = ((RepositoryItemImageComboBox)Properties).Items;
+                EditValue = value >= 0 && value < items.Count ? items[value].Value : null;
+            }
+        }
+    }
+
+    public class ProgressBarControl : BaseEdit
+    {
+        private readonly ProgressBar m_Bar = new ProgressBar { Dock = DockStyle.Fill };
+
+        public ProgressBarControl()
+        {
+            Height = 18;
+            Controls.Add(m_Bar);
+        }
+
+        public override string EditorTypeName
+        {
+            get { return "ProgressBarControl"; }
+        }
+
+        protected override RepositoryItem CreateRepositoryItem()
+        {
+            return new RepositoryItemProgressBar();
+        }
+
+        public new RepositoryItemProgressBar Properties
+        {
+            get { return (RepositoryItemProgressBar)base.Properties; }
+        }
+
+        public int Position
+        {
+            get { return m_Bar.Value; }
+            set { EditValue = value; }
+        }
+
+        protected override void OnEditValueChanged()
+        {
+            m_Bar.Minimum = Properties.Minimum;
+            m_Bar.Maximum = Math.Max(Properties.Minimum, Properties.Maximum);
+            m_Bar.Value = Math.Max(m_Bar.Minimum, Math.Min(m_Bar.Maximum, Convert.ToInt32(EditValue ?? 0)));
+            base.OnEditValueChanged();
+        }
+    }
+
+    public class MarqueeProgressBarControl : BaseEdit
+    {
+        public MarqueeProgressBarControl()
+        {
+            Height = 18;
+            Controls.Add(new ProgressBar { Dock = DockStyle.Fill, Style = ProgressBarStyle.Marquee });
+        }
+
+        public override string EditorTypeName
+        {
+            get { return "MarqueeProgressBarControl"; }
+        }
+
+        protected override RepositoryItem CreateRepositoryItem()
+        {
+            return new RepositoryItemMarqueeProgressBar();
+        }
+
+        public new RepositoryItemMarqueeProgressBar Properties
+        {
+            get { return (RepositoryItemMarqueeProgressBar)base.Properties; }
+        }
+    }
+
+    public class PictureEdit : BaseEdit
+    {
+        private readonly PictureBox m_Box = new PictureBox { Dock = DockStyle.Fill, SizeMode = PictureBoxSizeMode.Zoom };
+
+        public PictureEdit()
+        {
+            Controls.Add(m_Box);
+        }
+
+        public override string EditorTypeName
+        {
+            get { return "PictureEdit"; }
+        }
+
+        protected override RepositoryItem CreateRepositoryItem()
+        {
+            return new RepositoryItemPictureEdit();
+        }
+
+        public new RepositoryItemPictureEdit Properties
+        {
+            get { return (RepositoryItemPictureEdit)base.Properties; }
+        }
+
+        public Image Image
+        {
+            get { return m_Box.Image; }
+            set { m_Box.Image = value; EditValue = value; }
+        }
+    }
+
+    public class ListBoxControl : ListBox, ISupportInitialize
+    {
+        public int ItemCount
+        {
+            get { return Items.Count; }
+        }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+
+        public HighlightStyle HighlightedItemStyle { get; set; }
+
+    }
+}
+
+namespace DevExpress.XtraEditors.Controls
+{
+    public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
+
+    public enum PictureSizeMode { Clip, Stretch, Zoom, Squeeze, StretchHorizontal, StretchVertical }
+
+    public enum ButtonPredefines { Glyph, Close, Right, Left, Up, Down, Ellipsis, Combo, Minus, Plus, OK, Delete, Undo, Redo, Search, Clear, DropDown }
+
+    public delegate void ChangingEventHandler(object sender, ChangingEventArgs e);
+
+    public class ChangingEventArgs : CancelEventArgs
+    {
+        public ChangingEventArgs(object oldValue, object newValue)
+        {
+            OldValue = oldValue;
+            NewValue = newValue;
+        }
+
+        public object OldValue { get; private set; }
+
+        public object NewValue { get; set; }
+    }
+
+    public class EditorButton
+    {
+        public EditorButton()
+            : this(ButtonPredefines.Combo)
+        {
+        }
+
+        public EditorButton(ButtonPredefines kind)
+        {
+            Kind = kind;
+        }
+
+        public ButtonPredefines Kind { get; set; }
+
+        public bool Visible { get; set; } = true;
+    }
+
+    public delegate void ButtonPressedEventHandler(object sender, ButtonPressedEventArgs e);
+
+    public class ButtonPressedEventArgs : EventArgs
+    {
+        public ButtonPressedEventArgs(EditorButton button)
+        {
+            Button = button;
+        }
+
+        public EditorButton Button { get; private set; }
+    }
+
+    public class ImageComboBoxItem
+    {
+        public ImageComboBoxItem()
+        {
+        }
+
+        public ImageComboBoxItem(string description, object value)
+            : this(description, value, -1)
+        {
+        }
+
+        public ImageComboBoxItem(string description, object value, int imageIndex)
+        {
+            Description = description;
+            Value = value;
+            ImageIndex = imageIndex;
+        }
+
+        public ImageComboBoxItem(object value)
+            : this(Convert.ToString(value), value, -1)
+        {
+        }
+
+        public string Description { get; set; }
+
+        public object Value { get; set; }
+
+        public int ImageIndex { get; set; } = -1;
+
+        public override string ToString()
+        {
+            return Description;
+        }
+    }
+
+    public class ImageComboBoxItemCollection : CollectionBase
+    {
+        public ImageComboBoxItem this[int index]
+        {
+            get { return (ImageComboBoxItem)List[index]; }
+        }
+
+        public int Add(ImageComboBoxItem item)
+        {
+            return List.Add(item);
+        }
+
+        public void AddRange(ImageComboBoxItem[] items)
+        {
+            foreach (ImageComboBoxItem item in items)
+            {
+                Add(item);
+            }
+        }
+
+        public ImageComboBoxItem GetItem(object value)
+        {
+            foreach (ImageComboBoxItem item in List)
+            {
+                if (Equals(item.Value, value))
+                {
+                    return item;
+                }
+            }
+            return null;
+        }
+
+        public void BeginUpdate()
+        {
+        }
+
+        public void EndUpdate()
+        {
+        }
+    }
+}
+
+namespace DevExpress.XtraEditors.Repository
+{
+    public enum ScrollThumbStyle { Rectangle, ArrowDownRight }
+
+    /// <summary>The settings of an editor, shared by the bar items and controls that use them.</summary>
+    public class RepositoryItem : Component, ISupportInitialize
+    {
+        public event EventHandler EditValueChanged;
+
+        public event ChangingEventHandler EditValueChanging;
+
+        public event EventHandler ValueChanged;
+
+        public event MouseEventHandler MouseUp;
+
+        public event KeyEventHandler KeyDown;
+
+        public string Name { get; set; }
+
+        public virtual string EditorTypeName
+        {
+            get { return "BaseEdit"; }
+        }
+
+        public BaseEdit OwnerEdit { get; set; }
+
+        public bool AllowFocused { get; set; } = true;
+
+        public bool ReadOnly { get; set; }
+
+        public BorderStyles BorderStyle { get; set; }
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+
+        public virtual bool IsNeededKey(Keys keyData)
+        {
+            return false;
+        }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
+
+        /// <summary>Raises the changing and changed events for an edit of the value shown by a bar item or control.</summary>
+        public bool RaiseEditValueChanging(ChangingEventArgs e)
+        {
+            EditValueChanging?.Invoke(OwnerEdit ?? (object)this, e);
+            return !e.Cancel;
+        }
+
+        public void RaiseEditValueChanged(object sender)
+        {
+            EditValueChanged?.Invoke(sender, EventArgs.Empty);
+            ValueChanged?.Invoke(sender, EventArgs.Empty);
+        }
+
+        public void RaiseMouseUp(object sender, MouseEventArgs e)
+        {
+            MouseUp?.Invoke(sender, e);
+        }
+
+        public void RaiseKeyDown(object sender, KeyEventArgs e)
+        {
+            KeyDown?.Invoke(sender, e);
+        }
+    }
+
+    public class RepositoryItemButtonEdit : RepositoryItem
+    {
+        private readonly List<EditorButton> m_Buttons = new List<EditorButton> { new EditorButton() };
+
+        public event ButtonPressedEventHandler ButtonClick;
+
+        public List<EditorButton> Buttons
+        {
+            get { return m_Buttons; }
+        }
+
+        public TextEditStyles TextEditStyle { get; set; }
+
+        public void RaiseButtonClick(object sender, EditorButton button)
+        {
+            ButtonClick?.Invoke(sender, new ButtonPressedEventArgs(button));
+        }
+    }
+
+    public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
+
+    public class RepositoryItemSpinEdit : RepositoryItemButtonEdit
+    {
+        public override string EditorTypeName
+        {
+            get { return "SpinEdit"; }
+        }
+
+        public decimal MinValue { get; set; }
+
+        public decimal MaxValue { get; set; }
+
+        public decimal Increment { get; set; } = 1;
+
+        public bool IsFloatValue { get; set; } = true;
+
+        public string EditMask { get; set; }
+    }
+
+    public class RepositoryItemComboBox : RepositoryItemButtonEdit
+    {
+        public override string EditorTypeName
+        {
+            get { return "ComboBoxEdit"; }
+        }
+    }
+
+    public class RepositoryItemImageComboBox : RepositoryItemComboBox
+    {
+        private readonly ImageComboBoxItemCollection m_Items = new ImageComboBoxItemCollection();
+
+        public override string EditorTypeName
+        {
+            get { return "ImageComboBoxEdit"; }
+        }
+
+        public ImageComboBoxItemCollection Items
+        {
+            get { return m_Items; }
+        }
+
+        public object SmallImages { get; set; }
+
+        public object LargeImages { get; set; }
+    }
+
+    public class RepositoryItemTrackBar : RepositoryItem
+    {
+        public int Minimum { get; set; }
+
+        public int Maximum { get; set; } = 10;
+
+        public int LargeChange { get; set; } = 5;
+
+        public int SmallChange { get; set; } = 1;
+    }
+
+    public class RepositoryItemZoomTrackBar : RepositoryItemTrackBar
+    {
+        public event ButtonPressedEventHandler ButtonClick;
+
+        public override string EditorTypeName
+        {
+            get { return "ZoomTrackBarControl"; }
+        }
+
+        public ScrollThumbStyle ScrollThumbStyle { get; set; }
+
+        public void RaiseButtonClick(object sender, EditorButton button)
+        {
+            ButtonClick?.Invoke(sender, new ButtonPressedEventArgs(button));
+        }
+    }
+
+    public class RepositoryItemProgressBar : RepositoryItem
+    {
+        public override string EditorTypeName
+        {
+            get { return "ProgressBarControl"; }
+        }
+
+        public int Minimum { get; set; }
+
+        public int Maximum { get; set; } = 100;
+
+        public int Step { get; set; } = 10;
+
+        public bool ShowTitle { get; set; }
+    }
+
+    public class RepositoryItemMarqueeProgressBar : RepositoryItem
+    {
+        public override string EditorTypeName
+        {
+            get { return "MarqueeProgressBarControl"; }
+        }
+
+        public int MarqueeAnimationSpeed { get; set; } = 100;
+
+        public bool ShowTitle { get; set; }
+    }
+
+    public class RepositoryItemPictureEdit : RepositoryItem
+    {
+        public override string EditorTypeName
+        {
+            get { return "PictureEdit"; }
+        }
+
+        public PictureSizeMode SizeMode { get; set; }
+
+        public bool ShowMenu { get; set; } = true;
+    }
+}
+
+namespace DevExpress.XtraEditors.Registrator
+{
+    /// <summary>Marks a repository item class whose static method registers its editor.</summary>
+    [AttributeUsage(AttributeTargets.Class)]
+    public class UserRepositoryItemAttribute : Attribute
+    {
+        public UserRepositoryItemAttribute(string registerMethodName)
+        {
+            RegisterMethodName = registerMethodName;
+        }
+
+        public string RegisterMethodName { get; private set; }
+    }
+
+    public class EditorClassInfo
+    {
+        public EditorClassInfo(string name, Type editorType, Type propertiesType, Type viewInfoType, object painter, bool designTimeVisible)
+        {
+            Name = name;
+            EditorType = editorType;
+            PropertiesType = propertiesType;
+        }
+
+        public string Name { get; private set; }
+
+        public Type EditorType { get; private set; }
+
+        public Type PropertiesType { get; private set; }
+    }
+
+    public class EditorClassInfoCollection : CollectionBase
+    {
+        public EditorClassInfo this[string name]
+        {
+            get
+            {
+                foreach (EditorClassInfo info in List)
+                {
+                    if (info.Name == name)
+                    {
+                        return info;
+                    }
+                }
+                return null;
+            }
+        }
+
+        public int Add(EditorClassInfo info)
+        {
+            EditorClassInfo existing = this[info.Name];
+            if (existing != null)
+            {
+                List.Remove(existing);
+            }
+            return List.Add(info);
+        }
+    }
+
+    public class EditorRegistrationInfo
+    {
+        public static readonly EditorRegistrationInfo Default = new EditorRegistrationInfo();
+
+        public EditorClassInfoCollection Editors { get; } = new EditorClassInfoCollection();
+    }
+}
+
+namespace DevExpress.XtraEditors.ViewInfo
+{
+    public class BaseEditViewInfo
+    {
+    }
+
+    public class BaseSpinEditViewInfo : BaseEditViewInfo
+    {
+    }
+
+    public class ComboBoxViewInfo : BaseEditViewInfo
+    {
+    }
+}
+
+namespace DevExpress.XtraEditors.Drawing
+{
+    public class ButtonEditPainter
+    {
+    }
+}

@@ -1,0 +1,165 @@
+/*
+ * Stand-in for the imaging toolkit's page model: a Page holds the image files made for one side
+ * of a sheet (master, output, thumbnail).
+ */
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+
+namespace Galtarix.Eclipse.Toolkit.Pages
+{
+    public class Image : ISerialize
+    {
+        public Image()
+        {
+        }
+
+        public Image(string filename, ColorMode colorMode)
+        {
+            Filename = filename;
+            ColorMode = colorMode;
+        }
+
+        public string Filename { get; set; }
+
+        public ColorMode ColorMode { get; set; }
+
+        private Size m_SizeInPixels;
+
+        /// <summary>The pixel size, read from the file when it was not set.</summary>
+        public Size SizeInPixels
+        {
+            get
+            {
+                if (m_SizeInPixels.IsEmpty && File.Exists(Filename))
+                {
+                    using (var img = System.Drawing.Image.FromFile(Filename))
+                    {
+                        m_SizeInPixels = img.Size;
+                    }
+                }
+                return m_SizeInPixels;
+            }
+            set { m_SizeInPixels = value; }
+        }
+
+        /// <summary>The image as a bitmap read from its file (the file stays unlocked), or null.</summary>
+        public Bitmap Bitmap
+        {
+            get
+            {
+                if (!File.Exists(Filename))
+                {
+                    return null;
+                }
+                using (var img = System.Drawing.Image.FromFile(Filename))
+                {
+                    return new Bitmap(img);
+                }
+            }
+        }
+
+        /// <summary>Copies the file to a new name, which this image then stands for.</summary>
+        public void Copy(string newFilename)
+        {
+            if (string.IsNullOrEmpty(newFilename) || !File.Exists(Filename))
+            {
+                return;
+            }
+            File.Copy(Filename, newFilename, true);
+            Filename = newFilename;
+        }
+
+        /// <summary>Drops what the image holds in memory; the stand-in keeps nothing there.</summary>
+        public void DeleteData()
+        {
+            m_SizeInPixels = Size.Empty;
+        }
+
+        public void DeleteFile()
+        {
+            if (File.Exists(Filename))
+            {
+                File.Delete(Filename);
+            }
+        }
+
+        public int ClassVersion
+        {
+            get { return 1; }
+        }
+
+        public void Serialize(Serializer serializer)
+        {
+            serializer.Write("Filename", Filename);
+            serializer.Write("ColorMode", ColorMode);
+        }
+
+        public void Deserialize(Deserializer deserializer, int classVersion)
+        {
+            Filename = deserializer.Read<string>("Filename");
+            ColorMode = deserializer.Read<ColorMode>("ColorMode");
+        }
+    }
+
+    public class Page : ISerialize
+    {
+        public object Tag { get; set; }
+
+        public Image MasterImage { get; set; }
+
+        public Image OutputImage { get; set; }
+
+        public Image ThumbnailImage { get; set; }
+
+        /// <summary>The images the page holds, master first.</summary>
+        public IEnumerable<Image> Images
+        {
+            get
+            {
+                foreach (Image image in new[] { MasterImage, OutputImage, ThumbnailImage })
+                {
+                    if (image != null)
+                    {
+                        yield return image;
+                    }
+                }
+            }
+        }
+
+        /// <summary>A page with copies of the image records; the files stay shared until copied.</summary>
+        public Page Clone()
+        {
+            return new Page
+            {
+                MasterImage = CloneImage(MasterImage),
+                OutputImage = CloneImage(OutputImage),
+                ThumbnailImage = CloneImage(ThumbnailImage),
+            };
+        }
+
+        private static Image CloneImage(Image image)
+        {
+            return image == null ? null : new Image(image.Filename, image.ColorMode);
+        }
+
+        public int ClassVersion
+        {
+            get { return 1; }
+        }
+
+        public void Serialize(Serializer serializer)
+        {
+            serializer.Write("MasterImage", MasterImage);
+            serializer.Write("OutputImage", OutputImage);
+            serializer.Write("ThumbnailImage", ThumbnailImage);
+        }
+
+        public void Deserialize(Deserializer deserializer, int classVersion)
+        {
+            MasterImage = deserializer.Read<Image>("MasterImage");
+            OutputImage = deserializer.Read<Image>("OutputImage");
+            ThumbnailImage = deserializer.Read<Image>("ThumbnailImage");
+        }
+    }
+}
