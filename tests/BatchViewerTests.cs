@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using WelraNia.UI.Common.BatchViewer;
+using WelraNia.UI.ThumbnailManager;
 using Xunit;
 using BrowserAction = WelraNia.UI.Common.BatchViewer.Action;
 
@@ -9,19 +10,10 @@ namespace WelraNia.Tests
 {
     public class BatchViewerTests
     {
-        private class Bar : VScrollBar, IVScrollBar { }
-
-        private class Hints : IToolTipController
-        {
-            public readonly List<string> Shown = new List<string>();
-            public void ShowHint(string p) { Shown.Add(p); }
-            public void HideHint() { }
-        }
-
         private static (Form, BatchThumbnailViewerUI, EclipseImageBrowser) Open(int pages)
         {
             var ui = new BatchThumbnailViewerUI { Dock = DockStyle.Fill };
-            ui.Initialize(new Hints(), null, null, null, new Bar());
+            ui.Initialize(new GaltarixToolTipController(), null, null, null, new GaltarixVScrollBar());
             var form = new Form { Size = new Size(900, 700) };
             form.Controls.Add(ui);
             form.Show();

@@ -27,6 +27,10 @@ namespace WelraNia.Common {
         /// <summary>
         /// No fit mode for the image
         /// </summary>
-        None = 4
+        None = 4,
+        FitPage = FitAll,
+        FitHorizontal = FitWidth,
+        FitVertical = FitHeight,
+        ZoomScale = None
     }
 }

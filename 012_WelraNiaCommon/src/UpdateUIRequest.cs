@@ -37,6 +37,9 @@ namespace WelraNia.Common {
         /// <summary>
         /// The request of a show the view in the application are done in the system
         /// </summary>
-        ShowView = 32
+        ShowView = 32,
+        LoadImage = LoadImageFile,
+        RequestShowView = ShowView,
+        Visibility = ShowView
     }
 }

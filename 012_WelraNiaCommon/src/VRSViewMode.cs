@@ -17,6 +17,10 @@ namespace WelraNia.Common {
         /// <summary>
         /// Edit functionality in the VRS viewer
         /// </summary>
-        Edit = 2
+        Edit = 2,
+        VMPreview = Preview,
+        VMPageEditor = Edit,
+        SingleImage = Edit,
+        VRSViewModeImage = Edit
     }
 }

@@ -34,6 +34,28 @@ namespace WelraNia.Common {
         /// <summary>
         /// Apply the UseZoomScale mode in the zoom mode
         /// </summary>
-        UseZoomScale    = 0x10
+        UseZoomScale    = 0x10,
+
+        // Other names the callers use for these modes.
+        None = NotAvailable,
+        ZM_UNKNOWN = NotAvailable,
+        VERSZoomModeDefault = NotAvailable,
+        ZM_ACTUALSIZE = FullSize,
+        VERSZoomModeNoResize = FullSize,
+        ZM_FITPAGE = PageFit,
+        VERSZoomModeFitWindow = PageFit,
+        ZM_FITWIDTH = HorizontalFit,
+        VERSZoomModeFitHorizontal = HorizontalFit,
+        ZM_FITHEIGHT = VerticalFit,
+        VERSZoomModeFitVertical = VerticalFit,
+        DESIREDZOOMSCALE = UseZoomScale,
+        VERSZoomModeMinSize = UseZoomScale,
+
+        // Preset zooms of the viewer.
+        VERSZoomModeMax = 0x20,
+        VERSZoomModeMaxSize = 0x40,
+        VERSZoomModeMinimum = 0x80,
+        VERSZoomModeMaximum = 0x100,
+        VERSZoomModeMiddle = 0x200
     }
 }

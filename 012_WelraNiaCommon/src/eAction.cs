@@ -12,5 +12,10 @@ namespace WelraNia.Common {
 
         /// <remarks/>
         ACTIONREFRESH = 3,
+        // An interactive mouse feature (zoom, crop or temporary pan) is under way.
+        QzVR = 4,
+
+        Nothing = ACTIONNONE,
+        Hand = ACTIONPAN
     }
 }

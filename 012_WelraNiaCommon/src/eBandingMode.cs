@@ -18,5 +18,16 @@ namespace WelraNia.Common {
 
         /// <remarks/>
         BANDINGMODEMOUSEUPCROP = 5,
+        UNKNOWN = -1,
+
+        // Other names the callers use for these modes.
+        Nothing = BANDINGMODENORMAL,
+        None = BANDINGMODENORMAL,
+        ZoomOnRectangle = BANDINGMODEMOUSEUPZOOM,
+        BAND_ZOOM_RECT_SELECTION = BANDINGMODEMOUSEUPZOOM,
+        Zoom = BANDINGMODECLICKZOOM,
+        Pan = BANDINGMODEPAN,
+        BAND_PAN_TO_EXTENTS = BANDINGMODEPAN,
+        Crop = BANDINGMODEMOUSEUPCROP
     }
 }

@@ -2,8 +2,6 @@ using System.Runtime;
 using System.Diagnostics.CodeAnalysis;
 
 using WelraNia.Common;
-using WelraNia.VRSDisplay;
-using WelraNia.Control;
 
 namespace WelraNia.UI.Common.SingleImageViewer
 {

@@ -2003,7 +2003,7 @@ namespace WelraNia.UI.Common.SingleImageViewer
                 }
             else
                 {
-                CkView.SynchronizeFileImage( m_IntPtrView, VRS.UI.Common.SingleImageViewer.Common.Utilities.ToShortPathName( _currentImageFile ) );
+                CkView.SynchronizeFileImage( m_IntPtrView, Utilities.ToShortPathName( _currentImageFile ) );
                 }
             UpdateCropRectangle = true;
 
