@@ -14,6 +14,7 @@ using System.Drawing;
 using System.Text;
 using Galtarix.Eclipse.Toolkit;
 using Galtarix.Eclipse.Toolkit.Controllers;
+using Toolkit = Galtarix.Eclipse.Toolkit;
 using WelraNia.UI.ScanManagerFS.Controls;
 using WelraNia.UI.ScanManagerFS.Enumeration;
 using WelraNia.UI.ScanManagerFS.EventArguments;

@@ -1,7 +1,6 @@
 using System;
 using WelraNia.UI.Common.Utilities;
 using WelraNia.UI.Common.OEMBase;
-using Galtarix.Eclipse.Toolkit.Utilities;
 using Galtarix.Eclipse.Toolkit.Storage;
 using WelraNia.UI.Common;
 
@@ -14,7 +13,9 @@ namespace WelraNia.FSC.Shared
 		ScanSettings,
 		Resources,
 		SelectScannerGroup,
-		GaltarixButton
+		GaltarixButton,
+
+		ScanManagerSelectScanner = SelectScannerGroup
 	}
 	
 	/// <summary>

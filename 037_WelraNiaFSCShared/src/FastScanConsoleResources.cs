@@ -1,6 +1,5 @@
 using System.Drawing;
 using WelraNia.FSC.Shared.Properties;
-using Galtarix.Eclipse.Toolkit.Licensing;
 using WelraNia.UI.Common;
 using WelraNia.UI.Common.OEMBase;
 

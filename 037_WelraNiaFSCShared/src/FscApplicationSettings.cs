@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using Galtarix.Eclipse.Toolkit;
-using Galtarix.Eclipse.Toolkit.Utilities;
 using Galtarix.Eclipse.Toolkit.Storage;
 using WelraNia.UI.Common;
 using WelraNia.UI.Common.Utilities;

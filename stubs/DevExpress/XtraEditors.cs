@@ -25,6 +25,8 @@ namespace DevExpress.XtraEditors
     {
         private readonly UserLookAndFeel m_LookAndFeel = new UserLookAndFeel();
 
+        public FormIconOptions IconOptions { get; } = new FormIconOptions();
+
         public UserLookAndFeel LookAndFeel
         {
             get { return m_LookAndFeel; }

@@ -11,6 +11,9 @@ namespace Galtarix.Eclipse.Toolkit
         Bitonal = 0,
         Grayscale = 1,
         Color = 2,
+
+        BlackAndWhite = Bitonal,
+        True = Color,
     }
 
     [Flags]
@@ -63,6 +66,7 @@ namespace Galtarix.Eclipse.Toolkit.ScannerSetting
         B0, B1, B2, B3, B4, B5, B6,
         ISO_B5,
         Min, Max,
+        Auto,
     }
 
     public enum PaperOrientation

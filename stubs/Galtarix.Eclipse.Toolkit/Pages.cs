@@ -1,10 +1,12 @@
 /*
  * Stand-in for the imaging toolkit's page model: a Page holds the image files made for one side
- * of a sheet (master, output, thumbnail).
+ * of a sheet (master, output, thumbnail); a Sheet holds the front and back pages of one sheet.
  */
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 
 namespace Galtarix.Eclipse.Toolkit.Pages
 {
@@ -20,7 +22,30 @@ namespace Galtarix.Eclipse.Toolkit.Pages
             ColorMode = colorMode;
         }
 
+        /// <summary>An image of a file, its colour mode read from the file.</summary>
+        public Image(string filename)
+            : this(filename, Imaging.ColorModeOf(filename))
+        {
+        }
+
         public string Filename { get; set; }
+
+        public string Pathname
+        {
+            get { return Filename; }
+            set { Filename = value; }
+        }
+
+        /// <summary>Moves the file to the new name (replacing a file there), which this image then stands for.</summary>
+        public void Rename(string newPathname)
+        {
+            if (File.Exists(newPathname))
+            {
+                File.Delete(newPathname);
+            }
+            File.Move(Filename, newPathname);
+            Filename = newPathname;
+        }
 
         public ColorMode ColorMode { get; set; }
 
@@ -106,6 +131,15 @@ namespace Galtarix.Eclipse.Toolkit.Pages
     {
         public object Tag { get; set; }
 
+        /// <summary>The file the page was read from, its page count and this page's number in it (from 1).</summary>
+        public string InputFilePath { get; set; }
+        public int InputFilePageCount { get; set; }
+        public int InputFilePageNumber { get; set; }
+
+        /// <summary>0, or the status of what went wrong making the page, and its text.</summary>
+        public int Status { get; set; }
+        public string StatusMessage { get; set; }
+
         public Image MasterImage { get; set; }
 
         public Image OutputImage { get; set; }
@@ -160,6 +194,42 @@ namespace Galtarix.Eclipse.Toolkit.Pages
             MasterImage = deserializer.Read<Image>("MasterImage");
             OutputImage = deserializer.Read<Image>("OutputImage");
             ThumbnailImage = deserializer.Read<Image>("ThumbnailImage");
+        }
+    }
+
+    public class Sheet
+    {
+        public Sheet()
+        {
+        }
+
+        public Sheet(Page front, Page back = null)
+        {
+            Front = front;
+            Back = back;
+        }
+
+        public int Number { get; set; }
+
+        public Page Front { get; set; }
+
+        public Page Back { get; set; }
+
+        public IEnumerable<Page> Pages
+        {
+            get { return new[] { Front, Back }.Where(p => p != null); }
+        }
+
+        /// <summary>How long the scanner took for the sheet (zero for an imported one).</summary>
+        internal TimeSpan ScanDuration { get; set; }
+
+        /// <summary>Drops what the sheet's images hold in memory; their files stay.</summary>
+        public void ReleaseData()
+        {
+            foreach (Image image in Pages.SelectMany(p => p.Images))
+            {
+                image.DeleteData();
+            }
         }
     }
 }
