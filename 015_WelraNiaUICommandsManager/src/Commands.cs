@@ -9,8 +9,8 @@ using System.Windows.Forms;
 using Galtarix.Eclipse.Toolkit;
 using Galtarix.Eclipse.Toolkit.Pages;
 using Galtarix.Eclipse.Toolkit.Storage;
-using WelraNia.UI.ScanManager;
-using WelraNia.UI.ScanManager.EventArguments;
+using WelraNia.UI.ScanManagerFS;
+using WelraNia.UI.ScanManagerFS.EventArguments;
 using WelraNia.UI.DocumentManager;
 using WelraNia.UI.Common.JobBaseManager;
 using WelraNia.Common;
@@ -309,7 +309,7 @@ namespace WelraNia.UI.CommandsManager
             ScanMgr.ScanPerformanceChanged += new EventHandler<ScanPerformanceChangedEventArgs>(ScanMgr_ScanPerformanceChanged);
         }
 
-        void ScanMgr_ScanPerformanceChanged(object sender, WelraNia.UI.ScanManager.EventArguments.ScanPerformanceChangedEventArgs e)
+        void ScanMgr_ScanPerformanceChanged(object sender, WelraNia.UI.ScanManagerFS.EventArguments.ScanPerformanceChangedEventArgs e)
         {
         }
 

@@ -11,9 +11,9 @@ using Galtarix.Eclipse.Toolkit.Storage;
 using WelraNia.UI.Common.JobBaseManager;
 using WelraNia.UI.Common.OEMBase;
 using WelraNia.UI.Common.Utilities;
-using WelraNia.UI.ScanManager;
-using WelraNia.UI.ScanManager.Enumeration;
-using WelraNia.UI.ScanManager.EventArguments;
+using WelraNia.UI.ScanManagerFS;
+using WelraNia.UI.ScanManagerFS.Enumeration;
+using WelraNia.UI.ScanManagerFS.EventArguments;
 using WelraNia.VSC.Shared;
 
 using WelraNia.Common;

@@ -256,9 +256,9 @@ namespace Galtarix.Eclipse.Toolkit.Controllers
             Maximum = maximum;
         }
 
-        public int Minimum { get; private set; }
+        private int Minimum { get; set; }
 
-        public int Maximum { get; private set; }
+        private int Maximum { get; set; }
 
         protected override bool Accepts(int value)
         {
@@ -295,11 +295,6 @@ namespace Galtarix.Eclipse.Toolkit.Controllers
         private readonly List<Controller> m_Controllers = new List<Controller>();
         private int m_ActionDepth;
         private List<KeyValuePair<Controller, Changes>> m_Pending;
-
-        public IEnumerable<Controller> Controllers
-        {
-            get { return m_Controllers; }
-        }
 
         /// <summary>Enabling or disabling a group does the same to every controller in it.</summary>
         public override bool Enabled

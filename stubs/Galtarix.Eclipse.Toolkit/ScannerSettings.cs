@@ -21,6 +21,7 @@ namespace Galtarix.Eclipse.Toolkit.ScannerSetting
 
         Single = OneSided,
         Dual = TwoSided,
+        TwoSides = TwoSided,
     }
 
     public enum FontSize { Font8, Font14, Font18, Font24 }

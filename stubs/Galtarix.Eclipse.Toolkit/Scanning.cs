@@ -33,7 +33,7 @@ namespace Galtarix.Eclipse.Toolkit
 
         public string ScannerName { get; private set; }
 
-        public string Description { get; private set; }
+        private string Description { get; set; }
 
         public override string ToString()
         {
@@ -51,7 +51,7 @@ namespace Galtarix.Eclipse.Toolkit
             ScannerCapabilities = caps;
         }
 
-        public ScannerInfo Info { get; private set; }
+        private ScannerInfo Info { get; set; }
 
         public string ScannerName
         {
@@ -184,9 +184,9 @@ namespace Galtarix.Eclipse.Toolkit
     /// <summary>A condition the scan stopped on, which the user may ignore (skip the sheet) or not.</summary>
     public class AutoResolveItem
     {
-        public string Condition { get; internal set; }
+        internal string Condition { get; set; }
 
-        public string Message { get; internal set; }
+        internal string Message { get; set; }
 
         public bool ShowIgnoreButton { get; internal set; }
     }
@@ -322,9 +322,9 @@ namespace Galtarix.Eclipse.Toolkit
         public string PreferredScannerName { get; set; }
 
         /// <summary>The reserved scanner, or null.</summary>
-        public ScannerSource Scanner { get; private set; }
+        private ScannerSource Scanner { get; set; }
 
-        public bool IsScanning
+        private bool IsScanning
         {
             get { return m_Worker != null && m_Worker.IsAlive; }
         }

@@ -34,11 +34,6 @@ namespace Galtarix.Eclipse.Toolkit.Storage
 
         private static int s_Users;
 
-        public static bool Initialized
-        {
-            get { return s_Users > 0; }
-        }
-
         public static void Initialize()
         {
             lock (Lock)
@@ -188,8 +183,6 @@ namespace Galtarix.Eclipse.Toolkit.ImageSources
     /// <summary>What the import made of one file: its status and, when it was read, one sheet a page.</summary>
     public class ImportedImages
     {
-        public string InputFile { get; internal set; }
-
         public int Status { get; internal set; }
 
         public Sheet[] OutputSheets { get; internal set; }
@@ -214,7 +207,7 @@ namespace Galtarix.Eclipse.Toolkit.ImageSources
 
         private static ImportedImages Import(string file, string outputFolder)
         {
-            var result = new ImportedImages { InputFile = file };
+            var result = new ImportedImages();
             if (!File.Exists(file))
             {
                 result.Status = ToolkitManager.StatusFileNotFound;

@@ -21,5 +21,11 @@ namespace WelraNia.UI.ScanManagerFS.Enumeration
         ScannerReserved,
         ScanStopping,
         Importing,
+
+        // The names the scan console's callers use for "no scan or import running".
+        NONE = None,
+        NO_SCANNER = None,
+        ssIdle = None,
+        ssNotInited = None,
     }
 }

@@ -21,7 +21,7 @@ using WelraNia.Common.UI;
 using WelraNia.ImageResources;
 using WelraNia.UI.Common.Utilities;
 using WelraNia.UI.MainForm.Properties;
-using WelraNia.UI.ScanManager.Enumeration;
+using WelraNia.UI.ScanManagerFS.Enumeration;
 using WelraNia.SIV;
 using WelraNia.BatchViewer;
 
@@ -264,7 +264,7 @@ namespace WelraNia.UI.MainForm.Forms
             }
 
             // Get the color mode.
-            DiscreteSetting<ColorMode> colorMode = _scanSettings.GetController(ScanSettingsId.ScSetId_Color) as DiscreteSetting<ColorMode>;
+            DiscreteSetting<ColorMode> colorMode = _scanSettings.GetController(ScanSettingsId.OuputColorMode) as DiscreteSetting<ColorMode>;
             colorMode.SetValueTooltip(ColorMode.Color, GetTooltipFromTooltipResources(barButtonItem_ScanSettings_OutputColor_Color));
             colorMode.SetValueTooltip(ColorMode.GrayScale, GetTooltipFromTooltipResources(barButtonItem_ScanSettings_OutputColor_Grayscale));
             colorMode.SetValueTooltip(ColorMode.BlackWhite, GetTooltipFromTooltipResources(barButtonItem_ScanSettings_OutputColor_BW));
@@ -273,33 +273,33 @@ namespace WelraNia.UI.MainForm.Forms
             SetToolTip(barButtonItem_ScanSettings_OutputColor_BW, colorMode.ValueTooltip(ColorMode.BlackWhite), true);
 
             // Get the DPI.
-            Controller dpi = _scanSettings.GetController(ScanSettingsId.ScSetId_Resolution);
+            Controller dpi = _scanSettings.GetController(ScanSettingsId.DPI);
             SetToolTip(barEditItem_ScanSettings_Resolution_DPI, dpi.Description, false);
 
             // Get the Feeder.
-            DiscreteSetting<Feeder> feeder = _scanSettings.GetController(ScanSettingsId.ScSetId_Feeder) as DiscreteSetting<Feeder>;
+            DiscreteSetting<Feeder> feeder = _scanSettings.GetController(ScanSettingsId.Feeder) as DiscreteSetting<Feeder>;
             SetToolTip(barButtonItem_ScanSettings_Feeder_ADF, feeder.ValueTooltip(Feeder.ADF), true);
             SetToolTip(barButtonItem_ScanSettings_Feeder_Flatbed, feeder.ValueTooltip(Feeder.Flatbed), true);
 
             // Get the sides.
-            DiscreteSetting<Sides> sides = _scanSettings.GetController(ScanSettingsId.ScSetId_Sides) as DiscreteSetting<Sides>;
+            DiscreteSetting<Sides> sides = _scanSettings.GetController(ScanSettingsId.Sides) as DiscreteSetting<Sides>;
             SetToolTip(barButtonItem_ScanSettings_Sides_BothSides, sides.ValueTooltip(Sides.TwoSides), true);
             SetToolTip(barButtonItem_ScanSettings_Sides_OneSide, sides.ValueTooltip(Sides.OneSide), true);
 
             // Get the Scan job settings
-            SetToolTip(barButtonItem_ScanSettings_Paper_LongPaper, _scanSettings.GetController(ScanSettingsId.ScSetId_LongPaper).Description, true);
-            SetToolTip(barButtonItem_ScanSettings_ImprintingAnnotation_Imprinter, _scanSettings.GetController(ScanSettingsId.ScSetId_Imprinter_Enabled).Description, true);
-            SetToolTip(barButtonItem_ScanSettings_ImprintingAnnotation_Annotation, _scanSettings.GetController(ScanSettingsId.ScSetId_Annotation_Enabled).Description, true);
-            SetToolTip(barEditItem_ScanSettings_ImprintingAnnotation_Counter_Start, _scanSettings.GetController(ScanSettingsId.ScSetId_Counter_Start).Description, true);
-            SetToolTip(barEditItem_ScanSettings_ImprintingAnnotation_Counter_Step, _scanSettings.GetController(ScanSettingsId.ScSetId_Counter_Step).Description, true);
-            SetToolTip(barEditItem_ScanSettings_ImprintingAnnotation_Counter_Digits, _scanSettings.GetController(ScanSettingsId.ScSetId_Counter_Digits).Description, true);
-            SetToolTip(barEditItem_ScanSettings_ImprintingAnnotation_FontSize, _scanSettings.GetController(ScanSettingsId.ScSetId_Annotation_FontSize).Description, true);
-            SetToolTip(barEditItem_ScanSettings_ImprintingAnnotation_Imprinter_Prefix, _scanSettings.GetController(ScanSettingsId.ScSetId_Imprint_Text).Description, true);
-            SetToolTip(barEditItem_ScanSettings_ImprintingAnnotation_LeftOffset, _scanSettings.GetController(ScanSettingsId.ScSetId_Annotation_HorizOffset).Description, true);
-            SetToolTip(barEditItem_ScanSettings_ImprintingAnnotation_TextOrientation, _scanSettings.GetController(ScanSettingsId.ScSetId_Annotation_Rotation).Description, true);
-            SetToolTip(barEditItem_ScanSettings_ImprintingAnnotation_VerticalOffset, _scanSettings.GetController(ScanSettingsId.ScSetId_Annotation_VertOffset).Description, true);
-            SetToolTip(barButtonItem_ScanSettings_BarCode_Types, _scanSettings.GetController(ScanSettingsId.ScSetId_Barcode).Description, true);
-            FlagsSetting<BarcodeTypeFlags> flgBarcodeTypeFlags = (FlagsSetting<BarcodeTypeFlags>)_scanSettings.GetController(ScanSettingsId.ScSetId_BarcodeTypes);
+            SetToolTip(barButtonItem_ScanSettings_Paper_LongPaper, _scanSettings.GetController(ScanSettingsId.LongPaper).Description, true);
+            SetToolTip(barButtonItem_ScanSettings_ImprintingAnnotation_Imprinter, _scanSettings.GetController(ScanSettingsId.Imprinter).Description, true);
+            SetToolTip(barButtonItem_ScanSettings_ImprintingAnnotation_Annotation, _scanSettings.GetController(ScanSettingsId.Annotation).Description, true);
+            SetToolTip(barEditItem_ScanSettings_ImprintingAnnotation_Counter_Start, _scanSettings.GetController(ScanSettingsId.ImprinterCounterStart).Description, true);
+            SetToolTip(barEditItem_ScanSettings_ImprintingAnnotation_Counter_Step, _scanSettings.GetController(ScanSettingsId.ImprinterCounterStep).Description, true);
+            SetToolTip(barEditItem_ScanSettings_ImprintingAnnotation_Counter_Digits, _scanSettings.GetController(ScanSettingsId.ImprinterCounterDigits).Description, true);
+            SetToolTip(barEditItem_ScanSettings_ImprintingAnnotation_FontSize, _scanSettings.GetController(ScanSettingsId.ImprinterFontSize).Description, true);
+            SetToolTip(barEditItem_ScanSettings_ImprintingAnnotation_Imprinter_Prefix, _scanSettings.GetController(ScanSettingsId.ImprinterPrefix).Description, true);
+            SetToolTip(barEditItem_ScanSettings_ImprintingAnnotation_LeftOffset, _scanSettings.GetController(ScanSettingsId.ImprinterLeftOffset).Description, true);
+            SetToolTip(barEditItem_ScanSettings_ImprintingAnnotation_TextOrientation, _scanSettings.GetController(ScanSettingsId.ImprinterTextOrientation).Description, true);
+            SetToolTip(barEditItem_ScanSettings_ImprintingAnnotation_VerticalOffset, _scanSettings.GetController(ScanSettingsId.ImprinterTopOffset).Description, true);
+            SetToolTip(barButtonItem_ScanSettings_BarCode_Types, _scanSettings.GetController(ScanSettingsId.BarcodeReading).Description, true);
+            FlagsSetting<BarcodeTypeFlags> flgBarcodeTypeFlags = (FlagsSetting<BarcodeTypeFlags>)_scanSettings.GetController(ScanSettingsId.BarcodeTypes);
             _scanSettings.BarcodeReading.Value = true;
             foreach (BarcodeTypeFlags flgBarCodeType in Enum.GetValues(typeof(BarcodeTypeFlags)))
             {
@@ -311,7 +311,7 @@ namespace WelraNia.UI.MainForm.Forms
                 }
             }
             _scanSettings.BarcodeReading.Value = false;
-            var patchCodeReading = _scanSettings.GetController(ScanSettingsId.ScSetId_PatchCode);
+            var patchCodeReading = _scanSettings.GetController(ScanSettingsId.PatchCodeReading);
             SetToolTip(barButtonItem_ScanSettings_PatchCode_Types, patchCodeReading.Description, true);
             patchCodeReading.Name = barButtonItem_ScanSettings_PatchCode_Types.Caption;
 

@@ -26,8 +26,8 @@ using WelraNia.UI.MainForm.Properties;
 using WelraNia.UI.MainForm.Rearrange;
 using WelraNia.UI.MainForm.Resx;
 using WelraNia.UI.MainForm.Utilities;
-using WelraNia.UI.ScanManager;
-using WelraNia.UI.ScanManager.Enumeration;
+using WelraNia.UI.ScanManagerFS;
+using WelraNia.UI.ScanManagerFS.Enumeration;
 using WelraNia.Common;
 using WelraNia.Utilities.BackgroundOperationRatio;
 
@@ -415,7 +415,7 @@ namespace WelraNia.UI.MainForm.Forms
 		{
 			if (((BarButtonItem)e.Item).Down)
 			{
-				_scanSettings.SetSetting(ScanSettingsId.OutputColor, ColorMode.BlackAndWhite);
+				_scanSettings.SetSetting(ScanSettingsId.OuputColorMode, ColorMode.BlackAndWhite);
 			}
 		}
 
@@ -423,7 +423,7 @@ namespace WelraNia.UI.MainForm.Forms
 		{
 			if (((BarButtonItem)e.Item).Down)
 			{
-				_scanSettings.SetSetting(ScanSettingsId.OutputColor, ColorMode.Grayscale);
+				_scanSettings.SetSetting(ScanSettingsId.OuputColorMode, ColorMode.Grayscale);
 			}
 		}
 
@@ -431,7 +431,7 @@ namespace WelraNia.UI.MainForm.Forms
 		{
 			if (((BarButtonItem)e.Item).Down)
 			{
-				_scanSettings.SetSetting(ScanSettingsId.OutputColor, ColorMode.Color);
+				_scanSettings.SetSetting(ScanSettingsId.OuputColorMode, ColorMode.Color);
 			}
 		}
 
@@ -474,18 +474,18 @@ namespace WelraNia.UI.MainForm.Forms
 
 		private void barEditItem_ScanSettings_Resolution_DPI_EditValueChanged(object sender, EventArgs e)
 		{
-			_scanSettings.SetSetting(ScanSettingsId.Resolution_DPI, (int)barEditItem_ScanSettings_Resolution_DPI.EditValue);
+			_scanSettings.SetSetting(ScanSettingsId.DPI, (int)barEditItem_ScanSettings_Resolution_DPI.EditValue);
 		}
 
 		private void galleryDropDown_ScanSettings_Paper_PaperSetup_GalleryItemClick(object sender, GalleryItemClickEventArgs e)
 		{
 			Paper setting = e.Item.Tag as Paper;
-			_scanSettings.SetSetting(ScanSettingsId.ClientPaperSize, setting);
+			_scanSettings.SetSetting(ScanSettingsId.Paper, setting);
 		}
 
 		private void barButtonItem_ScanSettings_BarCode_Types_DownChanged(object sender, ItemClickEventArgs e)
 		{
-			_scanSettings.SetSetting(ScanSettingsId.BarCodeReading, ((BarButtonItem)e.Item).Down);
+			_scanSettings.SetSetting(ScanSettingsId.BarcodeReading, ((BarButtonItem)e.Item).Down);
 		}
 
 		private void barButtonItem_ScanSettings_PatchCode_Types_DownChanged(object sender, ItemClickEventArgs e)

@@ -42,10 +42,8 @@ namespace WelraNia.UI.MainForm.Forms
     using WelraNia.UI.MainForm.Properties;
     using WelraNia.UI.MainForm.TouchManager;
     using WelraNia.UI.MainForm.Utilities;
-    using WelraNia.UI.ScanManager;
-    using WelraNia.UI.ScanManager.Enumeration;
-    using WelraNia.UI.ScanManager.Interface;
-    using WelraNia.UI.ScanManager.Utilities;
+    using WelraNia.UI.ScanManagerFS;
+    using WelraNia.UI.ScanManagerFS.Enumeration;
     using WelraNia.UI.SingleImageManager;
     using WelraNia.UI.ThumbnailManager;
     using WelraNia.UI.ThumbnailManager.Enumeration;
@@ -164,14 +162,14 @@ namespace WelraNia.UI.MainForm.Forms
             UpdateCommonSetting(setting, this.barEditItem_ScanSettings_ImprintingAnnotation_Counter_Digits, changes);
             UpdateImprinterCounter();
 
-            Setting<int> imprinterMaxLength = (Setting<int>)_scanSettings.GetController(ScanSettingsId.ImprinterMaxLength);
+            Setting<int> imprinterMaxLength = (Setting<int>)_scanSettings.GetController(ScanSettingsId.ImprinterPrefixMaxLength);
             UpdateImprinterCounterPrefixMaxLength(imprinterMaxLength);
             if (_scanSettings.ImprinterPrefix.Value.Length > repoItem_ScanSettings_ImprintingAnnotation_Imprinter_Prefix.MaxLength
                 && repoItem_ScanSettings_ImprintingAnnotation_Imprinter_Prefix.MaxLength > 0)
             {
                 string prefixValue = string.Empty;
                 prefixValue = _scanSettings.ImprinterPrefix.Value.Substring(0, repoItem_ScanSettings_ImprintingAnnotation_Imprinter_Prefix.MaxLength);
-                _scanSettings.SetSetting(ScanSettingsId.Prefix, prefixValue);
+                _scanSettings.SetSetting(ScanSettingsId.ImprinterPrefix, prefixValue);
             }
         }
 
@@ -293,12 +291,12 @@ namespace WelraNia.UI.MainForm.Forms
             this.barButtonItem_ScanSettings_BarCode_Types.Glyph = glyph;
             this.barButtonItem_ScanSettings_BarCode_Types.LargeGlyph = largeGlyph;
 
-            _scanSettings.SetSetting(ScanSettingsId.BarCodeType, first);
+            _scanSettings.SetSetting(ScanSettingsId.BarcodeTypes, first);
 
             bool barcodeReadingEnabled = first != BarcodeTypeFlags.None;
             this.barButtonItem_ScanSettings_BarCode_Types.Highlighted = barcodeReadingEnabled;
 
-            _scanSettings.SetSetting(ScanSettingsId.BarCodeReadingEnabled, barcodeReadingEnabled);
+            _scanSettings.SetSetting(ScanSettingsId.BarcodeReading, barcodeReadingEnabled);
 
             if (first == BarcodeTypeFlags.None)
             {
@@ -368,27 +366,27 @@ namespace WelraNia.UI.MainForm.Forms
 
         private void barEditItem_ScanSettings_ImprintingAnnotation_Imprinter_Prefix_EditValueChanged(object sender, EventArgs e)
         {
-            _scanSettings.SetSetting(ScanSettingsId.Prefix, this.barEditItem_ScanSettings_ImprintingAnnotation_Imprinter_Prefix.EditValue);
+            _scanSettings.SetSetting(ScanSettingsId.ImprinterPrefix, this.barEditItem_ScanSettings_ImprintingAnnotation_Imprinter_Prefix.EditValue);
         }
 
         private void barEditItem_ScanSettings_ImprintingAnnotation_VerticalOffset_EditValueChanged(object sender, EventArgs e)
         {
-            _scanSettings.SetSetting(ScanSettingsId.VerticalOffset, Convert.ToInt32(this.barEditItem_ScanSettings_ImprintingAnnotation_VerticalOffset.EditValue));
+            _scanSettings.SetSetting(ScanSettingsId.ImprinterTopOffset, Convert.ToInt32(this.barEditItem_ScanSettings_ImprintingAnnotation_VerticalOffset.EditValue));
         }
 
         private void barEditItem_ScanSettings_ImprintingAnnotation_LeftOffset_EditValueChanged(object sender, EventArgs e)
         {
-            _scanSettings.SetSetting(ScanSettingsId.LeftOffset, Convert.ToInt32(this.barEditItem_ScanSettings_ImprintingAnnotation_LeftOffset.EditValue));
+            _scanSettings.SetSetting(ScanSettingsId.ImprinterLeftOffset, Convert.ToInt32(this.barEditItem_ScanSettings_ImprintingAnnotation_LeftOffset.EditValue));
         }
 
         private void barEditItem_ScanSettings_ImprintingAnnotation_TextOrientation_EditValueChanged(object sender, EventArgs e)
         {
-            _scanSettings.SetSetting(ScanSettingsId.TextOrientation, this.barEditItem_ScanSettings_ImprintingAnnotation_TextOrientation.EditValue);
+            _scanSettings.SetSetting(ScanSettingsId.ImprinterTextOrientation, this.barEditItem_ScanSettings_ImprintingAnnotation_TextOrientation.EditValue);
         }
 
         private void barEditItem_ScanSettings_ImprintingAnnotation_FontSize_EditValueChanged(object sender, EventArgs e)
         {
-            _scanSettings.SetSetting(ScanSettingsId.FontSize, this.barEditItem_ScanSettings_ImprintingAnnotation_FontSize.EditValue);
+            _scanSettings.SetSetting(ScanSettingsId.ImprinterFontSize, this.barEditItem_ScanSettings_ImprintingAnnotation_FontSize.EditValue);
         }
 
         private void repoItem_ScanSettings_ImprintingAnnotation_Counter_Digits_EditValueChanging(object sender, ChangingEventArgs e)

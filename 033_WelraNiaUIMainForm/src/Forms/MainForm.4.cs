@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using WelraNia.VSC.Shared;
 namespace WelraNia.UI.MainForm.Forms
 {
-    using WelraNia.UI.ScanManager;
+    using WelraNia.UI.ScanManagerFS;
     using WelraNia.UI.Common.Utilities;
 
     /// <summary>

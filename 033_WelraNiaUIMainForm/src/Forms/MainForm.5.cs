@@ -29,9 +29,9 @@ using WelraNia.UI.Common.BatchViewer;
 using WelraNia.UI.Common.Utilities;
 using WelraNia.UI.CommandsManager;
 using WelraNia.UI.DocumentManager;
-using WelraNia.UI.ScanManager;
-using WelraNia.UI.ScanManager.Enumeration;
-using WelraNia.UI.ScanManager.EventArguments;
+using WelraNia.UI.ScanManagerFS;
+using WelraNia.UI.ScanManagerFS.Enumeration;
+using WelraNia.UI.ScanManagerFS.EventArguments;
 using WelraNia.UI.ThumbnailManager;
 using WelraNia.Common;
 

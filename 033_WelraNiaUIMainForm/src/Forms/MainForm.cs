@@ -9,7 +9,7 @@ using WelraNia.UI.Common.ImageResources.ImagesCollection;
 using WelraNia.UI.Common.Utilities;
 using WelraNia.UI.CommandsManager;
 using WelraNia.UI.DocumentManager;
-using WelraNia.UI.ScanManager;
+using WelraNia.UI.ScanManagerFS;
 using WelraNia.UI.SingleImageManager;
 using WelraNia.UI.ThumbnailManager;
 using WelraNia.VSC.Shared;
