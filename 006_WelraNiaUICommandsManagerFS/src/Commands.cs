@@ -4,12 +4,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using Galtarix.Eclipse.Toolkit;
 using Galtarix.Eclipse.Toolkit.Pages;
-using Galtarix.Eclipse.Toolkit.Scanners;
 using Galtarix.Eclipse.Toolkit.ScannerSetting;
 using Galtarix.Eclipse.Toolkit.Storage;
 using WelraNia.FSC.Shared;
 using WelraNia.UI.Common.Utilities;
-using WelraNia.UI.DocumentManagerFS;
 using WelraNia.UI.ScanManagerFS;
 using Galtarix.Vrs.Ocr;
 using WelraNia.Common;
@@ -48,7 +46,7 @@ namespace WelraNia.UI.CommandsManagerFS
 
         private Form m_mainForm = null;
 
-        public Commands(VscScanManager scanManager, DocumentManager documentManager,
+        public Commands(VscScanManager scanManager, WelraNia.UI.DocumentManager.DocumentManager documentManager,
                             GaltarixRibbonStatusBar galtarixRibbonStatusBar, PerformancePanelManager performancePanelManager,
                             Form mainForm, PrintManager printManager)
         {
@@ -71,7 +69,7 @@ namespace WelraNia.UI.CommandsManagerFS
 
         private WelraNia.UI.ScanManagerFS.VscScanManager ScanMgr { get; set; }
         private WelraNia.Common.UI.GaltarixRibbonStatusBar StatusBar { get; set; }
-        private WelraNia.UI.DocumentManagerFS.DocumentManager DocumentManager { get; set; }
+        private WelraNia.UI.DocumentManager.DocumentManager DocumentManager { get; set; }
 
         #endregion
 
@@ -374,7 +372,7 @@ namespace WelraNia.UI.CommandsManagerFS
                 {
                     if (ExceedMaximumDemoPages())
                     {
-                        throw new PageLimitExceededException(DocumentManager.OEMResourceManager.ApplicationName, DocumentManager.MaximumDemoPages);
+                        throw new PageLimitExceededException(DocumentManager.OEMResourceManager.ApplicationName, WelraNia.UI.DocumentManager.DocumentManager.MaximumDemoPages);
                     }
 
                     OnApplicationStateChanged(new ApplicationStateChangedEventArgs(m_currentState, ApplicationState.Scanning));
@@ -470,7 +468,7 @@ namespace WelraNia.UI.CommandsManagerFS
                 {
                     if (ExceedMaximumDemoPages())
                     {
-                        throw new PageLimitExceededException(DocumentManager.OEMResourceManager.ApplicationName, DocumentManager.MaximumDemoPages);
+                        throw new PageLimitExceededException(DocumentManager.OEMResourceManager.ApplicationName, WelraNia.UI.DocumentManager.DocumentManager.MaximumDemoPages);
                     }
 
                     OnApplicationStateChanged(new ApplicationStateChangedEventArgs(m_currentState, ApplicationState.Scanning));
@@ -521,7 +519,7 @@ namespace WelraNia.UI.CommandsManagerFS
                 {
                     if (ExceedMaximumDemoPages())
                     {
-                        throw new PageLimitExceededException(DocumentManager.OEMResourceManager.ApplicationName, DocumentManager.MaximumDemoPages);
+                        throw new PageLimitExceededException(DocumentManager.OEMResourceManager.ApplicationName, WelraNia.UI.DocumentManager.DocumentManager.MaximumDemoPages);
                     }
 
                     m_openDocumentDialog.InitialDirectory = m_SelectedFolderPathForOpenFileDialog;
@@ -675,6 +673,63 @@ namespace WelraNia.UI.CommandsManagerFS
                 LogManager.GetInstance().Log(this, ex, LogLevel.Error);
                 MsgBox.ShowError(m_mainForm, UtilityHelper.BuildMessageBasedOnRule(ex.Message));
                 return false;
+            }
+        }
+
+        public bool SaveAll(OutputType imageFileType, CompressionFormat compression, bool isMultipage)
+        {
+            return Save(imageFileType, compression, isMultipage, true);
+        }
+
+        /// <summary>
+        /// Saves the selected (or all) pages to the file that the scan console's save dialog chose.
+        /// </summary>
+        public bool Save(OutputType imageFileType, CompressionFormat compression, bool isMultipage, bool saveAll)
+        {
+            bool result = CanSave();
+            try
+            {
+                if (result)
+                {
+                    OnApplicationStateChanged(new ApplicationStateChangedEventArgs(m_currentState, ApplicationState.Saving));
+
+                    WelraNia.VSC.Shared.VscApplicationSettings appSettings = WelraNia.VSC.Shared.VscApplicationSettings.GetInstance();
+
+                    if (isMultipage && imageFileType == OutputType.MTF)
+                    {
+                        imageFileType = OutputType.Tiff;
+                    }
+
+                    string strFilename = System.IO.Path.Combine(appSettings.OutputScannedImagePath, appSettings.OutputScannedImageName);
+                    if (saveAll)
+                        return DocumentManager.SaveAll(strFilename, imageFileType, compression, isMultipage);
+                    else
+                        return DocumentManager.Save(strFilename, imageFileType, compression, isMultipage);
+                }
+                return false;
+            }
+            catch (FileCreationFailedException fcfe)
+            {
+                MsgBox.ShowError(m_mainForm, UtilityHelper.BuildMessageBasedOnRule(fcfe.Message));
+                return false;
+            }
+            catch (FileSavingFailedException fsfe)
+            {
+                MsgBox.ShowError(m_mainForm, UtilityHelper.BuildMessageBasedOnRule(fsfe.Message));
+                return false;
+            }
+            catch (Exception ex)
+            {
+                LogManager.GetInstance().Log(this, ex, LogLevel.Error);
+                MsgBox.ShowError(m_mainForm, UtilityHelper.BuildMessageBasedOnRule(ex.Message));
+                return false;
+            }
+            finally
+            {
+                if (result)
+                {
+                    OnApplicationStateChanged(new ApplicationStateChangedEventArgs(m_currentState, ApplicationState.Ready));
+                }
             }
         }
 

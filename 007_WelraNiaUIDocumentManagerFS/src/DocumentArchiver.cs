@@ -9,7 +9,6 @@ using WelraNia.Common;
 using WelraNia.Common.Exceptions;
 using Galtarix.Eclipse.Toolkit;
 using System.Runtime.InteropServices;
-using WelraNia.Utilities;
 
 namespace WelraNia.UI.DocumentManagerFS
 {
@@ -95,13 +94,13 @@ namespace WelraNia.UI.DocumentManagerFS
                         string pageFilePath = Path.Combine(tempFolder, Path.GetFileName(inputFileName));
                         File.Copy(inputFileName, pageFilePath);
 
-                        string[] files = new string[] { UtilityHelper.ToShortPathName(pageFilePath) };
+                        string[] files = new string[] { DocumentManager.DocumentManager.ToShortPathName(pageFilePath) };
                         string outputFolder = Path.Combine(tempFolder, "Output");
                         if (!Directory.Exists(outputFolder))
                         {
                             Directory.CreateDirectory(outputFolder);
                         }
-                        outputFolder = UtilityHelper.ToShortPathName(outputFolder);
+                        outputFolder = DocumentManager.DocumentManager.ToShortPathName(outputFolder);
                         int nRet = NativeImgConv.ImgConvSameNameFastScan(files[0], outputFolder,
                             5, 0, 1, Path.GetFileName(files[0]));
 
@@ -161,13 +160,13 @@ namespace WelraNia.UI.DocumentManagerFS
                         string pageFilePath = Path.Combine(tempFolder, Path.GetFileName(inputFileName));
                         File.Copy(inputFileName, pageFilePath);
 
-                        string[] files = new string[] { UtilityHelper.ToShortPathName(pageFilePath) };
+                        string[] files = new string[] { DocumentManager.DocumentManager.ToShortPathName(pageFilePath) };
                         string outputFolder = Path.Combine(tempFolder, "Output");
                         if (!Directory.Exists(outputFolder))
                         {
                             Directory.CreateDirectory(outputFolder);
                         }
-                        outputFolder = UtilityHelper.ToShortPathName(outputFolder);
+                        outputFolder = DocumentManager.DocumentManager.ToShortPathName(outputFolder);
                         int nRet = ImageStorage.ConvertToOutputWithCompr(files, outputFolder, OutputType.GIF,
                             0, Galtarix.Eclipse.Toolkit.Rotation.COUNTERCLOCKWISE_0, out nTotalPages, out strNewImagePath, compressionFormat);
 
@@ -226,13 +225,13 @@ namespace WelraNia.UI.DocumentManagerFS
 
                         OutputType outputImageFormat = OutputType.JPEG;
 
-                        string[] files = new string[] { UtilityHelper.ToShortPathName(pageFilePath) };
+                        string[] files = new string[] { DocumentManager.DocumentManager.ToShortPathName(pageFilePath) };
                         string outputFolder = Path.Combine(tempFolder, "Output");
                         if (!Directory.Exists(outputFolder))
                         {
                             Directory.CreateDirectory(outputFolder);
                         }
-                        outputFolder = UtilityHelper.ToShortPathName(outputFolder);
+                        outputFolder = DocumentManager.DocumentManager.ToShortPathName(outputFolder);
                         int nRet = ImageStorage.ConvertToOutput(files, outputFolder, outputImageFormat,
                             0, Galtarix.Eclipse.Toolkit.Rotation.COUNTERCLOCKWISE_0, out nTotalPages, out strNewImagePath);
 
@@ -288,13 +287,13 @@ namespace WelraNia.UI.DocumentManagerFS
                         string pageFilePath = Path.Combine(tempFolder, Path.GetFileName(inputFileName));
                         File.Copy(inputFileName, pageFilePath);
 
-                        string[] files = new string[] { UtilityHelper.ToShortPathName(pageFilePath) };
+                        string[] files = new string[] { DocumentManager.DocumentManager.ToShortPathName(pageFilePath) };
                         string outputFolder = Path.Combine(tempFolder, "Output");
                         if (!Directory.Exists(outputFolder))
                         {
                             Directory.CreateDirectory(outputFolder);
                         }
-                        outputFolder = UtilityHelper.ToShortPathName(outputFolder);
+                        outputFolder = DocumentManager.DocumentManager.ToShortPathName(outputFolder);
                         int nRet = NativeImgConv.ImgConvSameNameFastScan(files[0], outputFolder,
                             6, 0, 1, Path.GetFileName(files[0]));
 
@@ -366,7 +365,7 @@ namespace WelraNia.UI.DocumentManagerFS
                             string pageFilePath = Path.Combine(tempFolder, Path.GetFileName(inputFileNames[i]));
                             File.Copy(inputFileNames[i], pageFilePath);
 
-                            string shortPath = UtilityHelper.ToShortPathName(pageFilePath);
+                            string shortPath = DocumentManager.DocumentManager.ToShortPathName(pageFilePath);
                             filesWithoutAnno.Add(shortPath);
                         }
 
@@ -375,7 +374,7 @@ namespace WelraNia.UI.DocumentManagerFS
                         {
                             Directory.CreateDirectory(outputFolder);
                         }
-                        outputFolder = UtilityHelper.ToShortPathName(outputFolder);
+                        outputFolder = DocumentManager.DocumentManager.ToShortPathName(outputFolder);
                         int nRet = ImageStorage.ConvertToOutputWithCompr(filesWithoutAnno.ToArray(), outputFolder, outputType,
                             0, Galtarix.Eclipse.Toolkit.Rotation.COUNTERCLOCKWISE_0, out nTotalPages, out strNewImagePath, compressionFormat);
 
@@ -436,7 +435,7 @@ namespace WelraNia.UI.DocumentManagerFS
                             string pageFilePath = Path.Combine(tempFolder, Path.GetFileName(inputFileNames[i]));
                             File.Copy(inputFileNames[i], pageFilePath);
 
-                            string shortPath = UtilityHelper.ToShortPathName(pageFilePath);
+                            string shortPath = DocumentManager.DocumentManager.ToShortPathName(pageFilePath);
                             filesWithoutAnno.Add(shortPath);
                         }
 
@@ -447,7 +446,7 @@ namespace WelraNia.UI.DocumentManagerFS
                         {
                             Directory.CreateDirectory(outputFolder);
                         }
-                        outputFolder = UtilityHelper.ToShortPathName(outputFolder);
+                        outputFolder = DocumentManager.DocumentManager.ToShortPathName(outputFolder);
 
                         if ((int)compressionFormat == 8192)
                         {
@@ -565,7 +564,7 @@ namespace WelraNia.UI.DocumentManagerFS
             EnsureOutput(strOutputFilePath);
 
             int scannedImagesWritten = 0;
-            if (outputType == OutputType.TIF_MULTI)
+            if (outputType == OutputType.TIF_MULTI || outputType == OutputType.PDF)
             {
                 List<string> filesList = new List<string>();
                 foreach (PageBase oPageBase in m_oPageBases)
@@ -576,7 +575,10 @@ namespace WelraNia.UI.DocumentManagerFS
                 scannedImagesWritten = filesList.Count;
                 string[] files = filesList.ToArray();
                 ReportProgress(worker, 0, nTotalPage);
-                SaveAsMultiTIF(files, strOutputFilePath, compressionFormat);
+                if (outputType == OutputType.PDF)
+                    SaveAsPDF(files, strOutputFilePath, compressionFormat);
+                else
+                    SaveAsMultiTIF(files, strOutputFilePath, compressionFormat);
                 ReportProgress(worker, nTotalPage, nTotalPage);
             }
 

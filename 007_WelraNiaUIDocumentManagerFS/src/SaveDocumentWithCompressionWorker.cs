@@ -39,7 +39,8 @@ namespace WelraNia.UI.DocumentManagerFS
                         m_oSaveWithCompressionData.CompressionFormat,
                         worker);
                 }
-                else if (m_oSaveWithCompressionData.OutputType == OutputType.TIF_MULTI)
+                else if (m_oSaveWithCompressionData.OutputType == OutputType.TIF_MULTI
+                    || m_oSaveWithCompressionData.OutputType == OutputType.PDF)
                 {
                     return new MultiPagesDocumentArchiver(m_oSaveWithCompressionData.Pages).Convert(m_oSaveWithCompressionData.OutputFileName,
                         m_oSaveWithCompressionData.Destination,

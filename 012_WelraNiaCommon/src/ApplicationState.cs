@@ -38,5 +38,12 @@ namespace WelraNia.Common {
         /// The application is saving images
         /// </summary>
         Saving = 6,
+
+        // Other names the callers use for these states.
+        Initial = NoScanner,
+        GettingScanner = SelectingScanner,
+        Ready = Normal,
+        Opening = Importing,
+        Printing = PrintPreparing
     }
 }

@@ -21,7 +21,9 @@ namespace WelraNia.Common {
         ViewSIV = 8,
         ZoomScaleCaption = 9,
 
-        ZoomSlider = 10
+        ZoomSlider = 10,
+
+        Zoom = Pan
 
     }
 }

@@ -31,6 +31,11 @@ namespace WelraNia.Common {
         FitPage = FitAll,
         FitHorizontal = FitWidth,
         FitVertical = FitHeight,
-        ZoomScale = None
+        // Zoomed to a scale: no fit button is down.
+        ZoomScale = 5,
+        Fit_Page = FitAll,
+        Fit_Width = FitWidth,
+        Fit_Height = FitHeight,
+        Actual_Size = OriginalSize
     }
 }

@@ -17,6 +17,8 @@ namespace WelraNia.Common {
         /// <summary>
         /// View the images on a Single Image Viewer
         /// </summary>
-        SIV = 2
+        SIV = 2,
+        Thumbnails = ThumbnailView,
+        Image = SIV
     }
 }

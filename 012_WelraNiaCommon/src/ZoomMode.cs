@@ -56,6 +56,12 @@ namespace WelraNia.Common {
         VERSZoomModeMaxSize = 0x40,
         VERSZoomModeMinimum = 0x80,
         VERSZoomModeMaximum = 0x100,
-        VERSZoomModeMiddle = 0x200
+        VERSZoomModeMiddle = 0x200,
+
+        ActualSize = FullSize,
+        FitPage = PageFit,
+        FitWidth = HorizontalFit,
+        FitHeight = VerticalFit,
+        ZoomRectangle = UseZoomScale
     }
 }

@@ -14,6 +14,9 @@ namespace WelraNia.Common {
         /// <summary>
         /// The eclipse viewer have any zoomMode setted.
         /// </summary>
-        None = 0
+        None = 0,
+        Zooming = ZoomOnRectangle,
+        Viewing = None,
+        Navigation = Pan
     }
 }

@@ -28,6 +28,9 @@ namespace WelraNia.Common {
         Zoom = BANDINGMODECLICKZOOM,
         Pan = BANDINGMODEPAN,
         BAND_PAN_TO_EXTENTS = BANDINGMODEPAN,
-        Crop = BANDINGMODEMOUSEUPCROP
+        Crop = BANDINGMODEMOUSEUPCROP,
+        BandedSIV = BANDINGMODEMOUSEUPZOOM,
+        WholeSIV = BANDINGMODENORMAL,
+        Adaptive = BANDINGMODEPAN
     }
 }

@@ -1,4 +1,5 @@
 using DevExpress.XtraEditors.Controls;
+using ChangingEventArgs = DevExpress.XtraEditors.Controls.ChangingEventArgs;
 using WelraNia.UI.Common.JobBaseManager.Events;
 using WelraNia.UI.Common.SingleImageViewer.Common;
 using WelraNia.UI.Common.Utilities;
@@ -13,7 +14,7 @@ namespace WelraNia.UI.SingleImageManagerFS
     public class SingleImageManager : IKeyboardActor
     {
         private CommandsManagerFS.Commands m_commandsMan;
-        private DocumentManagerFS.DocumentManager m_documentMan;
+        private DocumentManager.DocumentManager m_documentMan;
         private GaltarixVSFSSIV m_singleImageUI;
         private GaltarixRibbonStatusBar m_ribbonStatusBar;
         private bool m_bUpdateImageRequested;
@@ -22,7 +23,7 @@ namespace WelraNia.UI.SingleImageManagerFS
         {
         }
 
-        public void Initialize(CommandsManagerFS.Commands commandsMan, DocumentManagerFS.DocumentManager documentManager,
+        public void Initialize(CommandsManagerFS.Commands commandsMan, DocumentManager.DocumentManager documentManager,
                                GaltarixVSFSSIV singleImageUI, GaltarixRibbonStatusBar ribbonStatusBar,
                                WelraNia.Common.ImageInformationPanelManager imageInformationPanelManager)
         {

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using Galtarix.Eclipse.Toolkit;
 using Galtarix.Eclipse.Toolkit.Pages;
 using Galtarix.Eclipse.Toolkit.Storage;
+using Galtarix.Vrs.Ocr;
 using WelraNia.UI.Common.JobBaseManager;
 using WelraNia.UI.Common.OEMBase;
 using WelraNia.UI.Common.Utilities;
@@ -18,6 +19,7 @@ using WelraNia.VSC.Shared;
 
 using WelraNia.Common;
 using WelraNia.Common.Exceptions;
+using WelraNia.UI.DocumentManagerFS;
 
 namespace WelraNia.UI.DocumentManager
 {
@@ -344,6 +346,95 @@ namespace WelraNia.UI.DocumentManager
         {
             var pages = Pages;
             return Save(pages, outputFileNamePath, outputType, compression, isMultipage);
+        }
+
+        /// <summary>
+        /// Saves all pages in the background: image files through the document archivers, text
+        /// and searchable PDF through the OCR engine. The call waits for the save, which the token
+        /// cancels; it returns false when the save was cancelled or the OCR engine reported errors.
+        /// </summary>
+        public bool SaveAll(string outputFileNamePath, OutputType outputType, CompressionFormat compression, bool isMultipage,
+            IOcrEngine engine, System.Threading.CancellationToken cancellationToken)
+        {
+            List<PageBase> pages = Pages;
+            string fileName = Path.GetFileNameWithoutExtension(outputFileNamePath);
+            string destination = Path.GetDirectoryName(outputFileNamePath);
+            Func<BackgroundWorker, int> work;
+            bool ocr = false;
+            switch (outputType)
+            {
+                case OutputType.BMP:
+                case OutputType.GIF:
+                case OutputType.JPG:
+                case OutputType.PNG:
+                case OutputType.SingleTIF:
+                case OutputType.MultiTIF:
+                case OutputType.PDF:
+                    work = new SaveDocumentWithCompressionWorker(new SaveWithCompressionData
+                    {
+                        Pages = pages,
+                        OutputFileName = fileName,
+                        Destination = destination,
+                        OutputType = outputType,
+                        CompressionFormat = compression,
+                    }).DoWork;
+                    break;
+                case OutputType.Text:
+                case OutputType.XPdf:
+                case OutputType.XPdfa:
+                case OutputType.Pdfa:
+                    ocr = true;
+                    work = new OcrEngineWorker(engine, new OcrData
+                    {
+                        InputFilePaths = GetFiles(pages),
+                        OcrOutputs = new[]
+                        {
+                            new OcrOutput
+                            {
+                                OutputFilePath = BuildOutputFileName(destination, fileName + "." + UtilityHelper.GetFileTypeExtension(outputType)),
+                                OcrType = outputType == OutputType.Text ? OcrType.Text : outputType == OutputType.XPdf ? OcrType.Pdf : OcrType.PdfA,
+                            },
+                        },
+                    }).DoWork;
+                    break;
+                default:
+                    work = new UnknowOutputFormatWorker().DoWork;
+                    break;
+            }
+
+            var worker = new BackgroundWorker { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
+            Exception error = null;
+            int result = 0;
+            bool completed = false;
+            worker.DoWork += (sender, e) => e.Result = work(worker);
+            worker.RunWorkerCompleted += (sender, e) =>
+            {
+                error = e.Error;
+                result = e.Error == null ? (int)e.Result : 0;
+                completed = true;
+            };
+            using (cancellationToken.Register(worker.CancelAsync))
+            {
+                worker.RunWorkerAsync();
+                while (!completed)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(10);
+                }
+            }
+            if (error != null)
+            {
+                throw error;
+            }
+            if (cancellationToken.IsCancellationRequested || (ocr && result > 0))
+            {
+                return false;
+            }
+            foreach (var page in pages)
+            {
+                AddSavedInfo(page);
+            }
+            return true;
         }
 
         public bool Save(List<int> pageNumbers, string outputFileNamePath, OutputType outputType, CompressionFormat compression, bool isMultipage)
@@ -696,13 +787,13 @@ namespace WelraNia.UI.DocumentManager
                     {
                         var outputFile = Path.Combine(tempDir, Path.GetFileName(inputFileName));
                         System.IO.File.Copy(inputFileName, outputFile);
-                        var inputFileNames = new[] { UtilityHelper.ToShortPathName(outputFile) };
+                        var inputFileNames = new[] { ToShortPathName(outputFile) };
                         var outputPath = Path.Combine(tempDir, "Output");
                         if (!System.IO.Directory.Exists(outputPath))
                         {
                             System.IO.Directory.CreateDirectory(outputPath);
                         }
-                        outputPath = UtilityHelper.ToShortPathName(outputPath);
+                        outputPath = ToShortPathName(outputPath);
                         result = ImageStorage.ConvertToOutputWithCompr(inputFileNames, outputPath, OutputType.BMP, 0, Rotation.None, out result, out outputName, compressionFormat);
                         if (result == 0 && !string.IsNullOrEmpty(outputName))
                         {
@@ -754,13 +845,13 @@ namespace WelraNia.UI.DocumentManager
                     {
                         var outputFile = Path.Combine(tempDir, Path.GetFileName(inputFileName));
                         System.IO.File.Copy(inputFileName, outputFile);
-                        var inputFileNames = new[] { UtilityHelper.ToShortPathName(outputFile) };
+                        var inputFileNames = new[] { ToShortPathName(outputFile) };
                         var outputPath = Path.Combine(tempDir, "Output");
                         if (!System.IO.Directory.Exists(outputPath))
                         {
                             System.IO.Directory.CreateDirectory(outputPath);
                         }
-                        outputPath = UtilityHelper.ToShortPathName(outputPath);
+                        outputPath = ToShortPathName(outputPath);
                         result = ImageStorage.ConvertToOutputWithCompr(inputFileNames, outputPath, OutputType.GIF, 0, Rotation.None, out result, out outputName, compressionFormat);
                         if (result == 0 && !string.IsNullOrEmpty(outputName))
                         {
@@ -813,13 +904,13 @@ namespace WelraNia.UI.DocumentManager
                         var outputFile = Path.Combine(tempDir, Path.GetFileName(inputFileName));
                         File.Copy(inputFileName, outputFile);
                         OutputType outputType = OutputType.JPG;
-                        var inputFileNames = new[] { UtilityHelper.ToShortPathName(outputFile) };
+                        var inputFileNames = new[] { ToShortPathName(outputFile) };
                         var outputPath = Path.Combine(tempDir, "Output");
                         if (!Directory.Exists(outputPath))
                         {
                             Directory.CreateDirectory(outputPath);
                         }
-                        outputPath = UtilityHelper.ToShortPathName(outputPath);
+                        outputPath = ToShortPathName(outputPath);
                         result = ImageStorage.ConvertToOutput(inputFileNames, outputPath, outputType, 0, Rotation.None, out result, out outputName);
                         if (result == 0 && !string.IsNullOrEmpty(outputName))
                         {                    
@@ -871,13 +962,13 @@ namespace WelraNia.UI.DocumentManager
                     {
                         var outputFile = Path.Combine(tempDir, Path.GetFileName(inputFileName));
                         System.IO.File.Copy(inputFileName, outputFile);
-                        var inputFileNames = new[] { UtilityHelper.ToShortPathName(outputFile) };
+                        var inputFileNames = new[] { ToShortPathName(outputFile) };
                         var outputPath = Path.Combine(tempDir, "Output");
                         if (!System.IO.Directory.Exists(outputPath))
                         {
                             System.IO.Directory.CreateDirectory(outputPath);
                         }
-                        outputPath = UtilityHelper.ToShortPathName(outputPath);
+                        outputPath = ToShortPathName(outputPath);
                         result = ImageStorage.ConvertToOutputWithCompr(inputFileNames, outputPath, OutputType.PNG, 0, Rotation.None, out result, out outputName, compressionFormat);
                         if (result == 0 && !string.IsNullOrEmpty(outputName))
                         {
@@ -941,7 +1032,7 @@ namespace WelraNia.UI.DocumentManager
                         {
                             var outputFile = Path.Combine(tempDir, Path.GetFileName(inputFileNames[i]));
                             System.IO.File.Copy(inputFileNames[i], outputFile);
-                            inputFileNames[i] = UtilityHelper.ToShortPathName(outputFile);
+                            inputFileNames[i] = ToShortPathName(outputFile);
                         }
                         if (File.Exists(outputFileName))
                         {
@@ -954,7 +1045,7 @@ namespace WelraNia.UI.DocumentManager
                             
                             File.Copy(outputFileName, tempTifFile);
                             var names = new string[inputFileNames.Length + 1];
-                            names[0] = UtilityHelper.ToShortPathName(tempTifFile);
+                            names[0] = ToShortPathName(tempTifFile);
                             for (int i = 0; i < inputFileNames.Length; ++i)
                             {
                                 names[i + 1] = inputFileNames[i];
@@ -966,7 +1057,7 @@ namespace WelraNia.UI.DocumentManager
                         {
                             System.IO.Directory.CreateDirectory(outputPath);
                         }
-                        outputPath = UtilityHelper.ToShortPathName(outputPath);
+                        outputPath = ToShortPathName(outputPath);
                         result = ImageStorage.ConvertToOutputWithCompr(inputFileNames, outputPath, outputType, 0, Rotation.None, out result, out outputName, compressionFormat);
                         if (result == 0 && !string.IsNullOrEmpty(outputName))
                         {
@@ -1020,7 +1111,7 @@ namespace WelraNia.UI.DocumentManager
                         {
                             var outputFile = Path.Combine(tempDir, Path.GetFileName(inputFileNames[i]));
                             System.IO.File.Copy(inputFileNames[i], outputFile);
-                            inputFileNames[i] = UtilityHelper.ToShortPathName(outputFile);
+                            inputFileNames[i] = ToShortPathName(outputFile);
                         }
                         if (File.Exists(outputFileName))
                         {
@@ -1033,7 +1124,7 @@ namespace WelraNia.UI.DocumentManager
 
                             File.Copy(outputFileName, tempTifFile);
                             var names = new string[inputFileNames.Length + 1];
-                            names[0] = UtilityHelper.ToShortPathName(tempTifFile);
+                            names[0] = ToShortPathName(tempTifFile);
                             for (int i = 0; i < inputFileNames.Length; ++i)
                             {
                                 names[i + 1] = inputFileNames[i];
@@ -1045,7 +1136,7 @@ namespace WelraNia.UI.DocumentManager
                         {
                             System.IO.Directory.CreateDirectory(outputPath);
                         }
-                        outputPath = UtilityHelper.ToShortPathName(outputPath);
+                        outputPath = ToShortPathName(outputPath);
                         if (compressionFormat == CompressionFormat.PDF_JBIG2)
                         {
                             compressionFormat = CompressionFormat.CCITT_Group_4;

@@ -15,7 +15,8 @@ namespace WelraNia.FSC.Shared
 		SelectScannerGroup,
 		GaltarixButton,
 
-		ScanManagerSelectScanner = SelectScannerGroup
+		ScanManagerSelectScanner = SelectScannerGroup,
+		Default = MainHelp
 	}
 	
 	/// <summary>

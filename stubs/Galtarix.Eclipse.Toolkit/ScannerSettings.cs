@@ -22,6 +22,8 @@ namespace Galtarix.Eclipse.Toolkit.ScannerSetting
         Single = OneSided,
         Dual = TwoSided,
         TwoSides = TwoSided,
+        Side_1 = OneSided,
+        Side_2 = TwoSided,
     }
 
     public enum FontSize { Font8, Font14, Font18, Font24 }
@@ -65,9 +67,40 @@ namespace Galtarix.Eclipse.Toolkit
     /// The folder the stand-in scanner scans. A new one starts with the folder named by the
     /// environment variable ECLIPSE_SCAN_FOLDER, which also stands in while none is set.
     /// </summary>
+    /// <summary>The kinds of image file the toolkit reads, as flags.</summary>
+    [Flags]
+    public enum ImageFileTypes
+    {
+        None = 0,
+        Tiff = 1,
+        Pdf = 2,
+        Jpeg = 4,
+        Bmp = 8,
+        Png = 16,
+        ImageFilesExpectingExplicitAppType = Tiff | Pdf | Jpeg | Bmp | Png,
+
+        TIF = Tiff,
+        PDF = Pdf,
+        JPG = Jpeg,
+        BMP = Bmp,
+        PNG = Png,
+    }
+
     public class FolderScan : ISerialize
     {
         public const string FolderVariable = "ECLIPSE_SCAN_FOLDER";
+
+        /// <summary>The file name patterns of the types, for a file dialog filter ("*.tif;*.tiff").</summary>
+        public static string GetFileTypesExtensions(ImageFileTypes types)
+        {
+            var patterns = new System.Collections.Generic.List<string>();
+            if ((types & ImageFileTypes.Tiff) != 0) patterns.AddRange(new[] { "*.tif", "*.tiff" });
+            if ((types & ImageFileTypes.Pdf) != 0) patterns.Add("*.pdf");
+            if ((types & ImageFileTypes.Jpeg) != 0) patterns.AddRange(new[] { "*.jpg", "*.jpeg" });
+            if ((types & ImageFileTypes.Bmp) != 0) patterns.Add("*.bmp");
+            if ((types & ImageFileTypes.Png) != 0) patterns.Add("*.png");
+            return string.Join(";", patterns.ToArray());
+        }
 
         public FolderScan()
         {

@@ -22,7 +22,14 @@ namespace Galtarix.Eclipse.Toolkit
         RotateCCW180 = 2,
         RotateCCW270 = 3,
 
+        // Turned by 0 degrees, as an automatic rotation reports it; it draws like None.
+        Rotation_000 = 4,
+
         COUNTERCLOCKWISE_0 = None,
+        Rotation_None = None,
+        Rotation_090 = RotateCCW90,
+        Rotation_180 = RotateCCW180,
+        Rotation_270 = RotateCCW270,
     }
 }
 

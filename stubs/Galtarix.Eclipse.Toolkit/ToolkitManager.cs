@@ -27,6 +27,12 @@ namespace Galtarix.Eclipse.Toolkit
 
         public static string CallerId { get; set; }
 
+        /// <summary>The scan console host's settings object, when a host has handed one in.</summary>
+        public static Galtarix.CondorCentral.ICondorAll CondorSettings { get; set; }
+
+        /// <summary>The VRS exception traps the host has handed in.</summary>
+        public static Galtarix.TrapSettings.TrapSet TrapSettings { get; set; }
+
         public static string LogFolder { get; set; }
 
         public static string ApplicationName { get; set; }

@@ -18,5 +18,20 @@ namespace WelraNia.Common.UI
             get { return Maximum; }
             set { Maximum = value; }
         }
+
+        /// <summary>
+        /// Whether the bar offers its document buttons (previous and next document).
+        /// </summary>
+        public bool ShowDocButtons { get; set; }
+
+        /// <summary>
+        /// Whether the bar offers its go-to-top and go-to-bottom buttons.
+        /// </summary>
+        public bool ShowGotoButtons { get; set; }
+
+        /// <summary>
+        /// Whether the bar offers its jump button.
+        /// </summary>
+        public bool ShowJumpButton { get; set; }
     }
 }
