@@ -62,7 +62,7 @@ namespace WelraNia.Tests
         }
 
         /// <summary>A folder of PNG pages (96 dpi), each one wider than the one before.</summary>
-        private static string Paper(int sheets)
+        internal static string Paper(int sheets)
         {
             string dir = TestImages.NewFolder();
             for (int i = 0; i < sheets; i++)
@@ -73,7 +73,7 @@ namespace WelraNia.Tests
         }
 
         /// <summary>A scan manager set up as a host does it, its new settings taking the scanner folder given.</summary>
-        private static VscScanManager Start(string scanFolder)
+        internal static VscScanManager Start(string scanFolder)
         {
             Environment.SetEnvironmentVariable(FolderScan.FolderVariable, scanFolder);
             string data = TestImages.NewFolder();

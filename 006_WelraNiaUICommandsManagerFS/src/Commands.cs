@@ -547,7 +547,7 @@ namespace WelraNia.UI.CommandsManagerFS
 
         private bool ExceedMaximumDemoPages()
         {
-            return false;
+            return DocumentManager.PageCount >= WelraNia.UI.DocumentManager.DocumentManager.MaximumDemoPages;
         }
         #endregion
 

@@ -140,7 +140,7 @@ namespace WelraNia.UI.Common.Utilities
         {
             m_oFileTypes = new List<FileTypeInformation>();
             string strBasePath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
-            m_strCommonAppData = System.IO.Path.Combine(strBasePath, @"Galtarix\Vrs");
+            m_strCommonAppData = System.IO.Path.Combine(strBasePath, "Galtarix", "Vrs");
             m_strTheme = "Office 2010 Blue";
             m_nThumbnailDisplaySize = 144;
             m_oSize = new System.Drawing.Size(800, 600);

@@ -787,6 +787,7 @@ namespace WelraNia.UI.Common.BatchViewer
         protected override void Dispose(bool disposing)
 		{
 			if (m_animationTimer != null) m_animationTimer.Stop();
+			if (m_hoverTimer != null) m_hoverTimer.Stop();
 			ResetDrawings();
 			base.Dispose(disposing);
 		}

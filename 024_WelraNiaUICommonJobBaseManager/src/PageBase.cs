@@ -356,7 +356,7 @@ namespace WelraNia.UI.Common.JobBaseManager
         {
             if (!File.Exists(theImageFilePath)) { return string.Empty; }
 
-            return string.Format("{0}\\{1}", Path.GetDirectoryName(theImageFilePath), Path.GetRandomFileName());
+            return Path.Combine(Path.GetDirectoryName(theImageFilePath), Path.GetRandomFileName());
         }
 
         # region ISerializable Members

@@ -199,7 +199,7 @@ namespace WelraNia.UI.DocumentManager
 
 		private static string BuildOutputFileName(string outputPath, string fileName)
 		{
-			return string.Format(@"{0}\{1}", outputPath, fileName);
+			return Path.Combine(outputPath, fileName);
 		}
 
 		[DllImport("kernel32.dll", CharSet = CharSet.Auto, SetLastError = true)]

@@ -110,6 +110,17 @@ namespace Galtarix.Eclipse.Toolkit
         }
 
         /// <summary>A white page of the same size and resolution (the back of a one-sided sheet).</summary>
+        /// <summary>Writes a page's thumbnail (at most 192 pixels a side) as PNG; the page's thumbnail image.</summary>
+        public static Pages.Image WriteThumbnail(Bitmap page, string path, ColorMode mode)
+        {
+            double scale = 192.0 / Math.Max(page.Width, page.Height);
+            using (var thumbnail = new Bitmap(page, Math.Max(1, (int)(page.Width * scale)), Math.Max(1, (int)(page.Height * scale))))
+            {
+                thumbnail.Save(path, ImageFormat.Png);
+            }
+            return new Pages.Image(path, mode);
+        }
+
         public static Bitmap Blank(Bitmap like)
         {
             var blank = new Bitmap(like.Width, like.Height, PixelFormat.Format24bppRgb);

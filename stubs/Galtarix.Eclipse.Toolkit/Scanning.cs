@@ -282,6 +282,7 @@ namespace Galtarix.Eclipse.Toolkit
         private ScannerSettingsManager m_Settings;
         private volatile bool m_Stop;
         private Thread m_Worker;
+        private volatile bool m_Scanning;
 
         public event EventHandler<AutoResolveArgs> AutoResolveStarted;
         public event EventHandler<AutoResolveArgs> AutoResolveFinished;
@@ -326,7 +327,7 @@ namespace Galtarix.Eclipse.Toolkit
 
         private bool IsScanning
         {
-            get { return m_Worker != null && m_Worker.IsAlive; }
+            get { return m_Scanning; }
         }
 
         /// <summary>The settings scans use; their driver dialog asks for the folder to scan.</summary>
@@ -439,6 +440,7 @@ namespace Galtarix.Eclipse.Toolkit
                 return;
             }
             m_Stop = false;
+            m_Scanning = true;
             m_Worker = new Thread(() => Scan(batch)) { IsBackground = true, Name = "Scan" };
             m_Worker.Start();
         }
@@ -450,12 +452,14 @@ namespace Galtarix.Eclipse.Toolkit
                 if ((Scanner == null || (!string.IsNullOrEmpty(PreferredScannerName) && Scanner.ScannerName != PreferredScannerName))
                     && FindScanner() != ScanStatus.Successful)
                 {
+                    m_Scanning = false;
                     ToolkitManager.RaiseEvent(ScanError, this, new ScanErrorArgs(ToolkitManager.StatusNoScanner));
                     return;
                 }
                 List<string> files = ScannerSource.ImageFiles(FolderScan == null ? null : FolderScan.EffectiveFolder);
                 if (files.Count == 0)
                 {
+                    m_Scanning = false;
                     ToolkitManager.RaiseEvent(ScanError, this, new ScanErrorArgs(ToolkitManager.StatusNoPaper));
                     return;
                 }
@@ -490,11 +494,13 @@ namespace Galtarix.Eclipse.Toolkit
                     ScanProcessor.Input(null);
                     ScanProcessor.Flush();
                 }
+                m_Scanning = false;
                 ToolkitManager.RaiseEvent(ScanCompleted, this, new ScannerSourceArgs(Scanner));
             }
             catch (Exception e) when (!(e is ThreadAbortException))
             {
                 Trace.WriteLine("Scan failed: " + e);
+                m_Scanning = false;
                 ToolkitManager.RaiseEvent(ScanError, this, new ScanErrorArgs(ToolkitManager.StatusScanFailed));
             }
         }
@@ -561,6 +567,7 @@ namespace Galtarix.Eclipse.Toolkit
             using (Bitmap scanned = Imaging.Resample(paper, settings.ActiveDPI.Value))
             {
                 page.OutputImage = Write(scanned, settings.OutputColorMode.Value, Path.Combine(folder, name + ".tif"));
+                page.ThumbnailImage = Imaging.WriteThumbnail(scanned, Path.Combine(folder, name + "_T.png"), settings.OutputColorMode.Value);
                 if (settings.SaveMasterImage.Value != SaveMasterImage.Never)
                 {
                     page.MasterImage = Write(scanned, settings.RawColor.Value, Path.Combine(folder, name + "_M.tif"));

@@ -235,14 +235,17 @@ namespace Galtarix.Eclipse.Toolkit.ImageSources
             {
                 string name = string.Format("{0}_{1}_{2:D4}.tif", Path.GetFileNameWithoutExtension(file), Guid.NewGuid().ToString("N").Substring(0, 8), i + 1);
                 string path = Path.Combine(outputFolder, name);
+                Pages.Image thumbnail;
                 using (Bitmap page = Imaging.ToColorMode(pages[i].Key, pages[i].Value))
                 {
                     TiffFile.Write(path, new[] { page }, 8);
+                    thumbnail = Imaging.WriteThumbnail(page, Path.ChangeExtension(path, null) + "_T.png", pages[i].Value);
                 }
                 pages[i].Key.Dispose();
                 sheets.Add(new Sheet(new Page
                 {
                     OutputImage = new Pages.Image(path, pages[i].Value),
+                    ThumbnailImage = thumbnail,
                     InputFilePath = file,
                     InputFilePageCount = pages.Count,
                     InputFilePageNumber = i + 1,
