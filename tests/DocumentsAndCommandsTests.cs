@@ -145,11 +145,11 @@ namespace WelraNia.Tests
             scanManager.Exit();
         }
 
-        private static Commands NewCommands(VscScanManager scanManager, DocumentManager documents, Form form)
+        private static Commands NewCommands(VscScanManager scanManager, DocumentManager documents, Form form, GaltarixRibbonStatusBar statusBar = null)
         {
             var printManager = new PrintManager();
             printManager.Initialize(documents);
-            var commands = new Commands(scanManager, documents, new GaltarixRibbonStatusBar(),
+            var commands = new Commands(scanManager, documents, statusBar ?? new GaltarixRibbonStatusBar(),
                 new PerformancePanelManager(new PerformanceUI()), form, printManager);
             commands.ApplicationStateChanged += (s, e) => { };
             return commands;
@@ -205,6 +205,35 @@ namespace WelraNia.Tests
                 commands.SaveCompletedOrCancelled();
                 Assert.True(commands.SaveAll(OutputType.PNG, CompressionFormat.None, false, factory.GetEngine(), CancellationToken.None));
                 Assert.Equal(2, Directory.GetFiles(fastScanDir, "Untitled*.png").Length);
+            }
+            scanManager.Exit();
+        }
+
+        [Fact]
+        public void TheSingleImageViewShowsTheCurrentPageAndFollowsTheStatusBar()
+        {
+            var (scanManager, documents) = Open(2);
+            using (var form = new Form())
+            {
+                var statusBar = new GaltarixRibbonStatusBar();
+                var view = new WelraNia.UI.SingleImageManagerFS.GaltarixVSFSSIV();
+                form.Controls.Add(view);
+                Commands commands = NewCommands(scanManager, documents, form, statusBar);
+                ScanAll(scanManager, commands.ScanAll);
+                statusBar.ViewMode = ViewModeEnum.ThumbnailView;
+                new WelraNia.UI.SingleImageManagerFS.SingleImageManager().Initialize(commands, documents, view, statusBar, null);
+
+                statusBar.ViewMode = ViewModeEnum.SIV;
+                PageBase page = documents.CurrentPage;
+                using (var image = System.Drawing.Image.FromFile(page.OutputFileName))
+                {
+                    Assert.Equal(image.Size, page.OutputImageSize);
+                }
+                Assert.Equal(2, view.VScrollBar.Maximum);
+                Assert.Equal(page.Number, view.VScrollBar.Value);
+
+                statusBar.FitMode = FitModeEnum.FitWidth;
+                Assert.Equal(ZoomMode.VERSZoomModeFitHorizontal, view.SingleImageViewer.ZoomMode);
             }
             scanManager.Exit();
         }
