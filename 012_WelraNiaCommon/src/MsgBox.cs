@@ -39,7 +39,7 @@ namespace WelraNia.Common
 
         public static void ShowException(IWin32Window owner, Exception exception)
         {
-            MessageBox.Show(owner, exception.Message, _caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            ShowError(owner, exception.Message);
         }
     }
 }

@@ -8,7 +8,6 @@ namespace WelraNia.PInvoke
     {
         public enum AssocStr
         {
-            ASSOCSTR_COMMAND = 1,
             ASSOCSTR_EXECUTABLE = 2,
         }
 

@@ -85,11 +85,6 @@ namespace WelraNia.VSC.Shared
 		}
 
 		#region Serializeable property setter/getter
-		public override Int32 ClassVersion
-		{
-			get { return 1; }
-		}
-
 		public override void Serialize(Serializer serializer)
 		{
 			base.Serialize(serializer);

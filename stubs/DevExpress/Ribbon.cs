@@ -2,7 +2,8 @@
  * Stand-in for DevExpress.XtraBars.Ribbon on System.Windows.Forms. A RibbonControl shows its
  * pages as tabs, each group as a labelled strip of buttons, and its quick access toolbar above;
  * a RibbonStatusBar shows its links in a strip at the bottom. Clicking a shown link raises the
- * item's ItemClick and the ribbon's ItemClick.
+ * item's ItemClick and the ribbon's ItemClick; clicking the minus or plus button beside a zoom
+ * track bar raises its repository item's ButtonClick.
  */
 using System;
 using System.Collections;
@@ -105,7 +106,16 @@ namespace DevExpress.XtraBars.Ribbon
                 track.Maximum = Math.Max(trackRepository.Minimum, trackRepository.Maximum);
                 track.ValueChanged += (s, e) => Edit(item, track.Value);
                 track.MouseUp += (s, e) => repository.RaiseMouseUp(track, e);
-                return track;
+                var zoomRepository = repository as RepositoryItemZoomTrackBar;
+                if (zoomRepository == null)
+                {
+                    return track;
+                }
+                var zoom = new FlowLayoutPanel { AutoSize = true, WrapContents = false, Margin = Padding.Empty };
+                zoom.Controls.Add(CreateZoomButton(zoomRepository, track, ButtonPredefines.Minus, "-"));
+                zoom.Controls.Add(track);
+                zoom.Controls.Add(CreateZoomButton(zoomRepository, track, ButtonPredefines.Plus, "+"));
+                return zoom;
             }
             var comboRepository = repository as RepositoryItemComboBox;
             if (comboRepository != null)
@@ -141,6 +151,16 @@ namespace DevExpress.XtraBars.Ribbon
             return text;
         }
 
+        /// <summary>A button beside a zoom track bar; a click on it raises the repository item's ButtonClick.</summary>
+        private static Button CreateZoomButton(RepositoryItemZoomTrackBar repository, TrackBar track, ButtonPredefines kind, string text)
+        {
+            var editorButton = new EditorButton(kind);
+            var button = new Button { Text = text, Width = 24, Height = 24, FlatStyle = FlatStyle.Flat };
+            button.FlatAppearance.BorderSize = 0;
+            button.Click += (s, e) => repository.RaiseButtonClick(track, editorButton);
+            return button;
+        }
+
         /// <summary>An edit made in a shown editor: the repository item may cancel it, then the value is taken.</summary>
         private static void Edit(BarEditItem item, object value)
         {
@@ -159,6 +179,11 @@ namespace DevExpress.XtraBars.Ribbon
         private static void SetEditorValue(Control control, object value)
         {
             var track = control as TrackBar;
+            // A zoom track bar sits in a panel between its minus and plus buttons.
+            foreach (Control child in control.Controls)
+            {
+                track = track ?? child as TrackBar;
+            }
             if (track != null && value != null)
             {
                 int v = Convert.ToInt32(value);
@@ -209,30 +234,17 @@ namespace DevExpress.XtraBars.Ribbon
     {
         private readonly BarItemLinkCollection m_ItemLinks = new BarItemLinkCollection();
 
-        public RibbonPageGroup()
-        {
-        }
-
-        public RibbonPageGroup(string text)
-        {
-            Text = text;
-        }
-
         public string Name { get; set; }
 
         public string Text { get; set; }
 
         public string KeyTip { get; set; }
 
-        public bool ShowCaptionButton { get; set; }
-
         public bool CaptionButtonVisible { get; set; }
 
         public bool AllowTextClipping { get; set; }
 
         public bool Visible { get; set; } = true;
-
-        public Image Glyph { get; set; }
 
         public BarItemLinkCollection ItemLinks
         {
@@ -242,24 +254,11 @@ namespace DevExpress.XtraBars.Ribbon
 
     public class RibbonPageGroupCollection : List<RibbonPageGroup>
     {
-        public RibbonPageGroup this[string name]
-        {
-            get { return Find(g => g.Name == name); }
-        }
     }
 
     public class RibbonPage : Component
     {
         private readonly RibbonPageGroupCollection m_Groups = new RibbonPageGroupCollection();
-
-        public RibbonPage()
-        {
-        }
-
-        public RibbonPage(string text)
-        {
-            Text = text;
-        }
 
         public string Name { get; set; }
 
@@ -386,13 +385,7 @@ namespace DevExpress.XtraBars.Ribbon
 
         public object ApplicationButtonDropDownControl { get; set; }
 
-        public string ApplicationButtonText { get; set; }
-
-        public Image ApplicationIcon { get; set; }
-
         public bool TransparentEditors { get; set; }
-
-        public bool ShowToolbarCustomizeItem { get; set; } = true;
 
         public bool ShowCustomizationMenu { get; set; } = true;
 
@@ -445,16 +438,6 @@ namespace DevExpress.XtraBars.Ribbon
                 m_InitCount = 0;
                 Rebuild();
             }
-        }
-
-        /// <summary>Registers an item with the ribbon, so that its clicks reach ItemClick.</summary>
-        internal void Register(BarItem item)
-        {
-            if (!Items.Contains(item))
-            {
-                Items.Add(item);
-            }
-            item.Manager = m_Manager;
         }
 
         private void OnLinkClick(BarItem item, BarItemLink link)
@@ -607,17 +590,6 @@ namespace DevExpress.XtraBars.Ribbon.Gallery
 {
     public class GalleryItem
     {
-        public GalleryItem()
-        {
-        }
-
-        public GalleryItem(Image image, string caption, string description)
-        {
-            Image = image;
-            Caption = caption;
-            Description = description;
-        }
-
         public string Caption { get; set; }
 
         public string Description { get; set; }
@@ -628,11 +600,7 @@ namespace DevExpress.XtraBars.Ribbon.Gallery
 
         public object Tag { get; set; }
 
-        public object Value { get; set; }
-
         public bool Checked { get; set; }
-
-        public bool Visible { get; set; } = true;
     }
 
     public class GalleryItemCollection : List<GalleryItem>
@@ -683,11 +651,8 @@ namespace DevExpress.XtraBars.Ribbon.ViewInfo
     {
         public RibbonDropDownItemViewInfo(BaseRibbonViewInfo viewInfo, IRibbonItem item)
         {
-            ViewInfo = viewInfo;
             Item = item;
         }
-
-        public BaseRibbonViewInfo ViewInfo { get; private set; }
 
         public IRibbonItem Item { get; private set; }
 

@@ -51,12 +51,9 @@ namespace DevExpress.Utils
             container.Add(this);
         }
 
-        public string LastHint { get; private set; }
-
         public void ShowHint(string text)
         {
             HideHint();
-            LastHint = text;
             Form form = Form.ActiveForm;
             if (string.IsNullOrEmpty(text) || form == null)
             {

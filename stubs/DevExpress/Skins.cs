@@ -40,13 +40,6 @@ namespace DevExpress.Skins
 
     public class SkinElement
     {
-        public SkinElement(string name)
-        {
-            ElementName = name;
-        }
-
-        public string ElementName { get; private set; }
-
         public SkinBorder Border { get; } = new SkinBorder();
 
         public SkinColor Color { get; } = new SkinColor();
@@ -80,7 +73,7 @@ namespace DevExpress.Skins
             Colors.SetColor(CommonColors.Window, System.Drawing.Color.White);
             foreach (string element in new[] { CommonSkins.SkinTextBorder, CommonSkins.SkinButton, CommonSkins.SkinGroupPanel })
             {
-                var skinElement = new SkinElement(element);
+                var skinElement = new SkinElement();
                 skinElement.Border.All = border;
                 skinElement.Color.BackColor = control;
                 skinElement.Color.BackColor2 = light;
@@ -173,7 +166,7 @@ namespace DevExpress.LookAndFeel
 {
     using DevExpress.Skins;
 
-    public enum LookAndFeelStyle { Flat, UltraFlat, Style3D, Office2003, Skin }
+    public enum LookAndFeelStyle { Flat, Style3D }
 
     public class UserLookAndFeel
     {
@@ -195,11 +188,9 @@ namespace DevExpress.LookAndFeel
             get { return SkinName; }
         }
 
-        public LookAndFeelStyle Style { get; set; } = LookAndFeelStyle.Skin;
+        public LookAndFeelStyle Style { get; set; }
 
         public bool UseDefaultLookAndFeel { get; set; } = true;
-
-        public bool UseWindowsXPTheme { get; set; }
 
         public void SetSkinStyle(string skinName)
         {

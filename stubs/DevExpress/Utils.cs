@@ -10,7 +10,7 @@ namespace DevExpress.Utils
 {
     public enum HorzAlignment { Default, Near, Center, Far }
 
-    public enum VertAlignment { Default, Top, Center, Bottom }
+    public enum VertAlignment { Default, Center, Bottom }
 
     public enum WordWrap { Default, NoWrap, Wrap }
 
@@ -60,10 +60,6 @@ namespace DevExpress.Utils
 
         public Color BackColor { get; set; }
 
-        public Color BackColor2 { get; set; }
-
-        public Color BorderColor { get; set; }
-
         public Image Image { get; set; }
     }
 
@@ -78,8 +74,6 @@ namespace DevExpress.Utils
         public Image Image { get; set; }
 
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-
-        public bool AllowHtmlText { get; set; }
     }
 
     public class ToolTipTitleItem : ToolTipItem
@@ -92,29 +86,12 @@ namespace DevExpress.Utils
 
     public class ToolTipItemCollection : System.Collections.ObjectModel.Collection<BaseToolTipItem>
     {
-        public ToolTipItem Add(string text)
-        {
-            var item = new ToolTipItem { Text = text };
-            Add(item);
-            return item;
-        }
-
-        public ToolTipSeparatorItem AddSeparator()
-        {
-            var item = new ToolTipSeparatorItem();
-            Add(item);
-            return item;
-        }
     }
 
     /// <summary>A rich tool tip: title, text and separator items in order.</summary>
     public class SuperToolTip
     {
         public ToolTipItemCollection Items { get; } = new ToolTipItemCollection();
-
-        public bool AllowHtmlText { get; set; }
-
-        public int MaxWidth { get; set; }
 
         /// <summary>The text items joined line by line, as a plain tool tip shows them.</summary>
         public override string ToString()
@@ -152,13 +129,6 @@ namespace DevExpress.Utils
         }
 
         public Size ImageSize { get; set; } = new Size(16, 16);
-
-        public Color TransparentColor { get; set; }
-
-        public List<Image> Images
-        {
-            get { return m_Images; }
-        }
 
         public ImageCollectionStreamer ImageStream
         {
@@ -223,16 +193,10 @@ namespace DevExpress.Utils.Drawing
 
     public class StyleObjectInfoArgs : ObjectInfoArgs
     {
-        public StyleObjectInfoArgs()
-        {
-        }
-
         public StyleObjectInfoArgs(GraphicsCache cache)
             : base(cache)
         {
         }
-
-        public AppearanceObject Appearance { get; set; }
     }
 
     /// <summary>Draws one kind of element (border, button, panel) in the colours of a skin.</summary>

@@ -21,21 +21,18 @@ namespace DevExpress.XtraBars
         public ItemClickEventArgs(BarItem item, BarItemLink link)
         {
             Item = item;
-            Link = link;
         }
 
         public BarItem Item { get; private set; }
-
-        public BarItemLink Link { get; private set; }
     }
 
-    public enum BarItemVisibility { Always, Never, OnlyInCustomizing, OnlyInRuntime }
+    public enum BarItemVisibility { Always, Never, OnlyInCustomizing }
 
     public enum BarItemLinkAlignment { Default, Left, Right }
 
     public enum BarButtonStyle { Default, Check, DropDown, CheckDropDown }
 
-    public enum BarStaticItemSize { None, Content, Spring }
+    public enum BarStaticItemSize { None, Content }
 
     public class BarShortcut
     {
@@ -165,24 +162,6 @@ namespace DevExpress.XtraBars
             return link;
         }
 
-        public void AddRange(BarItem[] items)
-        {
-            foreach (BarItem item in items)
-            {
-                Add(item);
-            }
-        }
-
-        public void Remove(BarItemLink link)
-        {
-            List.Remove(link);
-        }
-
-        public int IndexOf(BarItemLink link)
-        {
-            return List.IndexOf(link);
-        }
-
         protected override void OnInsertComplete(int index, object value)
         {
             Changed?.Invoke(this, EventArgs.Empty);
@@ -203,10 +182,6 @@ namespace DevExpress.XtraBars
     {
         private readonly BarManager m_Manager;
 
-        public BarItems()
-        {
-        }
-
         internal BarItems(BarManager manager)
         {
             m_Manager = manager;
@@ -217,26 +192,6 @@ namespace DevExpress.XtraBars
             if (m_Manager != null)
             {
                 ((BarItem)value).Manager = m_Manager;
-            }
-        }
-
-        public BarItem this[int index]
-        {
-            get { return (BarItem)List[index]; }
-        }
-
-        public BarItem this[string name]
-        {
-            get
-            {
-                foreach (BarItem item in List)
-                {
-                    if (item.Name == name)
-                    {
-                        return item;
-                    }
-                }
-                return null;
             }
         }
 
@@ -251,16 +206,6 @@ namespace DevExpress.XtraBars
             {
                 Add(item);
             }
-        }
-
-        public void Remove(BarItem item)
-        {
-            List.Remove(item);
-        }
-
-        public bool Contains(BarItem item)
-        {
-            return List.Contains(item);
         }
     }
 
@@ -288,10 +233,6 @@ namespace DevExpress.XtraBars
             set { m_Caption = value ?? string.Empty; OnChanged(); }
         }
 
-        public string Description { get; set; }
-
-        public string Hint { get; set; }
-
         public bool Enabled
         {
             get { return m_Enabled; }
@@ -313,10 +254,6 @@ namespace DevExpress.XtraBars
         }
 
         public Image LargeGlyph { get; set; }
-
-        public int ImageIndex { get; set; } = -1;
-
-        public int LargeImageIndex { get; set; } = -1;
 
         public SuperToolTip SuperTip { get; set; }
 
@@ -383,17 +320,6 @@ namespace DevExpress.XtraBars
         private bool m_Down;
         private BarButtonStyle m_ButtonStyle;
 
-        public BarButtonItem()
-        {
-        }
-
-        public BarButtonItem(BarManager manager, string caption)
-        {
-            Manager = manager;
-            Caption = caption;
-            manager?.Items.Add(this);
-        }
-
         public event ItemClickEventHandler DownChanged;
 
         public virtual BarButtonStyle ButtonStyle
@@ -409,8 +335,6 @@ namespace DevExpress.XtraBars
         public int GroupIndex { get; set; }
 
         public PopupMenu DropDownControl { get; set; }
-
-        public bool DropDownEnabled { get; set; } = true;
 
         public RibbonStyle RibbonStyle { get; set; }
 
@@ -451,7 +375,7 @@ namespace DevExpress.XtraBars
     }
 
     [Flags]
-    public enum RibbonStyle { Default = 0, Large = 1, SmallWithText = 2, SmallWithoutText = 4, All = 7 }
+    public enum RibbonStyle { Default = 0 }
 
     public class BarCheckItem : BarButtonItem
     {
@@ -468,8 +392,6 @@ namespace DevExpress.XtraBars
             set { Down = value; }
         }
 
-        public CheckBoxVisibility CheckBoxVisibility { get; set; }
-
         public override bool CanDown
         {
             get { return true; }
@@ -484,8 +406,6 @@ namespace DevExpress.XtraBars
             base.OnClick(link);
         }
     }
-
-    public enum CheckBoxVisibility { None, BeforeText, AfterText }
 
     public class BarStaticItem : BarItem
     {
@@ -529,16 +449,6 @@ namespace DevExpress.XtraBars
         public BarItemLinkCollection ItemLinks
         {
             get { return m_ItemLinks; }
-        }
-
-        public void AddItem(BarItem item)
-        {
-            m_ItemLinks.Add(item);
-        }
-
-        public void AddItems(BarItem[] items)
-        {
-            m_ItemLinks.AddRange(items);
         }
 
         public LinksInfo LinksPersistInfo
@@ -609,14 +519,6 @@ namespace DevExpress.XtraBars
 
         public int MaxItemId { get; set; }
 
-        public void BeginUpdate()
-        {
-        }
-
-        public void EndUpdate()
-        {
-        }
-
         public void BeginInit()
         {
         }
@@ -663,10 +565,6 @@ namespace DevExpress.XtraBars
 
         public event EventHandler CloseUp;
 
-        public PopupMenu()
-        {
-        }
-
         public PopupMenu(IContainer container)
         {
             container.Add(this);
@@ -687,18 +585,6 @@ namespace DevExpress.XtraBars
         }
 
         private LinksInfo m_LinksInfo;
-
-        public bool Visible { get; private set; }
-
-        public BarItemLink AddItem(BarItem item)
-        {
-            return m_ItemLinks.Add(item);
-        }
-
-        public void AddItems(BarItem[] items)
-        {
-            m_ItemLinks.AddRange(items);
-        }
 
         public override void ShowPopup(Point screenPoint)
         {
@@ -725,14 +611,8 @@ namespace DevExpress.XtraBars
                 menuItem.Checked = (link.Item as BarButtonItem)?.Down ?? false;
                 strip.Items.Add(menuItem);
             }
-            strip.Closed += (s, e) => { Visible = false; CloseUp?.Invoke(this, EventArgs.Empty); };
-            Visible = true;
+            strip.Closed += (s, e) => CloseUp?.Invoke(this, EventArgs.Empty);
             strip.Show(screenPoint);
-        }
-
-        public void HidePopup()
-        {
-            Visible = false;
         }
     }
 }

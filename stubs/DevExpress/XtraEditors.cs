@@ -17,7 +17,7 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
 {
-    public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
+    public enum LabelAutoSizeMode { Default, Horizontal, Vertical }
 
     public enum HighlightStyle { Default, Standard, Skinned }
 
@@ -47,21 +47,10 @@ namespace DevExpress.XtraEditors
         public AppearanceObject Appearance { get; } = new AppearanceObject();
     }
 
-    /// <summary>The base of the suite's controls: a look and feel and a super tip.</summary>
+    /// <summary>The base of the suite's controls: a super tip.</summary>
     public class BaseControl : Control
     {
-        private readonly UserLookAndFeel m_LookAndFeel = new UserLookAndFeel();
-
-        public UserLookAndFeel LookAndFeel
-        {
-            get { return m_LookAndFeel; }
-        }
-
         public SuperToolTip SuperTip { get; set; }
-
-        public string ToolTip { get; set; }
-
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
     }
 
     public class LabelControl : Label
@@ -76,8 +65,6 @@ namespace DevExpress.XtraEditors
         public bool AllowHtmlString { get; set; }
 
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-
-        public SuperToolTip SuperTip { get; set; }
     }
 
     public class SimpleButton : Button
@@ -102,13 +89,6 @@ namespace DevExpress.XtraEditors
 
         public void EndInit()
         {
-        }
-
-        private readonly UserLookAndFeel m_LookAndFeel = new UserLookAndFeel();
-
-        public UserLookAndFeel LookAndFeel
-        {
-            get { return m_LookAndFeel; }
         }
 
         public BorderStyles BorderStyle { get; set; }
@@ -241,27 +221,6 @@ namespace DevExpress.XtraEditors
         {
             return new RepositoryItemImageComboBox();
         }
-
-        public int SelectedIndex
-        {
-            get
-            {
-                var items = ((RepositoryItemImageComboBox)Properties).Items;
-                for (int i = 0; i < items.Count; i++)
-                {
-                    if (Equals(items[i].Value, EditValue))
-                    {
-                        return i;
-                    }
-                }
-                return -1;
-            }
-            set
-            {
-                var items = ((RepositoryItemImageComboBox)Properties).Items;
-                EditValue = value >= 0 && value < items.Count ? items[value].Value : null;
-            }
-        }
     }
 
     public class ProgressBarControl : BaseEdit
@@ -374,8 +333,6 @@ namespace DevExpress.XtraEditors
         {
         }
 
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
-
         public HighlightStyle HighlightedItemStyle { get; set; }
 
     }
@@ -383,11 +340,11 @@ namespace DevExpress.XtraEditors
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
+    public enum BorderStyles { Default, NoBorder, UltraFlat, Style3D }
 
-    public enum PictureSizeMode { Clip, Stretch, Zoom, Squeeze, StretchHorizontal, StretchVertical }
+    public enum PictureSizeMode { Clip, Stretch, Squeeze }
 
-    public enum ButtonPredefines { Glyph, Close, Right, Left, Up, Down, Ellipsis, Combo, Minus, Plus, OK, Delete, Undo, Redo, Search, Clear, DropDown }
+    public enum ButtonPredefines { Glyph, Combo, Minus, Plus }
 
     public delegate void ChangingEventHandler(object sender, ChangingEventArgs e);
 
@@ -395,11 +352,8 @@ namespace DevExpress.XtraEditors.Controls
     {
         public ChangingEventArgs(object oldValue, object newValue)
         {
-            OldValue = oldValue;
             NewValue = newValue;
         }
-
-        public object OldValue { get; private set; }
 
         public object NewValue { get; set; }
     }
@@ -439,21 +393,11 @@ namespace DevExpress.XtraEditors.Controls
         {
         }
 
-        public ImageComboBoxItem(string description, object value)
-            : this(description, value, -1)
-        {
-        }
-
         public ImageComboBoxItem(string description, object value, int imageIndex)
         {
             Description = description;
             Value = value;
             ImageIndex = imageIndex;
-        }
-
-        public ImageComboBoxItem(object value)
-            : this(Convert.ToString(value), value, -1)
-        {
         }
 
         public string Description { get; set; }
@@ -470,11 +414,6 @@ namespace DevExpress.XtraEditors.Controls
 
     public class ImageComboBoxItemCollection : CollectionBase
     {
-        public ImageComboBoxItem this[int index]
-        {
-            get { return (ImageComboBoxItem)List[index]; }
-        }
-
         public int Add(ImageComboBoxItem item)
         {
             return List.Add(item);
@@ -486,26 +425,6 @@ namespace DevExpress.XtraEditors.Controls
             {
                 Add(item);
             }
-        }
-
-        public ImageComboBoxItem GetItem(object value)
-        {
-            foreach (ImageComboBoxItem item in List)
-            {
-                if (Equals(item.Value, value))
-                {
-                    return item;
-                }
-            }
-            return null;
-        }
-
-        public void BeginUpdate()
-        {
-        }
-
-        public void EndUpdate()
-        {
         }
     }
 }
@@ -585,19 +504,12 @@ namespace DevExpress.XtraEditors.Repository
     {
         private readonly List<EditorButton> m_Buttons = new List<EditorButton> { new EditorButton() };
 
-        public event ButtonPressedEventHandler ButtonClick;
-
         public List<EditorButton> Buttons
         {
             get { return m_Buttons; }
         }
 
         public TextEditStyles TextEditStyle { get; set; }
-
-        public void RaiseButtonClick(object sender, EditorButton button)
-        {
-            ButtonClick?.Invoke(sender, new ButtonPressedEventArgs(button));
-        }
     }
 
     public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
@@ -613,11 +525,7 @@ namespace DevExpress.XtraEditors.Repository
 
         public decimal MaxValue { get; set; }
 
-        public decimal Increment { get; set; } = 1;
-
         public bool IsFloatValue { get; set; } = true;
-
-        public string EditMask { get; set; }
     }
 
     public class RepositoryItemComboBox : RepositoryItemButtonEdit
@@ -643,8 +551,6 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         public object SmallImages { get; set; }
-
-        public object LargeImages { get; set; }
     }
 
     public class RepositoryItemTrackBar : RepositoryItem
@@ -687,8 +593,6 @@ namespace DevExpress.XtraEditors.Repository
         public int Maximum { get; set; } = 100;
 
         public int Step { get; set; } = 10;
-
-        public bool ShowTitle { get; set; }
     }
 
     public class RepositoryItemMarqueeProgressBar : RepositoryItem
@@ -699,8 +603,6 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         public int MarqueeAnimationSpeed { get; set; } = 100;
-
-        public bool ShowTitle { get; set; }
     }
 
     public class RepositoryItemPictureEdit : RepositoryItem
@@ -735,13 +637,10 @@ namespace DevExpress.XtraEditors.Registrator
         public EditorClassInfo(string name, Type editorType, Type propertiesType, Type viewInfoType, object painter, bool designTimeVisible)
         {
             Name = name;
-            EditorType = editorType;
             PropertiesType = propertiesType;
         }
 
         public string Name { get; private set; }
-
-        public Type EditorType { get; private set; }
 
         public Type PropertiesType { get; private set; }
     }

@@ -21,7 +21,7 @@ using Galtarix.Eclipse.Toolkit.Workflows;
 
 namespace Galtarix.Eclipse.Toolkit
 {
-    public enum ScanStatus { Successful, Canceled, NoScanner, Busy }
+    public enum ScanStatus { Successful, Canceled, NoScanner }
 
     public class ScannerInfo
     {
@@ -452,15 +452,13 @@ namespace Galtarix.Eclipse.Toolkit
                 if ((Scanner == null || (!string.IsNullOrEmpty(PreferredScannerName) && Scanner.ScannerName != PreferredScannerName))
                     && FindScanner() != ScanStatus.Successful)
                 {
-                    m_Scanning = false;
-                    ToolkitManager.RaiseEvent(ScanError, this, new ScanErrorArgs(ToolkitManager.StatusNoScanner));
+                    Fail(ToolkitManager.StatusNoScanner);
                     return;
                 }
                 List<string> files = ScannerSource.ImageFiles(FolderScan == null ? null : FolderScan.EffectiveFolder);
                 if (files.Count == 0)
                 {
-                    m_Scanning = false;
-                    ToolkitManager.RaiseEvent(ScanError, this, new ScanErrorArgs(ToolkitManager.StatusNoPaper));
+                    Fail(ToolkitManager.StatusNoPaper);
                     return;
                 }
                 ToolkitManager.RaiseEvent(ScanStarted, this, new ScannerSourceArgs(Scanner));
@@ -500,9 +498,14 @@ namespace Galtarix.Eclipse.Toolkit
             catch (Exception e) when (!(e is ThreadAbortException))
             {
                 Trace.WriteLine("Scan failed: " + e);
-                m_Scanning = false;
-                ToolkitManager.RaiseEvent(ScanError, this, new ScanErrorArgs(ToolkitManager.StatusScanFailed));
+                Fail(ToolkitManager.StatusScanFailed);
             }
+        }
+
+        private void Fail(int status)
+        {
+            m_Scanning = false;
+            ToolkitManager.RaiseEvent(ScanError, this, new ScanErrorArgs(status));
         }
 
         /// <summary>A sheet that can't be read stops the scan until the user ignores it (or all such sheets).</summary>
@@ -576,7 +579,7 @@ namespace Galtarix.Eclipse.Toolkit
             return page;
         }
 
-        private static Pages.Image Write(Bitmap scanned, ColorMode mode, string path)
+        internal static Pages.Image Write(Bitmap scanned, ColorMode mode, string path)
         {
             using (Bitmap page = Imaging.ToColorMode(scanned, mode))
             {

@@ -39,22 +39,13 @@ namespace Galtarix.Eclipse.Toolkit.Storage
     {
         public static readonly object Lock = new object();
 
-        private static int s_Users;
-
+        /// <summary>The stand-in storage needs no set-up.</summary>
         public static void Initialize()
         {
-            lock (Lock)
-            {
-                s_Users++;
-            }
         }
 
         public static void Terminate()
         {
-            lock (Lock)
-            {
-                s_Users = Math.Max(0, s_Users - 1);
-            }
         }
 
         public static int ConvertToOutput(string[] inputFiles, string outputFolder, OutputType outputType, int quality,
@@ -235,16 +226,12 @@ namespace Galtarix.Eclipse.Toolkit.ImageSources
             {
                 string name = string.Format("{0}_{1}_{2:D4}.tif", Path.GetFileNameWithoutExtension(file), Guid.NewGuid().ToString("N").Substring(0, 8), i + 1);
                 string path = Path.Combine(outputFolder, name);
-                Pages.Image thumbnail;
-                using (Bitmap page = Imaging.ToColorMode(pages[i].Key, pages[i].Value))
-                {
-                    TiffFile.Write(path, new[] { page }, 8);
-                    thumbnail = Imaging.WriteThumbnail(page, Path.ChangeExtension(path, null) + "_T.png", pages[i].Value);
-                }
+                Pages.Image image = ScanManager.Write(pages[i].Key, pages[i].Value, path);
+                Pages.Image thumbnail = Imaging.WriteThumbnail(pages[i].Key, Path.ChangeExtension(path, null) + "_T.png", pages[i].Value);
                 pages[i].Key.Dispose();
                 sheets.Add(new Sheet(new Page
                 {
-                    OutputImage = new Pages.Image(path, pages[i].Value),
+                    OutputImage = image,
                     ThumbnailImage = thumbnail,
                     InputFilePath = file,
                     InputFilePageCount = pages.Count,

@@ -64,8 +64,9 @@ namespace Galtarix.Vrs.Ocr
             {
                 if (ocrType == OcrType.Text)
                 {
+                    // No text is recognised; each page that isn't there is an error.
                     File.WriteAllText(outputFilePath, string.Empty);
-                    return 0;
+                    return m_Queue.FindAll(f => !File.Exists(f)).Count;
                 }
                 string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
                 Directory.CreateDirectory(folder);
