@@ -44,6 +44,14 @@ namespace WelraNia.Common {
         GettingScanner = SelectingScanner,
         Ready = Normal,
         Opening = Importing,
-        Printing = PrintPreparing
+        Printing = PrintPreparing,
+        // Names the main form uses for these states.
+        PrintingPreparation = PrintPreparing,
+        SelectScannerCompleted = Normal,
+        VRS_SESSION_ACTIVE = Normal,
+        ApsIdle = Normal,
+        IDLE = NoScanner,
+        Converting = Importing,
+        ApsScanning = Scanning
     }
 }

@@ -23,7 +23,22 @@ namespace WelraNia.Common {
 
         ZoomSlider = 10,
 
-        Zoom = Pan
-
+        Zoom = Pan,
+        // The main form's names for these controls; SAVE1 names a control this status bar lacks.
+        SAVE1 = 11,
+        FIT_PAGE = FitAll,
+        FIT_WIDTH = FitWidth,
+        FIT_HEIGHT = FitHeight,
+        FULLSCALE = OriginalSize,
+        ZOOM_ON_RECTANGLE = ZoomOnRectangle,
+        PAN = Pan,
+        TrackBarPageFit = FitAll,
+        TrackBarHorizontalFit = FitWidth,
+        TrackBarVerticalFit = FitHeight,
+        TrackBarFullSize = OriginalSize,
+        ZoomRectangle = ZoomOnRectangle,
+        SingleImageView = ViewSIV,
+        ThumbnailView = ViewThumbnail,
+        ZoomTrackBar = ZoomSlider
     }
 }

@@ -36,6 +36,7 @@ namespace WelraNia.Common {
         Fit_Page = FitAll,
         Fit_Width = FitWidth,
         Fit_Height = FitHeight,
-        Actual_Size = OriginalSize
+        Actual_Size = OriginalSize,
+        All = FitAll
     }
 }

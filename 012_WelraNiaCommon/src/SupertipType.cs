@@ -12,6 +12,10 @@ namespace WelraNia.Common {
         /// <summary>
         /// A super tip in the tail format. A Tooltip shows an icon, a title, help text and footer text in a pretty layout. The tooltip provides a generic presentational interface for providing supplemental help for the commands ·
         /// </summary>
-        Tail = 1
+        Tail = 1,
+        // The main form's names: the head is the contents, warnings go in the tail.
+        Head = Contents,
+        Warning = Tail,
+        None = Tail
     }
 }

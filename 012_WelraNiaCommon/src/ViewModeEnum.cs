@@ -19,6 +19,10 @@ namespace WelraNia.Common {
         /// </summary>
         SIV = 2,
         Thumbnails = ThumbnailView,
-        Image = SIV
+        Image = SIV,
+        ViewModeEnumSingleImage = SIV,
+        SingleImageViewerMode = SIV,
+        SINGLE_IMAGE = SIV,
+        ImageView = SIV
     }
 }

@@ -62,6 +62,7 @@ namespace WelraNia.Common {
         FitPage = PageFit,
         FitWidth = HorizontalFit,
         FitHeight = VerticalFit,
-        ZoomRectangle = UseZoomScale
+        ZoomRectangle = UseZoomScale,
+        ZoomPercent = UseZoomScale
     }
 }

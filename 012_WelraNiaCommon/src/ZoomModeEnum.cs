@@ -17,6 +17,7 @@ namespace WelraNia.Common {
         None = 0,
         Zooming = ZoomOnRectangle,
         Viewing = None,
-        Navigation = Pan
+        Navigation = Pan,
+        FreeZoom = None
     }
 }

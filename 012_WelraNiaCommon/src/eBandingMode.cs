@@ -31,6 +31,7 @@ namespace WelraNia.Common {
         Crop = BANDINGMODEMOUSEUPCROP,
         BandedSIV = BANDINGMODEMOUSEUPZOOM,
         WholeSIV = BANDINGMODENORMAL,
-        Adaptive = BANDINGMODEPAN
+        Adaptive = BANDINGMODEPAN,
+        Enabled = BANDINGMODEPAN
     }
 }

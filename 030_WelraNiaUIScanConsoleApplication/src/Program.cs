@@ -19,10 +19,8 @@ using WelraNia.Common;
 using DevExpress.XtraEditors;
 using DevExpress.UserSkins;
 using DevExpress.Skins;
-using WelraNia.Common.DataTypes;
 using WelraNia.UI.ScanConsoleApplication.Properties;
 using WelraNia.UI.MainForm.Forms;
-using Utilities;
 namespace WelraNia.UI.ScanConsoleApplication
 {
     /// <summary>

@@ -11,7 +11,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using DevExpress.XtraBars.Ribbon.Gallery;
 using DevExpress.XtraBars.Ribbon.ViewInfo;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
@@ -38,25 +37,71 @@ namespace DevExpress.XtraBars.Ribbon
             else if (item is BarButtonItem && ((BarButtonItem)item).CanDown)
             {
                 var check = new CheckBox { Appearance = Appearance.Button, AutoSize = true, AutoCheck = false };
-                check.Click += (s, e) => onClick(item, link);
+                check.Click += (s, e) => ClickOrDropDown(check, item, link, onClick);
                 control = check;
             }
             else
             {
                 var button = new Button { AutoSize = true, FlatStyle = FlatStyle.Flat };
                 button.FlatAppearance.BorderSize = 0;
-                button.Click += (s, e) => onClick(item, link);
+                button.Click += (s, e) => ClickOrDropDown(button, item, link, onClick);
                 button.DoubleClick += (s, e) => item.DoubleClick(link);
                 control = button;
             }
             control.Name = item.Name;
             control.Tag = link;
+            link.Control = control;
+            control.MouseUp += (s, e) =>
+            {
+                RibbonControl ribbon = FindRibbon(control);
+                if (e.Button == MouseButtons.Right && ribbon != null)
+                {
+                    ribbon.ShowItemCustomizationMenu(link, control.PointToScreen(e.Location));
+                }
+            };
             control.Margin = new Padding(link.BeginGroup ? 8 : 1, 1, 1, 1);
             EventHandler update = (s, e) => Update(control, item);
             item.Changed += update;
             control.Disposed += (s, e) => item.Changed -= update;
             Update(control, item);
             return control;
+        }
+
+        /// <summary>A click on an item: a sub menu or a drop-down button opens its menu below the control, other items
+        /// raise ItemClick; a check drop-down button that is now down opens its menu too.</summary>
+        private static void ClickOrDropDown(Control control, BarItem item, BarItemLink link, Action<BarItem, BarItemLink> onClick)
+        {
+            Point below = control.PointToScreen(new Point(0, control.Height));
+            var subItem = item as BarSubItem;
+            var button = item as BarButtonItem;
+            if (subItem != null)
+            {
+                PopupMenu.Show(subItem.ItemLinks, below, null);
+            }
+            else if (button != null && button.DropDownControl != null && item.Enabled && button.ActAsDropDown)
+            {
+                button.DropDownControl.ShowPopup(below);
+            }
+            else
+            {
+                onClick(item, link);
+                if (button != null && button.DropDownControl != null && button.ButtonStyle == BarButtonStyle.CheckDropDown && button.Down)
+                {
+                    button.DropDownControl.ShowPopup(below);
+                }
+            }
+        }
+
+        private static RibbonControl FindRibbon(Control control)
+        {
+            for (Control parent = control.Parent; parent != null; parent = parent.Parent)
+            {
+                if (parent is RibbonControl)
+                {
+                    return (RibbonControl)parent;
+                }
+            }
+            return null;
         }
 
         private static void Update(Control control, BarItem item)
@@ -120,20 +165,11 @@ namespace DevExpress.XtraBars.Ribbon
             var comboRepository = repository as RepositoryItemComboBox;
             if (comboRepository != null)
             {
-                var combo = new ComboBox { Width = width, DropDownStyle = ComboBoxStyle.DropDownList };
-                var imageCombo = repository as RepositoryItemImageComboBox;
-                if (imageCombo != null)
-                {
-                    foreach (ImageComboBoxItem entry in imageCombo.Items)
-                    {
-                        combo.Items.Add(entry);
-                    }
-                }
-                combo.SelectedIndexChanged += (s, e) =>
-                {
-                    var entry = combo.SelectedItem as ImageComboBoxItem;
-                    Edit(item, entry != null ? entry.Value : combo.SelectedItem);
-                };
+                ComboBoxEdit combo = repository is RepositoryItemImageComboBox ? new ImageComboBoxEdit() : new ComboBoxEdit();
+                combo.Width = width;
+                combo.SetProperties(comboRepository);
+                combo.SelectedIndexChanged += (s, e) => Edit(item, combo.EditValue);
+                combo.TextCommitted += (s, e) => Edit(item, combo.Text);
                 return combo;
             }
             if (repository is RepositoryItemSpinEdit)
@@ -142,7 +178,7 @@ namespace DevExpress.XtraBars.Ribbon
                 spin.ValueChanged += (s, e) => Edit(item, spin.Value);
                 return spin;
             }
-            var text = new TextBox { Width = width };
+            var text = new TextBox { Width = width, MaxLength = (repository as RepositoryItemTextEdit)?.MaxLength > 0 ? ((RepositoryItemTextEdit)repository).MaxLength : 32767 };
             text.TextChanged += (s, e) => Edit(item, text.Text);
             if (repository != null)
             {
@@ -189,17 +225,10 @@ namespace DevExpress.XtraBars.Ribbon
                 int v = Convert.ToInt32(value);
                 track.Value = Math.Max(track.Minimum, Math.Min(track.Maximum, v));
             }
-            var combo = control as ComboBox;
+            var combo = control as ComboBoxEdit;
             if (combo != null)
             {
-                foreach (object entry in combo.Items)
-                {
-                    var image = entry as ImageComboBoxItem;
-                    if (Equals(image != null ? image.Value : entry, value))
-                    {
-                        combo.SelectedItem = entry;
-                    }
-                }
+                combo.EditValue = value;
             }
             var spin = control as NumericUpDown;
             if (spin != null && value != null)
@@ -240,7 +269,7 @@ namespace DevExpress.XtraBars.Ribbon
 
         public string KeyTip { get; set; }
 
-        public bool CaptionButtonVisible { get; set; }
+        public DevExpress.Utils.DefaultBoolean CaptionButtonVisible { get; set; }
 
         public bool AllowTextClipping { get; set; }
 
@@ -310,19 +339,6 @@ namespace DevExpress.XtraBars.Ribbon
         }
     }
 
-    public class RibbonPageCategory : Component
-    {
-        public RibbonPageCollection Pages { get; } = new RibbonPageCollection(null);
-
-        public string Text { get; set; }
-
-        public bool Visible { get; set; }
-    }
-
-    public class RibbonPageCategoryCollection : List<RibbonPageCategory>
-    {
-    }
-
     public class RibbonControl : Control, ISupportInitialize
     {
         private readonly BarManager m_Manager = new BarManager();
@@ -375,7 +391,53 @@ namespace DevExpress.XtraBars.Ribbon
             get { return m_Pages; }
         }
 
-        public RibbonPageCategoryCollection Categories { get; } = new RibbonPageCategoryCollection();
+        public List<BarManagerCategory> Categories { get; } = new List<BarManagerCategory>();
+
+        public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
+
+        /// <summary>The ribbon's own items: the minimize button and the search box.</summary>
+        public BarButtonItem ExpandCollapseItem { get; } = new BarButtonItem { Name = "ExpandCollapseItem", Caption = "^" };
+
+        public BarEditItem SearchEditItem { get; } = new BarEditItem { Name = "SearchEditItem", Visibility = BarItemVisibility.Never };
+
+        public RibbonQuickAccessToolbar Toolbar
+        {
+            get { return m_QuickAccessToolbar ?? (m_QuickAccessToolbar = new RibbonQuickAccessToolbar(QuickToolbarItemLinks)); }
+        }
+
+        private RibbonQuickAccessToolbar m_QuickAccessToolbar;
+
+        private RibbonQuickAccessToolbarLocation m_ToolbarLocation;
+
+        /// <summary>Where the quick access toolbar is shown: above the pages (by default), below them, or not at all.</summary>
+        public RibbonQuickAccessToolbarLocation ToolbarLocation
+        {
+            get { return m_ToolbarLocation; }
+            set
+            {
+                m_ToolbarLocation = value;
+                m_Toolbar.Dock = value == RibbonQuickAccessToolbarLocation.Below ? DockStyle.Bottom : DockStyle.Top;
+                m_Toolbar.Visible = value != RibbonQuickAccessToolbarLocation.Hidden;
+            }
+        }
+
+        public DevExpress.Utils.ToolTipController ToolTipController { get; set; }
+
+        public DevExpress.Utils.DefaultBoolean TransparentEditorsMode { get; set; }
+
+        public ApplicationButtonImageOptions ApplicationButtonImageOptions { get; } = new ApplicationButtonImageOptions();
+
+        public string ApplicationButtonKeyTip { get; set; }
+
+        public int ApplicationButtonAnimationLength { get; set; }
+
+        public int GalleryAnimationLength { get; set; }
+
+        public int GroupAnimationLength { get; set; }
+
+        public int ItemAnimationLength { get; set; }
+
+        public int PageAnimationLength { get; set; }
 
         public BarItemLinkCollection QuickToolbarItemLinks { get; } = new BarItemLinkCollection();
 
@@ -383,11 +445,88 @@ namespace DevExpress.XtraBars.Ribbon
 
         public RibbonStatusBar StatusBar { get; set; }
 
-        public object ApplicationButtonDropDownControl { get; set; }
+        private PopupMenu m_ApplicationMenu;
+        private Button m_ApplicationButton = new Button { Visible = false };
+
+        /// <summary>The menu behind the application button, shown at the start of the quick access toolbar.</summary>
+        public object ApplicationButtonDropDownControl
+        {
+            get { return m_ApplicationMenu; }
+            set
+            {
+                m_ApplicationMenu = value as PopupMenu;
+                m_ApplicationButton.Visible = m_ApplicationMenu != null;
+            }
+        }
+
+        /// <summary>What lies under a point given in the ribbon's client coordinates.</summary>
+        public ViewInfo.RibbonHitInfo CalcHitInfo(Point point)
+        {
+            var hitInfo = new ViewInfo.RibbonHitInfo();
+            Point screen = PointToScreen(point);
+            if (m_ApplicationButton.Visible && m_ApplicationButton.RectangleToScreen(m_ApplicationButton.ClientRectangle).Contains(screen))
+            {
+                hitInfo.HitTest = ViewInfo.RibbonHitTest.ApplicationButton;
+                return hitInfo;
+            }
+            foreach (BarItem item in Items)
+            {
+                foreach (BarItemLink link in item.Links)
+                {
+                    if (link.ScreenBounds.Contains(screen))
+                    {
+                        hitInfo.HitTest = ViewInfo.RibbonHitTest.Item;
+                        hitInfo.Item = link;
+                        return hitInfo;
+                    }
+                }
+            }
+            return hitInfo;
+        }
+
+        /// <summary>
+        /// The menu of a right click on an item: add it to or remove it from the quick access toolbar, and
+        /// show that toolbar above or below the ribbon. The owner may change the menu first.
+        /// </summary>
+        internal void ShowItemCustomizationMenu(BarItemLink link, Point screenPoint)
+        {
+            var add = new BarButtonItem { Caption = "Add to Quick Access Toolbar" };
+            var remove = new BarButtonItem { Caption = "Remove from Quick Access Toolbar" };
+            var place = new BarButtonItem { Caption = ToolbarLocation == RibbonQuickAccessToolbarLocation.Below ? "Show Quick Access Toolbar Above the Ribbon" : "Show Quick Access Toolbar Below the Ribbon" };
+            bool inToolbar = false;
+            foreach (BarItemLink qatLink in QuickToolbarItemLinks)
+            {
+                inToolbar |= qatLink.Item == link.Item;
+            }
+            add.Enabled = !inToolbar;
+            remove.Enabled = inToolbar;
+            add.ItemClick += (s, e) => QuickToolbarItemLinks.Add(link.Item);
+            remove.ItemClick += (s, e) =>
+            {
+                foreach (BarItemLink qatLink in QuickToolbarItemLinks)
+                {
+                    if (qatLink.Item == link.Item)
+                    {
+                        QuickToolbarItemLinks.Remove(qatLink);
+                        break;
+                    }
+                }
+            };
+            place.ItemClick += (s, e) => ToolbarLocation = ToolbarLocation == RibbonQuickAccessToolbarLocation.Below ? RibbonQuickAccessToolbarLocation.Above : RibbonQuickAccessToolbarLocation.Below;
+            var menu = new PopupMenu(new Container()) { Ribbon = this };
+            menu.ItemLinks.Add(add);
+            menu.ItemLinks.Add(remove);
+            menu.ItemLinks.Add(place, true);
+            var args = new RibbonCustomizationMenuEventArgs(menu, new ViewInfo.RibbonHitInfo { HitTest = ViewInfo.RibbonHitTest.Item, Item = link });
+            ShowCustomizationMenu?.Invoke(this, args);
+            add.Enabled &= !inToolbar;
+            remove.Enabled &= inToolbar;
+            menu.ShowPopup(screenPoint);
+        }
 
         public bool TransparentEditors { get; set; }
 
-        public bool ShowCustomizationMenu { get; set; } = true;
+        public event RibbonCustomizationMenuEventHandler ShowCustomizationMenu;
 
         public int MaxItemId { get; set; }
 
@@ -461,6 +600,10 @@ namespace DevExpress.XtraBars.Ribbon
                 ((IList)links).Add(link);
             }
             LinkControls.Fill(m_Toolbar, links, OnLinkClick);
+            m_ApplicationButton = new Button { Text = "File", AutoSize = true, FlatStyle = FlatStyle.Flat, Visible = m_ApplicationMenu != null, Image = ApplicationButtonImageOptions.Image, TextImageRelation = TextImageRelation.ImageBeforeText };
+            m_ApplicationButton.Click += (s, e) => m_ApplicationMenu?.ShowPopup(m_ApplicationButton.PointToScreen(new Point(0, m_ApplicationButton.Height)));
+            m_Toolbar.Controls.Add(m_ApplicationButton);
+            m_Toolbar.Controls.SetChildIndex(m_ApplicationButton, 0);
         }
 
         /// <summary>Makes a tab per visible page and a captioned strip of link controls per group.</summary>
@@ -573,21 +716,6 @@ namespace DevExpress.XtraBars.Ribbon
         }
     }
 
-    public class RibbonForm : XtraForm
-    {
-        public RibbonControl Ribbon { get; set; }
-
-        public RibbonStatusBar StatusBar { get; set; }
-    }
-
-    public class SkinRibbonGalleryBarItem : BarItem
-    {
-        public RibbonGallery Gallery { get; } = new RibbonGallery();
-    }
-}
-
-namespace DevExpress.XtraBars.Ribbon.Gallery
-{
     public class GalleryItem
     {
         public string Caption { get; set; }
@@ -597,6 +725,13 @@ namespace DevExpress.XtraBars.Ribbon.Gallery
         public string Hint { get; set; }
 
         public Image Image { get; set; }
+
+        public Image HoverImage { get; set; }
+
+        public GalleryItemImageOptions ImageOptions
+        {
+            get { return new GalleryItemImageOptions(this); }
+        }
 
         public object Tag { get; set; }
 
@@ -632,6 +767,21 @@ namespace DevExpress.XtraBars.Ribbon.Gallery
             return items;
         }
     }
+
+    public class RibbonForm : XtraForm
+    {
+        public RibbonControl Ribbon { get; set; }
+
+        public RibbonStatusBar StatusBar { get; set; }
+    }
+
+}
+
+namespace DevExpress.XtraBars.Ribbon.Gallery
+{
+    public enum CheckDrawMode { Default, Gallery, ImageAndText }
+
+    public enum ShowScrollBar { Auto, Show, Hide }
 }
 
 namespace DevExpress.XtraBars.Ribbon.ViewInfo
@@ -640,6 +790,21 @@ namespace DevExpress.XtraBars.Ribbon.ViewInfo
 
     public interface IRibbonItem
     {
+    }
+
+    public enum RibbonHitTest { None, ApplicationButton, Item, PageHeader }
+
+    /// <summary>What lies under a point of the ribbon: the application button, an item link or nothing.</summary>
+    public class RibbonHitInfo
+    {
+        public RibbonHitTest HitTest { get; set; }
+
+        public BarItemLink Item { get; set; }
+
+        public bool InItem
+        {
+            get { return Item != null; }
+        }
     }
 
     public class BaseRibbonViewInfo

@@ -51,6 +51,54 @@ namespace DevExpress.Utils
             container.Add(this);
         }
 
+        public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
+
+        /// <summary>How long a tip stays shown, in milliseconds.</summary>
+        public int AutoPopDelay { get; set; } = 5000;
+
+        public bool Rounded { get; set; }
+
+        public bool ShowBeak { get; set; }
+
+        public ToolTipType ToolTipType { get; set; }
+
+        public ToolTipControllerShowEventArgs CreateShowArgs()
+        {
+            return new ToolTipControllerShowEventArgs { Rounded = Rounded, ShowBeak = ShowBeak, ToolTipType = ToolTipType };
+        }
+
+        /// <summary>Shows a tip at a screen point, over the form of the selected control (or the active form).</summary>
+        public void ShowHint(ToolTipControllerShowEventArgs args, System.Drawing.Point screenPoint)
+        {
+            HideHint();
+            Form form = (args.SelectedObject as Control)?.FindForm() ?? Form.ActiveForm;
+            if (string.IsNullOrEmpty(args.ToolTip) || form == null)
+            {
+                return;
+            }
+            m_Control = form;
+            m_ToolTip.IsBalloon = args.ShowBeak;
+            m_ToolTip.ToolTipTitle = args.Title ?? string.Empty;
+            m_ToolTip.ToolTipIcon = args.IconType == ToolTipIconType.Warning ? ToolTipIcon.Warning : args.IconType == ToolTipIconType.Error ? ToolTipIcon.Error : ToolTipIcon.None;
+            System.Drawing.Point point = form.PointToClient(screenPoint);
+            if (args.AutoHide)
+            {
+                m_ToolTip.Show(args.ToolTip, form, point, AutoPopDelay);
+            }
+            else
+            {
+                m_ToolTip.Show(args.ToolTip, form, point);
+            }
+        }
+
+        /// <summary>Asks the owner what tip the object under the mouse pointer of a control has.</summary>
+        public ToolTipControlInfo GetObjectInfo(Control control, System.Drawing.Point controlMousePosition)
+        {
+            var args = new ToolTipControllerGetActiveObjectInfoEventArgs(control, controlMousePosition);
+            GetActiveObjectInfo?.Invoke(this, args);
+            return args.Info;
+        }
+
         public void ShowHint(string text)
         {
             HideHint();

@@ -38,8 +38,30 @@ namespace DevExpress.Skins
         public Color ForeColor { get; set; }
     }
 
+    public enum SkinProductId { Common, Ribbon, Editors }
+
+    /// <summary>The image strip of a skin element.</summary>
+    public class SkinImage
+    {
+        public Image Image { get; set; } = new Bitmap(22, 22 * 5);
+
+        /// <summary>The strip cut into its frames, each as high as the strip is wide.</summary>
+        public DevExpress.Utils.ImageCollection GetImages()
+        {
+            var images = new DevExpress.Utils.ImageCollection();
+            int size = Image.Width;
+            for (int y = 0; y + size <= Image.Height; y += size)
+            {
+                images.Images.Add(((Bitmap)Image).Clone(new Rectangle(0, y, size, size), Image.PixelFormat));
+            }
+            return images;
+        }
+    }
+
     public class SkinElement
     {
+        public SkinImage Image { get; } = new SkinImage();
+
         public SkinBorder Border { get; } = new SkinBorder();
 
         public SkinColor Color { get; } = new SkinColor();
@@ -85,6 +107,16 @@ namespace DevExpress.Skins
         public string Name { get; private set; }
 
         public SkinColors Colors { get; } = new SkinColors();
+
+        internal SkinElement GetElement(string elementName)
+        {
+            SkinElement element;
+            if (!m_Elements.TryGetValue(elementName, out element))
+            {
+                m_Elements[elementName] = element = new SkinElement();
+            }
+            return element;
+        }
 
         public SkinElement this[string elementName]
         {
@@ -142,6 +174,17 @@ namespace DevExpress.Skins
 
         public SkinCollection Skins { get; } = new SkinCollection();
 
+        /// <summary>Lets forms take the skin; the stand-in's forms always do.</summary>
+        public static void EnableFormSkins()
+        {
+        }
+
+        /// <summary>The named element of the look and feel's skin; an element the skin lacks is made for it.</summary>
+        public static SkinElement GetSkinElement(SkinProductId product, DevExpress.LookAndFeel.UserLookAndFeel lookAndFeel, string elementName)
+        {
+            return Default.Skins[lookAndFeel.SkinName].CommonSkin.GetElement(elementName);
+        }
+
         /// <summary>The name itself when such a skin exists, else the default skin's name.</summary>
         public string GetValidSkinName(string name)
         {
@@ -167,6 +210,15 @@ namespace DevExpress.LookAndFeel
     using DevExpress.Skins;
 
     public enum LookAndFeelStyle { Flat, Style3D }
+
+    public static class LookAndFeelHelper
+    {
+        /// <summary>Tells the controls that the default look and feel changed, so they paint again.</summary>
+        public static void ForceDefaultLookAndFeelChanged()
+        {
+            UserLookAndFeel.Default.SetSkinStyle(UserLookAndFeel.Default.SkinName);
+        }
+    }
 
     public class UserLookAndFeel
     {
@@ -251,6 +303,17 @@ namespace DevExpress.LookAndFeel
             {
                 e.Graphics.DrawRectangle(pen, r.X, r.Y, r.Width - 1, r.Height - 1);
             }
+        }
+    }
+}
+
+namespace DevExpress.UserSkins
+{
+    /// <summary>The extra skins; the stand-in's skin list already holds every skin it has.</summary>
+    public static class BonusSkins
+    {
+        public static void Register()
+        {
         }
     }
 }

@@ -130,6 +130,11 @@ namespace DevExpress.Utils
 
         public Size ImageSize { get; set; } = new Size(16, 16);
 
+        public List<Image> Images
+        {
+            get { return m_Images; }
+        }
+
         public ImageCollectionStreamer ImageStream
         {
             get { return new ImageCollectionStreamer { Images = new List<Image>(m_Images) }; }

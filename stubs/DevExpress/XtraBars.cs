@@ -111,6 +111,20 @@ namespace DevExpress.XtraBars
         }
 
         public string KeyTip { get; set; }
+
+        public int ItemId
+        {
+            get { return Item.Id; }
+        }
+
+        /// <summary>The control that shows the link, while one does.</summary>
+        internal Control Control { get; set; }
+
+        /// <summary>Where the link is shown on the screen, or an empty rectangle while it is not shown.</summary>
+        public Rectangle ScreenBounds
+        {
+            get { return Control == null || Control.IsDisposed || !Control.IsHandleCreated ? Rectangle.Empty : Control.RectangleToScreen(Control.ClientRectangle); }
+        }
     }
 
     public class LinkPersistInfo
@@ -136,6 +150,8 @@ namespace DevExpress.XtraBars
         /// <summary>Raised when links are added or removed, so the control that shows them can rebuild.</summary>
         public event EventHandler Changed;
 
+        public event CollectionChangeEventHandler CollectionChanged;
+
         public BarItemLink this[int index]
         {
             get { return (BarItemLink)List[index]; }
@@ -154,6 +170,28 @@ namespace DevExpress.XtraBars
             return link;
         }
 
+        public BarItemLink Add(BarItem item, string keyTip)
+        {
+            return Add(item, false, keyTip);
+        }
+
+        public BarItemLink Add(BarItem item, string keyTip, string dropDownKeyTip)
+        {
+            return Add(item, false, keyTip);
+        }
+
+        public BarItemLink Add(BarItem item, bool beginGroup, string keyTip)
+        {
+            BarItemLink link = Add(item, beginGroup);
+            link.KeyTip = keyTip;
+            return link;
+        }
+
+        public void Remove(BarItemLink link)
+        {
+            List.Remove(link);
+        }
+
         public BarItemLink Insert(int index, BarItem item)
         {
             var link = new BarItemLink(item);
@@ -165,16 +203,19 @@ namespace DevExpress.XtraBars
         protected override void OnInsertComplete(int index, object value)
         {
             Changed?.Invoke(this, EventArgs.Empty);
+            CollectionChanged?.Invoke(this, new CollectionChangeEventArgs(CollectionChangeAction.Add, value));
         }
 
         protected override void OnRemoveComplete(int index, object value)
         {
             Changed?.Invoke(this, EventArgs.Empty);
+            CollectionChanged?.Invoke(this, new CollectionChangeEventArgs(CollectionChangeAction.Remove, value));
         }
 
         protected override void OnClearComplete()
         {
             Changed?.Invoke(this, EventArgs.Empty);
+            CollectionChanged?.Invoke(this, new CollectionChangeEventArgs(CollectionChangeAction.Refresh, null));
         }
     }
 
@@ -206,6 +247,73 @@ namespace DevExpress.XtraBars
             {
                 Add(item);
             }
+        }
+
+        public BarItem FindById(int id)
+        {
+            foreach (BarItem item in List)
+            {
+                if (item.Id == id)
+                {
+                    return item;
+                }
+            }
+            return null;
+        }
+    }
+
+    public enum BarItemPaintStyle { Standard, Caption, CaptionInMenu, CaptionGlyph }
+
+    /// <summary>The images of a bar item: Image is its glyph, LargeImage its large glyph.</summary>
+    public class BarItemImageOptions
+    {
+        private readonly BarItem m_Item;
+
+        internal BarItemImageOptions(BarItem item)
+        {
+            m_Item = item;
+        }
+
+        public Image Image
+        {
+            get { return m_Item.Glyph; }
+            set { m_Item.Glyph = value; }
+        }
+
+        public Image LargeImage
+        {
+            get { return m_Item.LargeGlyph; }
+            set { m_Item.LargeGlyph = value; }
+        }
+    }
+
+    /// <summary>A category the designer files items under, kept as its name and id.</summary>
+    [TypeConverter(typeof(BarManagerCategoryConverter))]
+    public class BarManagerCategory
+    {
+        public BarManagerCategory(string name, Guid guid)
+        {
+            Name = name;
+            Guid = guid;
+        }
+
+        public string Name { get; private set; }
+
+        public Guid Guid { get; private set; }
+    }
+
+    /// <summary>Reads a category from its resource text, "name|guid".</summary>
+    public class BarManagerCategoryConverter : TypeConverter
+    {
+        public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
+        {
+            return sourceType == typeof(string) || base.CanConvertFrom(context, sourceType);
+        }
+
+        public override object ConvertFrom(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value)
+        {
+            string[] parts = ((string)value).Split('|');
+            return new BarManagerCategory(parts[0], parts.Length > 1 ? Guid.Parse(parts[1]) : Guid.Empty);
         }
     }
 
@@ -254,6 +362,17 @@ namespace DevExpress.XtraBars
         }
 
         public Image LargeGlyph { get; set; }
+
+        public BarItemImageOptions ImageOptions
+        {
+            get { return new BarItemImageOptions(this); }
+        }
+
+        public Guid CategoryGuid { get; set; }
+
+        public BarItemPaintStyle PaintStyle { get; set; }
+
+        public DevExpress.Utils.DefaultBoolean CloseSubMenuOnClickMode { get; set; }
 
         public SuperToolTip SuperTip { get; set; }
 
@@ -336,7 +455,7 @@ namespace DevExpress.XtraBars
 
         public PopupMenu DropDownControl { get; set; }
 
-        public RibbonStyle RibbonStyle { get; set; }
+        public DevExpress.XtraBars.Ribbon.RibbonItemStyles RibbonStyle { get; set; }
 
         public virtual bool CanDown
         {
@@ -373,9 +492,6 @@ namespace DevExpress.XtraBars
             base.OnClick(link);
         }
     }
-
-    [Flags]
-    public enum RibbonStyle { Default = 0 }
 
     public class BarCheckItem : BarButtonItem
     {
@@ -426,6 +542,10 @@ namespace DevExpress.XtraBars
 
         public int Width { get; set; }
 
+        public int EditHeight { get; set; }
+
+        public bool AutoHideEdit { get; set; } = true;
+
         public object EditValue
         {
             get { return m_EditValue; }
@@ -450,6 +570,10 @@ namespace DevExpress.XtraBars
         {
             get { return m_ItemLinks; }
         }
+
+        public MenuDrawMode MenuDrawMode { get; set; }
+
+        public DevExpress.XtraBars.Ribbon.RibbonControl Ribbon { get; set; }
 
         public LinksInfo LinksPersistInfo
         {
@@ -570,6 +694,10 @@ namespace DevExpress.XtraBars
             container.Add(this);
         }
 
+        public MenuDrawMode MenuDrawMode { get; set; }
+
+        public DevExpress.XtraBars.Ribbon.RibbonControl Ribbon { get; set; }
+
         public string Name { get; set; }
 
         public BarManager Manager { get; set; }
@@ -594,25 +722,54 @@ namespace DevExpress.XtraBars
             {
                 return;
             }
+            ContextMenuStrip strip = Show(m_ItemLinks, screenPoint, this.Ribbon);
+            strip.Closed += (s, e) => CloseUp?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Shows links as a menu: a button as a menu entry (ticked while down), a sub item as a sub
+        /// menu, an edit item as its caption beside an editor that edits the item's value.
+        /// </summary>
+        internal static ContextMenuStrip Show(BarItemLinkCollection links, Point screenPoint, DevExpress.XtraBars.Ribbon.RibbonControl ribbon)
+        {
             var strip = new ContextMenuStrip();
-            foreach (BarItemLink link in m_ItemLinks)
+            Fill(strip.Items, links);
+            strip.Show(screenPoint);
+            return strip;
+        }
+
+        private static void Fill(ToolStripItemCollection items, BarItemLinkCollection links)
+        {
+            foreach (BarItemLink link in links)
             {
                 if (!link.Visible)
                 {
                     continue;
                 }
-                if (link.BeginGroup && strip.Items.Count > 0)
+                if (link.BeginGroup && items.Count > 0)
                 {
-                    strip.Items.Add(new ToolStripSeparator());
+                    items.Add(new ToolStripSeparator());
                 }
                 BarItemLink current = link;
+                var edit = link.Item as BarEditItem;
+                if (edit != null)
+                {
+                    var row = new FlowLayoutPanel { AutoSize = true, WrapContents = false, BackColor = Color.Transparent };
+                    row.Controls.Add(new Label { Text = link.Caption, AutoSize = true, Padding = new Padding(0, 6, 0, 0) });
+                    row.Controls.Add(DevExpress.XtraBars.Ribbon.LinkControls.Create(link, (item, l) => item.Click(l)));
+                    items.Add(new ToolStripControlHost(row) { Enabled = edit.Enabled });
+                    continue;
+                }
                 var menuItem = new ToolStripMenuItem(link.Caption, link.Item.Glyph, (s, e) => current.Item.Click(current));
                 menuItem.Enabled = link.Item.Enabled;
                 menuItem.Checked = (link.Item as BarButtonItem)?.Down ?? false;
-                strip.Items.Add(menuItem);
+                var sub = link.Item as BarSubItem;
+                if (sub != null)
+                {
+                    Fill(menuItem.DropDownItems, sub.ItemLinks);
+                }
+                items.Add(menuItem);
             }
-            strip.Closed += (s, e) => CloseUp?.Invoke(this, EventArgs.Empty);
-            strip.Show(screenPoint);
         }
     }
 }

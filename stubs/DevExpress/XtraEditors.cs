@@ -19,6 +19,14 @@ namespace DevExpress.XtraEditors
 {
     public enum LabelAutoSizeMode { Default, Horizontal, Vertical }
 
+    public enum DefaultRibbonControlStyle { Default, Office2019, OfficeUniversal }
+
+    /// <summary>Application-wide editor settings; the stand-in keeps them.</summary>
+    public static class WindowsFormsSettings
+    {
+        public static DefaultRibbonControlStyle DefaultRibbonStyle { get; set; }
+    }
+
     public enum HighlightStyle { Default, Standard, Skinned }
 
     public class XtraForm : Form
@@ -210,19 +218,6 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public class ImageComboBoxEdit : BaseEdit
-    {
-        public override string EditorTypeName
-        {
-            get { return "ImageComboBoxEdit"; }
-        }
-
-        protected override RepositoryItem CreateRepositoryItem()
-        {
-            return new RepositoryItemImageComboBox();
-        }
-    }
-
     public class ProgressBarControl : BaseEdit
     {
         private readonly ProgressBar m_Bar = new ProgressBar { Dock = DockStyle.Fill };
@@ -346,6 +341,38 @@ namespace DevExpress.XtraEditors.Controls
 
     public enum ButtonPredefines { Glyph, Combo, Minus, Plus }
 
+    public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
+
+    /// <summary>The entries of a combo box, with update brackets.</summary>
+    public class ComboBoxItemCollection : CollectionBase
+    {
+        public object this[int index]
+        {
+            get { return List[index]; }
+        }
+
+        public int Add(object item)
+        {
+            return List.Add(item);
+        }
+
+        public void AddRange(ICollection items)
+        {
+            foreach (object item in items)
+            {
+                Add(item);
+            }
+        }
+
+        public void BeginUpdate()
+        {
+        }
+
+        public void EndUpdate()
+        {
+        }
+    }
+
     public delegate void ChangingEventHandler(object sender, ChangingEventArgs e);
 
     public class ChangingEventArgs : CancelEventArgs
@@ -446,6 +473,14 @@ namespace DevExpress.XtraEditors.Repository
 
         public event KeyEventHandler KeyDown;
 
+        public event KeyEventHandler KeyUp;
+
+        public event KeyPressEventHandler KeyPress;
+
+        public event EventHandler Enter;
+
+        public event CancelEventHandler Validating;
+
         public string Name { get; set; }
 
         public virtual string EditorTypeName
@@ -498,9 +533,42 @@ namespace DevExpress.XtraEditors.Repository
         {
             KeyDown?.Invoke(sender, e);
         }
+
+        internal void RaiseKeyUp(object sender, KeyEventArgs e)
+        {
+            KeyUp?.Invoke(sender, e);
+        }
+
+        internal void RaiseKeyPress(object sender, KeyPressEventArgs e)
+        {
+            KeyPress?.Invoke(sender, e);
+        }
+
+        internal void RaiseEnter(object sender)
+        {
+            Enter?.Invoke(sender, EventArgs.Empty);
+        }
+
+        internal void RaiseValidating(object sender, CancelEventArgs e)
+        {
+            Validating?.Invoke(sender, e);
+        }
     }
 
-    public class RepositoryItemButtonEdit : RepositoryItem
+    public class RepositoryItemTextEdit : RepositoryItem
+    {
+        public override string EditorTypeName
+        {
+            get { return "TextEdit"; }
+        }
+
+        public Mask.MaskProperties Mask { get; } = new Mask.MaskProperties();
+
+        /// <summary>The most characters the shown editor takes; 0 for no limit.</summary>
+        public int MaxLength { get; set; }
+    }
+
+    public class RepositoryItemButtonEdit : RepositoryItemTextEdit
     {
         private readonly List<EditorButton> m_Buttons = new List<EditorButton> { new EditorButton() };
 
@@ -511,8 +579,6 @@ namespace DevExpress.XtraEditors.Repository
 
         public TextEditStyles TextEditStyle { get; set; }
     }
-
-    public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
 
     public class RepositoryItemSpinEdit : RepositoryItemButtonEdit
     {
@@ -534,6 +600,24 @@ namespace DevExpress.XtraEditors.Repository
         {
             get { return "ComboBoxEdit"; }
         }
+
+        public ComboBoxItemCollection Items { get; } = new ComboBoxItemCollection();
+
+        public FormatInfo DisplayFormat { get; } = new FormatInfo();
+
+        public FormatInfo EditFormat { get; } = new FormatInfo();
+
+        public HighlightStyle HighlightedItemStyle { get; set; }
+
+        /// <summary>The entries the editor lists.</summary>
+        internal virtual IEnumerable ListItems
+        {
+            get { return Items; }
+        }
+    }
+
+    public class RepositoryItemCollection : List<RepositoryItem>
+    {
     }
 
     public class RepositoryItemImageComboBox : RepositoryItemComboBox
@@ -545,7 +629,14 @@ namespace DevExpress.XtraEditors.Repository
             get { return "ImageComboBoxEdit"; }
         }
 
-        public ImageComboBoxItemCollection Items
+        public new ImageComboBoxItemCollection Items
+        {
+            get { return m_Items; }
+        }
+
+        public int PopupFormWidth { get; set; }
+
+        internal override IEnumerable ListItems
         {
             get { return m_Items; }
         }

@@ -57,9 +57,11 @@ namespace Galtarix.Eclipse.Toolkit.Controllers
 
         internal ControllerGroupManager Parent { get; set; }
 
-        public string Description { get; set; }
+        public string Name { get; set; }
 
-        public string DisabledMessage { get; set; }
+        public string Description { get; set; } = string.Empty;
+
+        public string DisabledMessage { get; set; } = string.Empty;
 
         public virtual bool Enabled
         {
@@ -200,7 +202,12 @@ namespace Galtarix.Eclipse.Toolkit.Controllers
             get { return m_CapableValues; }
             set
             {
-                m_CapableValues = value ?? new List<T>();
+                value = value ?? new List<T>();
+                if (value.SequenceEqual(m_CapableValues))
+                {
+                    return;
+                }
+                m_CapableValues = value;
                 OnChanged(new Changes { CapableChanged = true });
             }
         }
@@ -210,7 +217,12 @@ namespace Galtarix.Eclipse.Toolkit.Controllers
             get { return m_EnabledValues; }
             set
             {
-                m_EnabledValues = value ?? new List<T>();
+                value = value ?? new List<T>();
+                if (value.SequenceEqual(m_EnabledValues))
+                {
+                    return;
+                }
+                m_EnabledValues = value;
                 OnChanged(new Changes { CapableChanged = true });
             }
         }
@@ -218,6 +230,31 @@ namespace Galtarix.Eclipse.Toolkit.Controllers
         public bool ValueCapable(T value)
         {
             return m_CapableValues.Contains(value);
+        }
+
+        private readonly Dictionary<T, string> m_ValueTooltips = new Dictionary<T, string>();
+
+        /// <summary>Whether the value can be chosen now: an empty enabled list allows any value.</summary>
+        public bool ValueEnabled(T value)
+        {
+            return Enabled && (m_EnabledValues.Count == 0 || m_EnabledValues.Contains(value));
+        }
+
+        /// <summary>Why the value can't be chosen now, or empty when it can.</summary>
+        public string ValueDisabledMessage(T value)
+        {
+            return ValueEnabled(value) ? string.Empty : DisabledMessage ?? string.Empty;
+        }
+
+        public void SetValueTooltip(T value, string tooltip)
+        {
+            m_ValueTooltips[value] = tooltip;
+        }
+
+        public string ValueTooltip(T value)
+        {
+            string tooltip;
+            return m_ValueTooltips.TryGetValue(value, out tooltip) ? tooltip : string.Empty;
         }
 
         protected override bool Accepts(T value)
@@ -260,10 +297,28 @@ namespace Galtarix.Eclipse.Toolkit.Controllers
 
         private int Maximum { get; set; }
 
+        public ValueRange Range
+        {
+            get { return new ValueRange(Minimum, Maximum); }
+        }
+
         protected override bool Accepts(int value)
         {
             return value >= Minimum && value <= Maximum;
         }
+    }
+
+    public struct ValueRange
+    {
+        public ValueRange(int min, int max)
+        {
+            Min = min;
+            Max = max;
+        }
+
+        public int Min { get; }
+
+        public int Max { get; }
     }
 
     public class FlagsSetting<T> : Setting<T>
@@ -271,6 +326,17 @@ namespace Galtarix.Eclipse.Toolkit.Controllers
         public FlagsSetting(T value)
             : base(value)
         {
+        }
+
+        /// <summary>Whether the flag can be set now: any flag while the setting is enabled.</summary>
+        public bool ValueEnabled(T value)
+        {
+            return Enabled;
+        }
+
+        public string ValueDisabledMessage(T value)
+        {
+            return ValueEnabled(value) ? string.Empty : DisabledMessage ?? string.Empty;
         }
     }
 

@@ -13,6 +13,8 @@ namespace Galtarix.Eclipse.Toolkit
         Color = 2,
 
         BlackAndWhite = Bitonal,
+        BlackWhite = Bitonal,
+        GrayScale = Grayscale,
         True = Color,
     }
 
@@ -35,10 +37,19 @@ namespace Galtarix.Eclipse.Toolkit
         Aztec = 1 << 12,
         Custom0 = 1 << 13,
         Custom1 = 1 << 14,
+
+        Code3Of9 = Code39,
+        Postnet = PostNet,
     }
 
     public static class Utils
     {
+        /// <summary>The long form of a path; a path here has no short form, so it is its full path.</summary>
+        public static string ToLongPathName(string path)
+        {
+            return System.IO.Path.GetFullPath(path);
+        }
+
         /// <summary>The output colours a page can be turned into from a master image of the given mode.</summary>
         public static System.Collections.Generic.List<ColorMode> GetAvailableColors(ColorMode masterColorMode)
         {
@@ -67,12 +78,18 @@ namespace Galtarix.Eclipse.Toolkit.ScannerSetting
         ISO_B5,
         Min, Max,
         Auto,
+
+        B = Ledger,
+        MinSize = Min,
+        MaxSize = Max,
     }
 
     public enum PaperOrientation
     {
         Portrait = 0,
         Landscape = 1,
+
+        Normal = Portrait,
     }
 }
 

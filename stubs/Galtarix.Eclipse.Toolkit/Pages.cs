@@ -129,7 +129,15 @@ namespace Galtarix.Eclipse.Toolkit.Pages
 
     public class Page : ISerialize
     {
+        public enum Type { Front, Back }
+
         public object Tag { get; set; }
+
+        /// <summary>The side of the sheet the page is.</summary>
+        public Type TypeOf { get; set; }
+
+        /// <summary>What the toolkit found on the page's output image, or null before it was made.</summary>
+        public VrsResults VrsResults { get; set; }
 
         /// <summary>The file the page was read from, its page count and this page's number in it (from 1).</summary>
         public string InputFilePath { get; set; }

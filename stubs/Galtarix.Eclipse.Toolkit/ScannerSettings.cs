@@ -12,7 +12,7 @@ using Galtarix.Eclipse.Toolkit.ScannerSetting;
 
 namespace Galtarix.Eclipse.Toolkit.ScannerSetting
 {
-    public enum Feeder { Document, Flatbed }
+    public enum Feeder { Document, Flatbed, ADF = Document }
 
     public enum Sides
     {
@@ -22,6 +22,8 @@ namespace Galtarix.Eclipse.Toolkit.ScannerSetting
         Single = OneSided,
         Dual = TwoSided,
         TwoSides = TwoSided,
+        OneSide = OneSided,
+        Front = OneSided,
         Side_1 = OneSided,
         Side_2 = TwoSided,
     }

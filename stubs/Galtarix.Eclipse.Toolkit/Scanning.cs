@@ -550,6 +550,7 @@ namespace Galtarix.Eclipse.Toolkit
                     using (Bitmap back = pages.Count > 1 ? null : Imaging.Blank(pages[0].Key))
                     {
                         sheet.Back = ScanPage(back ?? pages[1].Key, settings, file, id + "B");
+                        sheet.Back.TypeOf = Page.Type.Back;
                     }
                 }
                 sheet.ScanDuration = clock.Elapsed;
@@ -576,6 +577,7 @@ namespace Galtarix.Eclipse.Toolkit
                     page.MasterImage = Write(scanned, settings.RawColor.Value, Path.Combine(folder, name + "_M.tif"));
                 }
             }
+            page.VrsResults = VrsResults.Of(page.OutputImage);
             return page;
         }
 

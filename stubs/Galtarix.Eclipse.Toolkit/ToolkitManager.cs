@@ -79,6 +79,19 @@ namespace Galtarix.Eclipse.Toolkit
             return false;
         }
 
+        /// <summary>The text shown for an enumeration value: the first name declared for it.</summary>
+        public static string GetEnumString(Enum value)
+        {
+            foreach (System.Reflection.FieldInfo field in value.GetType().GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
+            {
+                if (Equals(field.GetValue(null), value))
+                {
+                    return field.Name.Replace('_', ' ');
+                }
+            }
+            return value.ToString();
+        }
+
         /// <summary>
         /// Looks for the toolkit licence and registers the product with it. The stand-in holds no
         /// licence, so nothing is registered and the answer is false: the toolkit runs unlicensed.

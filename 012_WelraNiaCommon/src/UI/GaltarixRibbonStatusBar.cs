@@ -960,8 +960,10 @@ namespace WelraNia.Common.UI
         public void EnableControl(DorvolinRibbonStatusBarControlEnum controlId, bool enableState)
         {
             BarItem barItem = GetBarItem(controlId);
-
-            barItem.Enabled = enableState;
+            if (barItem != null)
+            {
+                barItem.Enabled = enableState;
+            }
         }
 
         public void SetBarItemPosition(BarItem barItem, int position)

@@ -9,7 +9,6 @@ using DevExpress.LookAndFeel;
 using DevExpress.Skins;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
-using DevExpress.XtraBars.Alerter;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraBars.Ribbon.ViewInfo;
 using DevExpress.XtraEditors;
@@ -18,12 +17,9 @@ using Galtarix.Eclipse.Toolkit.Controllers;
 using Galtarix.Eclipse.Toolkit.ScannerSetting;
 using WelraNia.Common;
 using WelraNia.Common.UI;
-using WelraNia.ImageResources;
 using WelraNia.UI.Common.Utilities;
 using WelraNia.UI.MainForm.Properties;
 using WelraNia.UI.ScanManagerFS.Enumeration;
-using WelraNia.SIV;
-using WelraNia.BatchViewer;
 
 namespace WelraNia.UI.MainForm.Forms
 {
@@ -370,7 +366,7 @@ namespace WelraNia.UI.MainForm.Forms
         /// <param name="barItems">The bar items.</param>
         /// <param name="eSupertipType">Type of the supertip.</param>
         /// <param name="tooltip">The tooltip.</param>
-        private static void SetSuperTip(IEnumerable<BarItem> barItems, SupertipType eSupertipType, string tooltip)
+        private void SetSuperTip(IEnumerable<BarItem> barItems, SupertipType eSupertipType, string tooltip)
         {
             foreach (var barItem in barItems)
             {
@@ -384,7 +380,7 @@ namespace WelraNia.UI.MainForm.Forms
         /// <param name="barItem">The bar item.</param>
         /// <param name="toolTip">The tool tip.</param>
         /// <param name="shortcuts">The shortcuts.</param>
-        private static void SetToolTip(BarItem barItem, string toolTip, params Keys[] shortcuts)
+        private void SetToolTip(BarItem barItem, string toolTip, params Keys[] shortcuts)
         {
             string[] strShortcutKeys = new string[shortcuts.Length];
 

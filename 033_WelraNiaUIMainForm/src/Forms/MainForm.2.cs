@@ -7,29 +7,15 @@ using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraBars.Ribbon.Gallery;
-using Galtarix.CaptureSS.Modules.ImageProcessing;
 using Galtarix.Eclipse.Toolkit;
 using Galtarix.Eclipse.Toolkit.Controllers;
-using WelraNia.Annotations.Preferences;
-using WelraNia.Annotations.WorkItem;
-using WelraNia.AnnotWorkItem;
-using WelraNia.BatchViewer;
-using WelraNia.DocumentManager.Structures;
-using WelraNia.RecGUIObjects;
-using WelraNia.ScanException;
-using WelraNia.SingleImageManager.Utility;
+using ScannerSetting = Galtarix.Eclipse.Toolkit.ScannerSetting;
 using WelraNia.UI.Common.Utilities;
-using WelraNia.UI.MainForm.Events;
-using WelraNia.UI.MainForm.ImageQualityForms;
-using WelraNia.UI.MainForm.Interfaces;
 using WelraNia.UI.MainForm.Properties;
-using WelraNia.UI.MainForm.Rearrange;
-using WelraNia.UI.MainForm.Resx;
-using WelraNia.UI.MainForm.Utilities;
 using WelraNia.UI.ScanManagerFS;
 using WelraNia.UI.ScanManagerFS.Enumeration;
+using WelraNia.UI.ScanManagerFS.EventArguments;
 using WelraNia.Common;
-using WelraNia.Utilities.BackgroundOperationRatio;
 
 namespace WelraNia.UI.MainForm.Forms
 {
@@ -341,8 +327,8 @@ namespace WelraNia.UI.MainForm.Forms
 					Caption = enabledValue.GetName(),
 					Description = enabledValue.GetDescription(),
 					Checked = false,
-					Image = GetPaperImage(enabledValue, applyGrayArea: true),
-					HoverImage = GetPaperImage(enabledValue, applyGrayArea: false)
+					Image = GetPaperImage(enabledValue, bLargeImage: true),
+					HoverImage = GetPaperImage(enabledValue, bLargeImage: false)
 				};
 				if (enabledValue == setting.Value)
 				{
@@ -496,6 +482,88 @@ namespace WelraNia.UI.MainForm.Forms
 		private void UpdateBarcodeReading(ToggleSetting setting, Changes changes)
 		{
 			UpdateToggleSetting(setting, barButtonItem_ScanSettings_BarCode_Types, changes);
+		}
+
+		/// <summary>
+		/// Shows a change of a scanner setting on the Scan Settings page, in the group that edits it.
+		/// </summary>
+		private void ScanSettingsChanged(object sender, ScanSettingChangedEventArgs e)
+		{
+			if (InvokeRequired)
+			{
+				BeginInvoke(new EventHandler<ScanSettingChangedEventArgs>(ScanSettingsChanged), sender, e);
+				return;
+			}
+			Controller controller = e.Controller;
+			switch (e.Id)
+			{
+				case ScanSettingsId.OuputColorMode:
+					UpdateColorGroupSetingsState((DiscreteSetting<ColorMode>)controller);
+					break;
+				case ScanSettingsId.DPI:
+					UpdateDPIGroupSettingsState((DiscreteSetting<int>)controller, e.Changes);
+					break;
+				case ScanSettingsId.Feeder:
+					UpdateFeederGroupSettingsState((DiscreteSetting<ScannerSetting.Feeder>)controller);
+					break;
+				case ScanSettingsId.Sides:
+					UpdateSidesGroupSettingsState((DiscreteSetting<ScannerSetting.Sides>)controller);
+					break;
+				case ScanSettingsId.Paper:
+					UpdatePaperListSettingState((DiscreteSetting<Paper>)controller);
+					break;
+				case ScanSettingsId.LongPaper:
+					UpdateLongPaperSettingState((ToggleSetting)controller, e.Changes);
+					break;
+				case ScanSettingsId.BarcodeReading:
+					UpdateBarcodeReading((ToggleSetting)controller, e.Changes);
+					break;
+				case ScanSettingsId.BarcodeTypes:
+					UpdateBarcodeTypes((FlagsSetting<BarcodeTypeFlags>)controller);
+					break;
+				case ScanSettingsId.PatchCodeReading:
+					UpdatePatchcodeReading((ToggleSetting)controller, e.Changes);
+					break;
+				case ScanSettingsId.ScannerName:
+					barStaticItem_Statusbar_ScannerName.Caption = ((Setting<string>)controller).Value;
+					break;
+				case ScanSettingsId.VRSProcessing:
+					UpdateImageQualityGroupItemState((ToggleSetting)controller);
+					break;
+				case ScanSettingsId.Annotation:
+					UpdateAnnotation((ToggleSetting)controller, e.Changes);
+					break;
+				case ScanSettingsId.Imprinter:
+					UpdateImprinter((ToggleSetting)controller, e.Changes);
+					break;
+				case ScanSettingsId.ImprinterCounterStart:
+					UpdateImprinterCounterStart((RangeSetting)controller, e.Changes);
+					break;
+				case ScanSettingsId.ImprinterCounterStep:
+					UpdateImprinterCounterStep((RangeSetting)controller, e.Changes);
+					break;
+				case ScanSettingsId.ImprinterCounterDigits:
+					UpdateImprinterCounterDigits((RangeSetting)controller, e.Changes);
+					break;
+				case ScanSettingsId.ImprinterFontSize:
+					UpdateImprinterCounterFontSize((DiscreteSetting<ScannerSetting.FontSize>)controller, e.Changes);
+					break;
+				case ScanSettingsId.ImprinterLeftOffset:
+					UpdateImprinterCounterLeftOffset((RangeSetting)controller, e.Changes);
+					break;
+				case ScanSettingsId.ImprinterPrefix:
+					UpdateImprinterCounterPrefix((Setting<string>)controller, e.Changes);
+					break;
+				case ScanSettingsId.ImprinterPrefixMaxLength:
+					UpdateImprinterCounterPrefixMaxLength((Setting<int>)controller);
+					break;
+				case ScanSettingsId.ImprinterTextOrientation:
+					UpdateImprinterCounterTextOrientation((DiscreteSetting<ScannerSetting.TextOrientationIA>)controller, e.Changes);
+					break;
+				case ScanSettingsId.ImprinterTopOffset:
+					UpdateImprinterCounterTopOffset((RangeSetting)controller, e.Changes);
+					break;
+			}
 		}
 	}
 }

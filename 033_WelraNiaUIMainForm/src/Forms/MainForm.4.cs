@@ -13,24 +13,6 @@ namespace WelraNia.UI.MainForm.Forms
     /// </summary>
     public partial class MainForm : DevExpress.XtraBars.Ribbon.RibbonForm, IKeyboardActor
     {
-        private ScanConsoleResources m_oOemResourceManager = null;
-
-        private string _xmlDockPanelFile;
-
-        /// <summary>
-        /// This field holds the application settings.
-        /// </summary>
-        private VscApplicationSettings _applicationSettings;
-
-        private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repoItem_ScanSettings_Resolution_DPI;
-        private DevExpress.XtraBars.BarEditItem barEditItem_Statusbar_PageWindow;
-        private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repoItem_Statusbar_PageWindow;
-        private WelraNia.Common.UI.RepositoryItemImageComboBoxEx repoItem_ScanSettings_ImprintingAnnotation_TextOrientation;
-        private WelraNia.Common.UI.RepositoryItemImageComboBoxEx repoItem_ScanSettings_ImprintingAnnotation_FontSize;
-        private WelraNia.Common.UI.RepositoryItemSpinEditEx repoItem_ScanSettings_ImprintingAnnotation_Counter_Digits;
-        private WelraNia.Common.UI.RepositoryItemSpinEditEx repoItem_ScanSettings_ImprintingAnnotation_Counter_Start;
-        private DevExpress.Utils.ToolTipController m_balloonToolTipController;
-
         private System.Drawing.Image GetPaperImage(Paper paper, bool bLargeImage)
         {
             if (paper.Orientation == Galtarix.Eclipse.Toolkit.ScannerSetting.PaperOrientation.Normal) {

@@ -15,7 +15,6 @@ using System.Windows.Forms;
 using DevExpress.LookAndFeel;
 using DevExpress.Skins;
 using DevExpress.Utils;
-using DevExpress.Utils.Text;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking;
 using DevExpress.XtraBars.Ribbon;
@@ -27,7 +26,7 @@ using DevExpress.XtraEditors.Repository;
 using Galtarix.Eclipse.Toolkit;
 using WelraNia.UI.Common.BatchViewer;
 using WelraNia.UI.Common.Utilities;
-using WelraNia.UI.CommandsManager;
+using WelraNia.UI.CommandsManagerFS;
 using WelraNia.UI.DocumentManager;
 using WelraNia.UI.ScanManagerFS;
 using WelraNia.UI.ScanManagerFS.Enumeration;
@@ -454,7 +453,7 @@ namespace WelraNia.UI.MainForm.Forms
 			_thumbnailManager = BatchThumbnailViewerManager.CreateInstance();
 			_thumbnailManager.Initialize(_commandsManager, _documentManager, viewer_batchThumbnailViewerUI, this, galtarixRibbonStatusBar1);
 			_thumbnailManager.RequestUpdateZoomScaleUI += _thumbnailManager_RequestUpdateZoomScaleUI;
-			_singleImageManager = new WelraNia.UI.SingleImageManager.SingleImageManager();
+			_singleImageManager = new WelraNia.UI.SingleImageManagerFS.SingleImageManager();
 			_singleImageManager.Initialize(_commandsManager, _documentManager, viewer_singleImageViewer, galtarixRibbonStatusBar1, _imageInformationPanelManager);
 		}
 

@@ -18,31 +18,26 @@ using System.Windows.Forms;
 using DevExpress.LookAndFeel;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking;
-using DevExpress.XtraBars.Layout;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraBars.Ribbon.Gallery;
 using DevExpress.XtraEditors;
 using Galtarix.Eclipse.Toolkit;
 using Galtarix.Eclipse.Toolkit.Analysis;
 using Galtarix.Eclipse.Toolkit.Storage;
-using WelraNia.UI.CommandsManager;
+using WelraNia.UI.CommandsManagerFS;
 using WelraNia.UI.Common.JobBaseManager.Events;
 using WelraNia.UI.Common.Utilities;
 using WelraNia.UI.DocumentManager;
 using WelraNia.UI.MainForm.Properties;
-using WelraNia.UI.MainForm.Utilities;
 using WelraNia.UI.ScanManagerFS;
 using WelraNia.UI.ScanManagerFS.EventArguments;
-using WelraNia.UI.SingleImageManager;
+using WelraNia.UI.SingleImageManagerFS;
 using WelraNia.UI.ThumbnailManager;
 using WelraNia.VSC.Shared;
-using WelraNia.BatchViewer.JobBase;
 using WelraNia.Common;
 using WelraNia.Common.UI;
-using WelraNia.Common.Utilities;
-using WelraNia.ImageResources;
-using WelraNia.BatchViewer.Constants;
 using WelraNia.UI.Common.JobBaseManager;
+using ScannerSetting = Galtarix.Eclipse.Toolkit.ScannerSetting;
 
 namespace WelraNia.UI.MainForm.Forms
 {

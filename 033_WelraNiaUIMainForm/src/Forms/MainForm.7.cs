@@ -17,17 +17,8 @@ using Galtarix.Eclipse.Toolkit;
 using Galtarix.Eclipse.Toolkit.Storage;
 
 using WelraNia.Common;
-using WelraNia.Common.AboutBox;
-using WelraNia.Common.License;
-using WelraNia.BatchViewer;
-using WelraNia.DocumentManager;
-using WelraNia.CommandsManager;
 using WelraNia.UI.Common.Utilities;
-using WelraNia.UI.MainForm.Controls;
-using WelraNia.UI.MainForm.Utilities;
 using WelraNia.UI.MainForm.Properties;
-using WelraNia.SIV;
-using WelraNia.Common.UITheme;
 
 
 namespace WelraNia.UI.MainForm.Forms

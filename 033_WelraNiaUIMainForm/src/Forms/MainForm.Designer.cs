@@ -129,7 +129,7 @@ namespace WelraNia.UI.MainForm.Forms
             this.galtarixRibbonStatusBar1 = new WelraNia.Common.UI.GaltarixRibbonStatusBar();
             this.toolTipController1 = new DevExpress.Utils.ToolTipController(this.components);
             this.clientPanel = new DevExpress.XtraEditors.PanelControl();
-            this.viewer_singleImageViewer = new WelraNia.UI.SingleImageManager.GaltarixVSCSIV();
+            this.viewer_singleImageViewer = new WelraNia.UI.SingleImageManagerFS.GaltarixVSFSSIV();
             this.viewer_batchThumbnailViewerUI = new WelraNia.UI.Common.BatchViewer.BatchThumbnailViewerUI();
             this.dockPanel1_Container = new DevExpress.XtraBars.Docking.ControlContainer();
             this.performanceUI1 = new WelraNia.Common.UI.PerformanceUI();

@@ -7,10 +7,10 @@ using DevExpress.XtraEditors.Repository;
 using WelraNia.UI.Common.BatchViewer;
 using WelraNia.UI.Common.ImageResources.ImagesCollection;
 using WelraNia.UI.Common.Utilities;
-using WelraNia.UI.CommandsManager;
+using WelraNia.UI.CommandsManagerFS;
 using WelraNia.UI.DocumentManager;
 using WelraNia.UI.ScanManagerFS;
-using WelraNia.UI.SingleImageManager;
+using WelraNia.UI.SingleImageManagerFS;
 using WelraNia.UI.ThumbnailManager;
 using WelraNia.VSC.Shared;
 using WelraNia.Common;
@@ -43,7 +43,7 @@ namespace WelraNia.UI.MainForm.Forms
         private DocumentManager.DocumentManager _documentManager;
         private BatchThumbnailViewerManager _thumbnailManager;
         private ImageInformationPanelManager _imageInformationPanelManager;
-        private SingleImageManager.SingleImageManager _singleImageManager;
+        private SingleImageManagerFS.SingleImageManager _singleImageManager;
         #endregion
 
         #region Constructors
@@ -189,7 +189,7 @@ namespace WelraNia.UI.MainForm.Forms
         private RepositoryItemComboBox repoItem_StatusBar_Page;
         private PanelControl panelControl_makeSmallSpace;
         private PerformanceUI performanceUI1;
-        private GaltarixVSCSIV viewer_singleImageViewer;
+        private GaltarixVSFSSIV viewer_singleImageViewer;
         private DevExpress.Utils.ToolTipController toolTipController1;
         private ImageInformationUI imageInformationUI;
         private BarButtonItem barButtonItem_Printing_Cancel;
