@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Galtarix.CaptureSS.OcrProfileWrapper;
 using System.Runtime.InteropServices;
 
 namespace Galtarix.Vrs.OcrProfileCom
