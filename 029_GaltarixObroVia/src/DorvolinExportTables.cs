@@ -92,11 +92,9 @@ namespace Galtarix.ObroVia
 			else
 			{
 				// Conditions are joined with AND, with no brackets around each one.
-				m_strWhereClause += "AND ";
+				m_strWhereClause += " AND ";
 			}
 
-			// Each condition needs trailing whitespace; "A=1" then "B=2" would produce "WHERE
-			// A=1AND B=2".
 			m_strWhereClause += strWhereCondition;
 		}
 

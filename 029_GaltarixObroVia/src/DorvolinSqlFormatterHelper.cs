@@ -1,6 +1,5 @@
 using System;
 
-using Galtarix.ASBU.Log;
 using Galtarix.IObroVia;
 
 namespace Galtarix.ObroVia

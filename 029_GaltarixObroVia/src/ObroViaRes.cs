@@ -1,6 +1,4 @@
-using Galtarix.ASBU.Log;
 using Galtarix.AC;
-using Galtarix.ASBU.Error;
 using Galtarix.IObroVia;
 
 namespace Galtarix.ObroVia
