@@ -195,6 +195,16 @@ namespace Galtarix.Eclipse.Toolkit.Pages
             OutputImage = deserializer.Read<Image>("OutputImage");
             ThumbnailImage = deserializer.Read<Image>("ThumbnailImage");
         }
+
+        /// <summary>Where the page stands in automatic profiling: processed (open, start) or classified (close).</summary>
+        public enum AutoProfileState
+        {
+            open = 0,
+            start = 1,
+            close = 2,
+        }
+
+        public AutoProfileState AutoProfileStateOf { get; set; }
     }
 
     public class Sheet
@@ -231,5 +241,8 @@ namespace Galtarix.Eclipse.Toolkit.Pages
                 image.DeleteData();
             }
         }
+
+        /// <summary>What the VRS server answered for the sheet (VrsServerComponent), or null.</summary>
+        public VrsResponse VrsResponse { get; set; }
     }
 }
