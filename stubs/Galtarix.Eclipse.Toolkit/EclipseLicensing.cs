@@ -4,15 +4,15 @@
  */
 namespace Galtarix.Eclipse.Toolkit
 {
-    /// <summary>The licence levels, lowest first.</summary>
+    /// <summary>The licence levels a page is processed at, lowest first.</summary>
     public enum EclipseLicenseLevel
     {
-        CapButton = 0,
-        RecocalLicense,
-        VelnetoOCRAccelerationLicense,
-        VelnetoModifiedVelnetoOCRStamp,
-        License,
-        Pro,
+        RecocalLicense = 0,
+        VelnetoOCRAccelerationLicense = 1,
+        VelnetoModifiedVelnetoOCRStamp = 2,
+        CapButton = 3,
+        License = 4,
+        Pro = 5,
     }
 
     public static class EclipseLicensing
@@ -20,7 +20,7 @@ namespace Galtarix.Eclipse.Toolkit
         /// <summary>The level the security manager grants; with no licence, the lowest.</summary>
         public static EclipseLicenseLevel GetSecurityManagerLicense()
         {
-            return EclipseLicenseLevel.CapButton;
+            return EclipseLicenseLevel.RecocalLicense;
         }
     }
 }
