@@ -18,6 +18,7 @@ namespace WelraNia.UI.Common.SingleImageViewer.Common
         private class View
         {
             public IntPtr Window;
+            public Control Control;
             public Rectangle Client;
             public int OffsetX, OffsetY;
             public int HorzM = 1, HorzN = 1, VertM = 1, VertN = 1;
@@ -70,7 +71,10 @@ namespace WelraNia.UI.Common.SingleImageViewer.Common
 
         public static void Set_hWnd(IntPtr view, IntPtr hWnd)
         {
-            Get(view).Window = hWnd;
+            View v = Get(view);
+            v.Window = hWnd;
+            // The control is kept too: its window may be made anew (a new handle) while it shows the view.
+            v.Control = Control.FromHandle(hWnd);
         }
 
         public static void Set_Rect_Dest(IntPtr view, int top, int left, int bottom, int right)
@@ -233,7 +237,7 @@ namespace WelraNia.UI.Common.SingleImageViewer.Common
         public static void ImageRefresh(IntPtr view)
         {
             View v = Get(view);
-            Control window = Control.FromHandle(v.Window);
+            Control window = v.Control ?? Control.FromHandle(v.Window);
             if (v.Image == null || window == null || !window.IsHandleCreated)
             {
                 return;
