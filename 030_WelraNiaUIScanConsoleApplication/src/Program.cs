@@ -44,6 +44,10 @@ namespace WelraNia.UI.ScanConsoleApplication
         /// crash handler.
         /// </summary>
         static VscApplicationSettings appSettings;
+        /// <summary>
+        /// Held from the single-instance check until the process ends.
+        /// </summary>
+        static FileStream s_oInstanceLock;
 
         #endregion
 
@@ -198,8 +202,8 @@ namespace WelraNia.UI.ScanConsoleApplication
                 bAccessFailed = true;
             }
 
-            // No mutex exists, so this copy may start.
-            if (bNoLock) return true;
+            // No mutex exists in this process's view, so this copy may start unless another holds the instance lock.
+            if (bNoLock) return (s_oInstanceLock = InstanceLock.Take(m_oAppResources.AppID)) != null;
             // The mutex was opened, so another copy owns it. Only this process's handle is closed,
             // and the other copy keeps its mutex.
             if (mutex != null)

@@ -1,0 +1,90 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using Galtarix.Eclipse.Toolkit;
+using Galtarix.Eclipse.Toolkit.Storage;
+using WelraNia.Common;
+using WelraNia.UI.CommandsManagerFS;
+using WelraNia.UI.MainForm.Forms;
+using WelraNia.VSC.Shared;
+using Xunit;
+using DocumentManager = WelraNia.UI.DocumentManager.DocumentManager;
+
+namespace WelraNia.Tests
+{
+    /// <summary>The scan console's main form (033) as its program (030) makes it: new, Initialize, shown.</summary>
+    public class ScanConsoleTests
+    {
+        /// <summary>The scan console's resources named as the program's title would name them; the test host has no entry assembly.</summary>
+        private class Resources : ScanConsoleResources
+        {
+            public override string ApplicationName { get { return "Scan Console"; } }
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        /// <summary>Lets the form's messages run until the condition holds.</summary>
+        private static void WaitFor(Func<bool> condition, string what)
+        {
+            var clock = Stopwatch.StartNew();
+            while (!condition())
+            {
+                Assert.True(clock.Elapsed < TimeSpan.FromSeconds(60), "waited in vain for " + what);
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
+        [Fact]
+        public void SelectScanAllAndSaveFromTheRibbon()
+        {
+            Environment.SetEnvironmentVariable(FolderScan.FolderVariable, ScanningTests.Paper(2));
+            typeof(ScanConsoleResources).GetField("sm_Instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, new Resources());
+            // The scanner selection dialog takes the first scanner, as a user pressing OK would.
+            var form = new MainForm();
+            form.Initialize();
+            ToolkitManager.CreateSelectScannerDialog = manager =>
+            {
+                var dialog = new Form();
+                dialog.Shown += (s, e) => { manager.Load(); manager.OkButton.Push(); dialog.Close(); };
+                return dialog;
+            };
+            form.Show();
+            var commands = Field<Commands>(form, "_commandsManager");
+            var documents = Field<DocumentManager>(form, "_documentManager");
+            BarButtonItem scanAll = Field<BarButtonItem>(form, "barButtonItem_Home_Scan_ScanAll");
+            try
+            {
+                Assert.False(scanAll.Enabled);
+                Field<BarButtonItem>(form, "barButtonItem_Home_Scanner_Select").PerformClick();
+                WaitFor(() => scanAll.Enabled, "a scanner");
+                Assert.Equal("Folder Scanner", Field<BarStaticItem>(form, "barStaticItem_Statusbar_ScannerName").Caption);
+
+                scanAll.PerformClick();
+                WaitFor(() => documents.PageCount == 2 && commands.GetCurrentApplicationState() == ApplicationState.Normal, "two scanned pages");
+                // The image information panel shows the current page.
+                var info = Field<ImageInformationPanelManager>(form, "_imageInformationPanelManager").Info;
+                Assert.EndsWith("pixels", info.ImageInfo.Width.Value);
+
+                // The save dialog's choice, then the save the form runs after it.
+                string folder = TestImages.NewFolder();
+                VscApplicationSettings settings = VscApplicationSettings.GetInstance();
+                settings.OutputScannedImagePath = folder;
+                settings.OutputScannedImageName = "scan.pdf";
+                Assert.True(commands.Save(OutputType.PDF, CompressionFormat.Default, true, true));
+                Assert.True(File.Exists(Path.Combine(folder, "scan.pdf")));
+            }
+            finally
+            {
+                form.Close();
+                form.Dispose();
+            }
+        }
+    }
+}
