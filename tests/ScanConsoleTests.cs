@@ -82,8 +82,10 @@ namespace WelraNia.Tests
             }
             finally
             {
+                // Closing deletes the images folder, which the program makes again at its next start.
                 form.Close();
                 form.Dispose();
+                Directory.CreateDirectory(VscApplicationSettings.GetInstance().ApplicationImagesPath);
             }
         }
     }
