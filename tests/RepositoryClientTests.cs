@@ -2,6 +2,7 @@ using System.Collections;
 using System.IO;
 using System.Text;
 using VRSRepositoryServer.Services;
+using WelraNia.Administration.Console;
 using WelraNia.Administration.Console.VRSRepository;
 using Xunit;
 

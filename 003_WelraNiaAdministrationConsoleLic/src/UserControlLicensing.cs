@@ -12,6 +12,7 @@ using Galtarix.GaltarixLicensing.KLC;
 using Galtarix.GaltarixLicensing.KLC.com.galtarix.activate;
 using WelraNia.Administration.Console.Licensing.Properties;
 using WelraNia.Administration.Console.Tools;
+using WelraNia.Common.UserSettings;
 
 using CONDORCENTRALLib;
 
@@ -23,7 +24,7 @@ namespace WelraNia.Administration.Console.Licensing
     private const int MAX_ASCII = 126;
     private LicenseState m_LicenseState = new LicenseState();
     private LicenseState m_OldLicenseState = new LicenseState();
-    private GaltarixLicensing.KLC.LicenseMgr m_LicenseMgr = GaltarixLicensing.KLC.LicenseMgr.getInstance();
+    private Galtarix.GaltarixLicensing.KLC.LicenseMgr m_LicenseMgr = Galtarix.GaltarixLicensing.KLC.LicenseMgr.getInstance();
     private VRSActivationServerInterface m_ActivationServer;
     private InstallationType m_InstallType;
     private bool m_ShowSuccessOnExit;

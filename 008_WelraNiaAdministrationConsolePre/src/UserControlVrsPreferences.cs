@@ -6,6 +6,7 @@ using DevExpress.XtraEditors;
 using Galtarix.GaltarixLicensing.KLC;
 using WelraNia.Administration.Console.Preferences.Properties;
 using WelraNia.Administration.Console.Tools;
+using WelraNia.Common.UserSettings;
 
 namespace WelraNia.Administration.Console.Preferences
 {

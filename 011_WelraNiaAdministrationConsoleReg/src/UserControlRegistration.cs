@@ -10,6 +10,7 @@ using DevExpress.XtraEditors.Repository;
 using WelraNia.Administration.Console.Licensing;
 using WelraNia.Administration.Console.Registration.Properties;
 using WelraNia.Administration.Console.Tools;
+using WelraNia.Common.UserSettings;
 using Galtarix.GaltarixLicensing.KLC;
 using Galtarix.GaltarixLicensing.KLC.com.galtarix.activate;
 

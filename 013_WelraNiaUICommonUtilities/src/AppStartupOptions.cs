@@ -3,6 +3,7 @@ using System.Linq;
 
 using Galtarix.Eclipse.Toolkit.Storage;
 using System.Windows.Forms;
+using WelraNia.Administration.Console.Tools;
 
 namespace WelraNia.UI.Common.Utilities
 {

@@ -16,6 +16,7 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 using System.Xml;
+using WelraNia.Administration.Console;
 
 namespace WelraNia.UI.Common.Utilities
 {

@@ -1,4 +1,4 @@
-namespace WelraNia.UI.Common.Utilities
+namespace WelraNia.Administration.Console.Tools
 {
     public enum StartupSource
     {
@@ -18,6 +18,16 @@ namespace WelraNia.UI.Common.Utilities
 
         VRSInfo,
 
-        VRS
+        VRS,
+
+        Default = StartMenu,
+
+        ConfigFromVrsAdmin = VRSInfo,
+
+        ConfigFromVrsCapture = Capture,
+
+        AddScanner = KCScanAdmin,
+
+        ConfigFromPlugin = VRS + 1
     }
 }

@@ -6,15 +6,6 @@ using System.Text;
 
 namespace WelraNia.Administration.Console.VRSRepository
 {
-    public enum InstallationType
-    {
-        Server = 0,
-
-        Workstation,
-
-        Standalone,
-    };
-
     public static class VRSRepositoryUtilities
     {
         #region Static Properties

@@ -130,6 +130,28 @@ namespace WelraNia.UI.Common.OEMBase
       }
     }
     /// <summary>
+    /// Returns the about image of the Professional edition of an OEM installation
+    /// </summary>
+    virtual public System.Drawing.Image AboutProfessionalImage
+    {
+      get
+      {
+        return Resources.AboutProfessional;
+      }
+    }
+
+    /// <summary>
+    /// Returns the about image of the Basic edition of an OEM installation
+    /// </summary>
+    virtual public System.Drawing.Image AboutBasicImage
+    {
+      get
+      {
+        return Resources.AboutBasic;
+      }
+    }
+
+    /// <summary>
     /// Specifies the color for the text in the about UI
     /// </summary>
     virtual public System.Drawing.Color AboutForeColor

@@ -37,7 +37,7 @@ namespace DevExpress.XtraEditors
 namespace DevExpress.Utils
 {
     /// <summary>Shows a hint beside the mouse pointer, over the control under it.</summary>
-    public class ToolTipController : Component
+    public partial class ToolTipController : Component
     {
         private readonly ToolTip m_ToolTip = new ToolTip();
         private Control m_Control;

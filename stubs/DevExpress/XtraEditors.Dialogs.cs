@@ -49,7 +49,7 @@ namespace DevExpress.XtraEditors
 
 namespace DevExpress.XtraEditors.Repository
 {
-    public class RepositoryItemMemoEdit : RepositoryItem
+    public class RepositoryItemMemoEdit : RepositoryItemTextEdit
     {
         internal TextBox Box { get; set; }
 

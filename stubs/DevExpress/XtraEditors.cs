@@ -67,7 +67,7 @@ namespace DevExpress.XtraEditors
         public AppearanceObject Appearance { get; } = new AppearanceObject();
     }
 
-    public class SimpleButton : Button
+    public partial class SimpleButton : Button
     {
         private readonly UserLookAndFeel m_LookAndFeel = new UserLookAndFeel();
 
@@ -156,7 +156,7 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public class TextEdit : BaseEdit
+    public partial class TextEdit : BaseEdit
     {
         public override string EditorTypeName
         {
@@ -164,7 +164,7 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public class ButtonEdit : TextEdit
+    public partial class ButtonEdit : TextEdit
     {
         public override string EditorTypeName
         {
@@ -346,6 +346,8 @@ namespace DevExpress.XtraEditors.Controls
 
     public enum ButtonPredefines { Glyph, Combo, Minus, Plus }
 
+    public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
+
     public delegate void ChangingEventHandler(object sender, ChangingEventArgs e);
 
     public class ChangingEventArgs : CancelEventArgs
@@ -500,7 +502,7 @@ namespace DevExpress.XtraEditors.Repository
         }
     }
 
-    public class RepositoryItemButtonEdit : RepositoryItem
+    public class RepositoryItemButtonEdit : RepositoryItemTextEdit
     {
         private readonly List<EditorButton> m_Buttons = new List<EditorButton> { new EditorButton() };
 
@@ -512,7 +514,6 @@ namespace DevExpress.XtraEditors.Repository
         public TextEditStyles TextEditStyle { get; set; }
     }
 
-    public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
 
     public class RepositoryItemSpinEdit : RepositoryItemButtonEdit
     {
@@ -528,7 +529,7 @@ namespace DevExpress.XtraEditors.Repository
         public bool IsFloatValue { get; set; } = true;
     }
 
-    public class RepositoryItemComboBox : RepositoryItemButtonEdit
+    public partial class RepositoryItemComboBox : RepositoryItemButtonEdit
     {
         public override string EditorTypeName
         {

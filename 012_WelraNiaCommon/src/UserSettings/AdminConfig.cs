@@ -5,6 +5,8 @@
  * AppState as zero, so code that reads them must handle those unset values.
  */
 using System;
+using System.IO;
+using System.Xml.Serialization;
 
 namespace WelraNia.Common.UserSettings
 {
@@ -118,6 +120,42 @@ namespace WelraNia.Common.UserSettings
             set
             {
                 this.m_devHealthAnalysisEnabledField = value;
+            }
+        }
+
+        /// <summary>
+        /// The administration console's settings file, AdminConfig.xml in the user's
+        /// Galtarix\VRS application data folder.
+        /// </summary>
+        public static string FileName
+        {
+            get { return Path.Combine(Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Galtarix"), "VRS"), "AdminConfig.xml"); }
+        }
+
+        /// <summary>
+        /// Reads the settings file; a missing or unreadable file gives the defaults.
+        /// </summary>
+        public static AdminConfig Load()
+        {
+            try
+            {
+                using (FileStream stream = File.OpenRead(FileName))
+                {
+                    return (AdminConfig)new XmlSerializer(typeof(AdminConfig)).Deserialize(stream);
+                }
+            }
+            catch (Exception)
+            {
+                return new AdminConfig();
+            }
+        }
+
+        public void Save()
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(FileName));
+            using (FileStream stream = File.Create(FileName))
+            {
+                new XmlSerializer(typeof(AdminConfig)).Serialize(stream, this);
             }
         }
 

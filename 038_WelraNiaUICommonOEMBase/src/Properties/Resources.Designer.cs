@@ -59,6 +59,20 @@ namespace WelraNia.UI.Common.OEMBase.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
+        internal static System.Drawing.Bitmap AboutProfessional {
+            get {
+                object obj = ResourceManager.GetObject("AboutProfessional", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap AboutBasic {
+            get {
+                object obj = ResourceManager.GetObject("AboutBasic", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
         internal static System.Drawing.Bitmap AboutVRS {
             get {
                 object obj = ResourceManager.GetObject("AboutVRS", resourceCulture);
