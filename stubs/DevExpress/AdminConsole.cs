@@ -62,6 +62,15 @@ namespace DevExpress.XtraEditors
             EditValue = Text;
         }
 
+        protected override void OnGotFocus(EventArgs e)
+        {
+            base.OnGotFocus(e);
+            if (m_TextBox != null)
+            {
+                m_TextBox.Focus();
+            }
+        }
+
         protected override void OnVisibleChanged(EventArgs e)
         {
             ApplyProperties();

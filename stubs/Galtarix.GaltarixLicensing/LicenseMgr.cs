@@ -46,7 +46,7 @@ namespace Galtarix.GaltarixLicensing.KLC
 
         public void PingSalLicenseServer()
         {
-            throw new InvalidOperationException(string.Format("The licence server '{0}' cannot be reached.", SALicServerName));
+            throw new InvalidOperationException(string.Format("The license server '{0}' cannot be reached.", SALicServerName));
         }
 
         public string GetRegistrationCode(string registrationText)
