@@ -9,9 +9,14 @@ using Galtarix.GaltarixLicensing.KLC;
 using WelraNia.Administration.Console;
 using WelraNia.Administration.Console.Licensing;
 using WelraNia.Administration.Console.Tools;
+using WelraNia.Common;
+using WelraNia.Common.UI;
 using WelraNia.Common.UserSettings;
+using WelraNia.UI.CommandsManagerFS;
+using WelraNia.UI.ScanManagerFS;
 using WelraNia.UI.Common.Utilities;
 using Xunit;
+using DocumentManager = WelraNia.UI.DocumentManager.DocumentManager;
 
 namespace WelraNia.Tests
 {
@@ -74,6 +79,7 @@ namespace WelraNia.Tests
             }
         }
 
+        /// <summary>The options the scan console's app menu gives.</summary>
         private static AppStartupOptions FromScanConsole()
         {
             return new AppStartupOptions((Galtarix.CondorCentral.ICondorAll)null, null, null, "Office 2010 Blue");
@@ -95,23 +101,33 @@ namespace WelraNia.Tests
         }
 
         [Fact]
-        public void ConsoleListsItsPanelsAndSavesWhatAPanelChangedOnOK()
+        public void ConsoleOpensFromTheScanConsoleAndSavesWhatAPanelChangedOnOK()
         {
             string logFolder = TestImages.NewFolder();
             string[] titles = null;
             string state = null;
-            using (new Operator(console =>
+            VscScanManager scanManager = ScanningTests.Start(ScanningTests.Paper(1));
+            using (var mainForm = new Form())
+            using (var operate = new Operator(console =>
             {
                 titles = console.Panels.Select(p => p.Title).ToArray();
                 console.ShowPanel(0);
                 state = Find<Label>(console, "labelStateValue").Text;
                 console.ShowPanel(2);
                 Find<Control>(console, "txtLogFilePath").Text = logFolder;
+                Click(console, "Update Now");
                 Click(console, "OK");
             }))
             {
-                Assert.Equal(0, VACInvoker.GetInstance().Run(FromScanConsole()));
+                var documents = DocumentManager.CreateInstance(scanManager, mainForm, new OEMResourceManager());
+                var printManager = new PrintManager();
+                printManager.Initialize(documents);
+                new Commands(scanManager, documents, new GaltarixRibbonStatusBar(), new PerformancePanelManager(new PerformanceUI()), mainForm, printManager).ShowAdminConsole();
+                // Update Now reaches the console's update, not the panel's "no update" error.
+                Assert.Single(operate.Shown);
+                Assert.NotEqual("Shared elements cannot be updated from here.", operate.Shown[0]);
             }
+            scanManager.Exit();
             Assert.Equal(new[] { "About", "Licensing", "Preferences", "Registration" }, titles);
             Assert.Equal("Standalone", state);
             Assert.Equal(logFolder, AdminConfig.Load().LogFilePath);
@@ -124,7 +140,7 @@ namespace WelraNia.Tests
                 Click(console, "Cancel");
             }))
             {
-                VACInvoker.GetInstance().Run(FromScanConsole());
+                Assert.Equal(0, VACInvoker.GetInstance().Run(new AppStartupOptions(new[] { "WelraNia.Administration.Console.exe" })));
             }
             Assert.Equal(logFolder, shown);
         }
