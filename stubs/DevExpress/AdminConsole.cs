@@ -236,12 +236,6 @@ namespace DevExpress.XtraEditors
             base.OnCreateControl();
         }
 
-        protected override void OnEnabledChanged(EventArgs e)
-        {
-            base.OnEnabledChanged(e);
-            Invalidate(true);
-        }
-
         private void CreateButtons()
         {
             if (m_Buttons.Count == Properties.Items.Count)
