@@ -58,6 +58,10 @@ namespace DevExpress.Utils
         public ToolTipType ToolTipType { get; set; }
 
         public SuperToolTip SuperTip { get; set; }
+
+        public Point ToolTipPosition { get; set; }
+
+        public int Interval { get; set; }
     }
 
     public delegate void ToolTipControllerGetActiveObjectInfoEventHandler(object sender, ToolTipControllerGetActiveObjectInfoEventArgs e);

@@ -24,6 +24,8 @@ namespace DevExpress.XtraEditors
             DropDownStyle = ComboBoxStyle.DropDownList;
         }
 
+        public DevExpress.Utils.SuperToolTip SuperTip { get; set; }
+
         public virtual string EditorTypeName
         {
             get { return "ComboBoxEdit"; }
@@ -80,6 +82,23 @@ namespace DevExpress.XtraEditors
                     Text = Convert.ToString(value);
                 }
             }
+        }
+
+        /// <summary>The selected entry's place in the list, which is filled from the repository item first.</summary>
+        public new int SelectedIndex
+        {
+            get { return base.SelectedIndex; }
+            set
+            {
+                ReloadItems();
+                base.SelectedIndex = value;
+            }
+        }
+
+        protected override void OnCreateControl()
+        {
+            ReloadItems();
+            base.OnCreateControl();
         }
 
         public bool IsPopupOpen

@@ -75,7 +75,7 @@ namespace DevExpress.XtraEditors
         public AppearanceObject Appearance { get; } = new AppearanceObject();
     }
 
-    public class SimpleButton : Button
+    public partial class SimpleButton : Button
     {
         private readonly UserLookAndFeel m_LookAndFeel = new UserLookAndFeel();
 
@@ -164,7 +164,7 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public class TextEdit : BaseEdit
+    public partial class TextEdit : BaseEdit
     {
         public override string EditorTypeName
         {
@@ -172,7 +172,7 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public class ButtonEdit : TextEdit
+    public partial class ButtonEdit : TextEdit
     {
         public override string EditorTypeName
         {
@@ -566,6 +566,8 @@ namespace DevExpress.XtraEditors.Repository
 
         /// <summary>The most characters the shown editor takes; 0 for no limit.</summary>
         public int MaxLength { get; set; }
+
+        public CharacterCasing CharacterCasing { get; set; }
     }
 
     public class RepositoryItemButtonEdit : RepositoryItemTextEdit
@@ -594,7 +596,7 @@ namespace DevExpress.XtraEditors.Repository
         public bool IsFloatValue { get; set; } = true;
     }
 
-    public class RepositoryItemComboBox : RepositoryItemButtonEdit
+    public partial class RepositoryItemComboBox : RepositoryItemButtonEdit
     {
         public override string EditorTypeName
         {
