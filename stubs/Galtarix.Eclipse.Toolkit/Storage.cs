@@ -236,6 +236,7 @@ namespace Galtarix.Eclipse.Toolkit.ImageSources
                     InputFilePath = file,
                     InputFilePageCount = pages.Count,
                     InputFilePageNumber = i + 1,
+                    VrsResults = VrsResults.Of(image),
                 }) { Number = i + 1 });
             }
             result.OutputSheets = sheets.ToArray();
