@@ -41,12 +41,12 @@ namespace WelraNia.Tests
             }
         }
 
-        [Fact]
-        public void SelectScanAllAndSaveFromTheRibbon()
+        /// <summary>The main form as the program makes it, its scanner dialog taking the first scanner of the folder's.</summary>
+        private static MainForm Open(string scanFolder)
         {
-            Environment.SetEnvironmentVariable(FolderScan.FolderVariable, ScanningTests.Paper(2));
+            Environment.SetEnvironmentVariable(FolderScan.FolderVariable, scanFolder);
+            File.Delete(Path.Combine(VscApplicationSettings.GetInstance().ApplicationDataPath, "ScanSettings.ssp"));
             typeof(ScanConsoleResources).GetField("sm_Instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, new Resources());
-            // The scanner selection dialog takes the first scanner, as a user pressing OK would.
             var form = new MainForm();
             form.Initialize();
             ToolkitManager.CreateSelectScannerDialog = manager =>
@@ -56,6 +56,21 @@ namespace WelraNia.Tests
                 return dialog;
             };
             form.Show();
+            return form;
+        }
+
+        /// <summary>Closing deletes the images folder, which the program makes again at its next start.</summary>
+        private static void Close(MainForm form)
+        {
+            form.Close();
+            form.Dispose();
+            Directory.CreateDirectory(VscApplicationSettings.GetInstance().ApplicationImagesPath);
+        }
+
+        [Fact]
+        public void SelectScanAllAndSaveFromTheRibbon()
+        {
+            MainForm form = Open(ScanningTests.Paper(2));
             var commands = Field<Commands>(form, "_commandsManager");
             var documents = Field<DocumentManager>(form, "_documentManager");
             BarButtonItem scanAll = Field<BarButtonItem>(form, "barButtonItem_Home_Scan_ScanAll");
@@ -82,10 +97,29 @@ namespace WelraNia.Tests
             }
             finally
             {
-                // Closing deletes the images folder, which the program makes again at its next start.
-                form.Close();
-                form.Dispose();
-                Directory.CreateDirectory(VscApplicationSettings.GetInstance().ApplicationImagesPath);
+                Close(form);
+            }
+        }
+
+        [Fact]
+        public void AnEmptyScanFolderEndsTheScanAndTheConsoleIsReadyAgain()
+        {
+            MainForm form = Open(TestImages.NewFolder());
+            var commands = Field<Commands>(form, "_commandsManager");
+            BarButtonItem scanOne = Field<BarButtonItem>(form, "barButtonItem_Home_Scan_ScanOne");
+            try
+            {
+                Field<BarButtonItem>(form, "barButtonItem_Home_Scanner_Select").PerformClick();
+                WaitFor(() => scanOne.Enabled, "a scanner");
+                scanOne.PerformClick();
+                Assert.Equal(ApplicationState.Scanning, commands.GetCurrentApplicationState());
+                WaitFor(() => commands.GetCurrentApplicationState() == ApplicationState.Normal, "the end of the scan");
+                Assert.True(scanOne.Enabled);
+                Assert.Equal(0, Field<DocumentManager>(form, "_documentManager").PageCount);
+            }
+            finally
+            {
+                Close(form);
             }
         }
     }

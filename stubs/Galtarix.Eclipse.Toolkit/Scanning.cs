@@ -502,10 +502,12 @@ namespace Galtarix.Eclipse.Toolkit
             }
         }
 
+        /// <summary>A scan that fails reports its error, then ends as any scan does.</summary>
         private void Fail(int status)
         {
             m_Scanning = false;
             ToolkitManager.RaiseEvent(ScanError, this, new ScanErrorArgs(status));
+            ToolkitManager.RaiseEvent(ScanCompleted, this, new ScannerSourceArgs(Scanner));
         }
 
         /// <summary>A sheet that can't be read stops the scan until the user ignores it (or all such sheets).</summary>
