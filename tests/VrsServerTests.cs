@@ -36,7 +36,7 @@ namespace WelraNia.Tests
                 using (var vrs = new VrsServerComponent())
                 {
                     vrs.Output.Delegate = done.Add;
-                    vrs.Input(sheet);
+                    vrs.Input.Put(sheet);
                     object item;
                     Assert.True(done.TryTake(out item, TimeSpan.FromSeconds(60)), "no response from VrsServer");
                     Assert.Same(sheet, item);

@@ -11,12 +11,16 @@ using Galtarix.McVrsIPHndlr.Properties;
 using System.Windows.Forms;
 using System.Threading;
 using System.Xml;
+using MultiCoreMode = Galtarix.McVrsIPHndlr.McVrsIPHndlr.eMultiCoreMode;
 
 namespace Galtarix.McVrsIPHndlr
 {
     [ClassInterface(ClassInterfaceType.None), ComVisible(true), ProgId("MCVRSSERVER.McVrsServer.5")]
     public class McVrsIPHndlr : StandardOleMarshalObject, IMcVrsIPHndlr
     {
+        /// <summary>How the host runs the handler: alone, or as one of several processes that share the server mutex.</summary>
+        public enum eMultiCoreMode { SingleThreadModeAsync = 0, MjpegSharedQueue = 1, FULL_BATCH = MjpegSharedQueue }
+
         public static EventWaitHandle MutexMgrDone = new EventWaitHandle(false, EventResetMode.AutoReset);
         private enum Side { Front = 0, Back, };
         private const string McVrsServerMutexName = "MCVRSSERVER_MUTEX";
@@ -587,7 +591,7 @@ namespace Galtarix.McVrsIPHndlr
                 lock (m_queue)
                 {
                     m_queue.Enqueue(sqi);
-                    if (m_queue.Count == 1)
+                    if (MultiCoreMode >= MultiCoreMode.MjpegSharedQueue && m_queue.Count == 1)
                     {
                         m_SignalMcVrsServerMutex = 1;
                         EventWaitHandle.SignalAndWait(m_McVrsServerMutexEvent, MutexMgrDone);

@@ -210,9 +210,32 @@ namespace Galtarix.Eclipse.Toolkit.Pages
             open = 0,
             start = 1,
             close = 2,
+            /// <summary>The page is to be classified first (its classifier image made and classified), then processed.</summary>
+            ForceAutoProfile = 3,
         }
 
         public AutoProfileState AutoProfileStateOf { get; set; }
+
+        /// <summary>What kind of image a page is made from; the stand-in knows flat sheets only.</summary>
+        public enum ImageType { FlatSheet }
+
+        public Page()
+        {
+        }
+
+        /// <summary>A page made from an image as its master image.</summary>
+        public Page(Image masterImage, ImageType imageType)
+        {
+            MasterImage = masterImage;
+        }
+
+        /// <summary>The image the page is classified by in automatic profiling, its score and the class found (null for none).</summary>
+        public Image ClassifierImage { get; set; }
+        public int ClassifierScore { get; set; }
+        public string ClassifierClassName { get; set; }
+
+        /// <summary>The VRS command settings the page is processed with.</summary>
+        public VrsCmdSettings VrsCmdSettings { get; set; }
     }
 
     public class Sheet
@@ -233,9 +256,9 @@ namespace Galtarix.Eclipse.Toolkit.Pages
 
         public Page Back { get; set; }
 
-        public IEnumerable<Page> Pages
+        public IList<Page> Pages
         {
-            get { return new[] { Front, Back }.Where(p => p != null); }
+            get { return new[] { Front, Back }.Where(p => p != null).ToList(); }
         }
 
         /// <summary>How long the scanner took for the sheet (zero for an imported one).</summary>
@@ -252,5 +275,20 @@ namespace Galtarix.Eclipse.Toolkit.Pages
 
         /// <summary>What the VRS server answered for the sheet (VrsServerComponent), or null.</summary>
         public VrsResponse VrsResponse { get; set; }
+
+        /// <summary>Drops what the sheet holds in memory, as ReleaseData; its files stay.</summary>
+        public void DeleteData()
+        {
+            ReleaseData();
+        }
+
+        /// <summary>The dynamic size option the sheet is processed with, and the one it came with.</summary>
+        public DSO _DSO { get; set; }
+        public DSO _original_DSO { get; set; }
+    }
+
+    /// <summary>The dynamic size option of a sheet's page size: a host's value, which the stand-in engine does not apply.</summary>
+    public enum DSO
+    {
     }
 }

@@ -44,6 +44,9 @@ namespace Galtarix.Eclipse.Toolkit.Pages
             get { return BarcodesDetected.Count; }
         }
 
+        /// <summary>The VRS results of the page's sheet as the engine wrote them (a VRS_results element with one page a side).</summary>
+        public string ResultsXML { get; set; }
+
         /// <summary>The results of a page's output image, read from its file.</summary>
         public static VrsResults Of(Image image)
         {

@@ -485,11 +485,11 @@ namespace Galtarix.Eclipse.Toolkit
                     }
                     sheet.Number = ++number;
                     ToolkitManager.RaiseEvent(SheetAvailable, this, new SheetAvailableEventArgs(sheet));
-                    ScanProcessor?.Input(sheet);
+                    ScanProcessor?.Input.Put(sheet);
                 }
                 if (ScanProcessor != null)
                 {
-                    ScanProcessor.Input(null);
+                    ScanProcessor.Input.Put(null);
                     ScanProcessor.Flush();
                 }
                 m_Scanning = false;

@@ -70,10 +70,10 @@ namespace Galtarix.Eclipse.Toolkit
             string outputFront, string outputBack, string hvrsScanResultFront, string hvrsScanResultBack,
             out string responseStatusData, out int fieldCount)
         {
-            var results = new StringBuilder("<VrsResults>");
+            var results = new StringBuilder("<VRS_results>");
             WriteOutput(inputFront, outputFront, 1, results);
             WriteOutput(inputBack, outputBack, 2, results);
-            responseStatusData = results.Append("</VrsResults>").ToString();
+            responseStatusData = results.Append("</VRS_results>").ToString();
             fieldCount = 0;
         }
 
@@ -89,7 +89,7 @@ namespace Galtarix.Eclipse.Toolkit
             {
                 File.Copy(input, output, true);
             }
-            results.AppendFormat("<page side=\"{0}\"></page>", side);
+            results.AppendFormat("<page id=\"{0}\"></page>", side);
         }
     }
 

@@ -3,7 +3,8 @@
  * queue the servers call over .NET Remoting IPC (IVrsQueueRemote), the request and the response
  * they carry, and VrsServerComponent, the workflow step that starts VrsServer.exe (beside the
  * toolkit) with this process's id and the queue's URL, queues each sheet put into it as a request,
- * and hands the sheet on with the server's response once it comes back.
+ * and hands the sheet on with the server's response once it comes back; VRS, the servers' side
+ * shared by the components that an image-processing pipeline builds, cancels queued sheets.
  */
 using System;
 using System.Collections;
@@ -102,6 +103,18 @@ namespace Galtarix.Eclipse.Toolkit
             m_Respond(response);
         }
 
+        /// <summary>The requests that no server has taken yet, taken out of the queue.</summary>
+        public List<VrsRequest> TakeQueued()
+        {
+            var queued = new List<VrsRequest>();
+            VrsRequest request;
+            while (m_Requests.TryTake(out request))
+            {
+                queued.Add(request);
+            }
+            return queued;
+        }
+
         public void Close()
         {
             m_Requests.CompleteAdding();
@@ -130,15 +143,28 @@ namespace Galtarix.Eclipse.Toolkit.Workflows
         private Process m_Server;
         private int m_SerialNumber;
 
+        public VrsServerComponent()
+        {
+            Input.Delegate = Queue;
+        }
+
+        /// <summary>A component of the VRS shared by a pipeline's components, which can cancel its queued sheets.</summary>
+        public VrsServerComponent(VRS vrs)
+            : this()
+        {
+            vrs.Add(this);
+        }
+
         /// <summary>Starts the server with its window (/show), which logs the requests and responses.</summary>
         public bool ShowServer { get; set; }
 
-        public override void Input(object item)
+        private void Queue(object item)
         {
             Sheet sheet = (Sheet)item;
             var request = new VrsRequest { VrsCmdString = string.Empty };
             Describe(sheet.Front, request.FrontInfo);
             Describe(sheet.Back, request.BackInfo);
+            request._DSO = (int)sheet._DSO;
             lock (m_Pending)
             {
                 if (m_Server == null)
@@ -149,6 +175,19 @@ namespace Galtarix.Eclipse.Toolkit.Workflows
                 m_Pending.Add(request.SheetSerialNumber, sheet);
             }
             m_Queue.Put(request);
+        }
+
+        /// <summary>
+        /// Hands on, unprocessed and with no response, the sheets that no server has taken yet (on a
+        /// thread of its own, since the steps after this one may wait for the caller).
+        /// </summary>
+        internal void CancelQueued()
+        {
+            List<VrsRequest> queued = m_Queue == null ? new List<VrsRequest>() : m_Queue.TakeQueued();
+            if (queued.Count > 0)
+            {
+                ThreadPool.QueueUserWorkItem(_ => queued.ForEach(r => Hand(r.SheetSerialNumber, null)));
+            }
         }
 
         /// <summary>Returns once every sheet put in has come back.</summary>
@@ -233,19 +272,32 @@ namespace Galtarix.Eclipse.Toolkit.Workflows
 
         private void Complete(VrsResponse response)
         {
+            Hand(response.SheetSerialNumber, response);
+        }
+
+        /// <summary>Hands the sheet on with the response; each page's results XML is the sheet's status data.</summary>
+        private void Hand(int serialNumber, VrsResponse response)
+        {
             Sheet sheet;
             lock (m_Pending)
             {
-                if (!m_Pending.TryGetValue(response.SheetSerialNumber, out sheet))
+                if (!m_Pending.TryGetValue(serialNumber, out sheet))
                 {
                     return;
                 }
             }
             sheet.VrsResponse = response;
+            if (response != null)
+            {
+                foreach (Page page in sheet.Pages)
+                {
+                    (page.VrsResults ?? (page.VrsResults = new VrsResults())).ResultsXML = response.StatusData;
+                }
+            }
             Send(sheet);
             lock (m_Pending)
             {
-                m_Pending.Remove(response.SheetSerialNumber);
+                m_Pending.Remove(serialNumber);
                 Monitor.PulseAll(m_Pending);
             }
         }

@@ -13,25 +13,45 @@ using Galtarix.Eclipse.Toolkit.Pages;
 
 namespace Galtarix.Eclipse.Toolkit.Workflows
 {
+    /// <summary>Where a step takes its items in: Put hands an item to the step's Delegate.</summary>
+    public class Input
+    {
+        public Action<object> Delegate { get; set; }
+
+        public void Put(object item)
+        {
+            Delegate?.Invoke(item);
+        }
+    }
+
     /// <summary>Where a step sends what it has done with an item.</summary>
     public class Output
     {
         public Action<object> Delegate { get; set; }
     }
 
-    /// <summary>A step: takes items in and hands them on through Output.</summary>
-    public abstract class InputOutput
+    /// <summary>A workflow step: takes items in through Input and hands them on through Output.</summary>
+    public abstract class Component
     {
+        private readonly Input m_Input = new Input();
         private readonly Output m_Output = new Output();
 
         public string Name { get; set; }
+
+        public Input Input
+        {
+            get { return m_Input; }
+        }
 
         public Output Output
         {
             get { return m_Output; }
         }
 
-        public abstract void Input(object item);
+        /// <summary>Makes the step ready for items; the stand-in's steps start with their first item.</summary>
+        public virtual void Start()
+        {
+        }
 
         /// <summary>Returns once every item taken in has been handed on.</summary>
         public virtual void Flush()
@@ -44,28 +64,53 @@ namespace Galtarix.Eclipse.Toolkit.Workflows
         }
     }
 
+    /// <summary>A step that hands on what it takes in.</summary>
+    public abstract class InputOutput : Component
+    {
+    }
+
     /// <summary>Steps run one after another; the last one's output is the sequence's.</summary>
     public class InputSequence : InputOutput
     {
-        private readonly List<InputOutput> m_Steps = new List<InputOutput>();
+        private readonly List<Component> m_Steps = new List<Component>();
 
-        public void Add(InputOutput step)
+        public InputSequence()
+        {
+            Input.Delegate = Forward;
+        }
+
+        /// <summary>A sequence of the steps, each one's output going to the next one's input.</summary>
+        public InputSequence(Component[] steps)
+            : this()
+        {
+            foreach (Component step in steps)
+            {
+                Add(step);
+            }
+        }
+
+        public void Add(Component step)
         {
             if (m_Steps.Count > 0)
             {
-                m_Steps[m_Steps.Count - 1].Output.Delegate = step.Input;
+                m_Steps[m_Steps.Count - 1].Output.Delegate = step.Input.Put;
             }
             m_Steps.Add(step);
         }
 
-        public override void Input(object item)
+        private void Forward(object item)
         {
             if (m_Steps.Count == 0)
             {
                 Send(item);
                 return;
             }
-            m_Steps[0].Input(item);
+            m_Steps[0].Input.Put(item);
+        }
+
+        public override void Start()
+        {
+            m_Steps.ForEach(s => s.Start());
         }
 
         public override void Flush()
@@ -85,9 +130,10 @@ namespace Galtarix.Eclipse.Toolkit.Workflows
         public Pipe(int capacity)
         {
             m_Capacity = capacity;
+            Input.Delegate = Enqueue;
         }
 
-        public override void Input(object item)
+        private void Enqueue(object item)
         {
             lock (this)
             {

@@ -1,0 +1,124 @@
+/*
+ * Stand-in for the imaging toolkit's VRS command settings of a page: the settings a host hands in
+ * for the page's processing (null where it gave none). The stand-in engine applies none of them,
+ * so they are only kept.
+ */
+namespace Galtarix.Eclipse.Toolkit.Pages
+{
+    public class VrsCmdSettings
+    {
+        public int? AnalyzeColor { get; set; }
+        public int? AnnotateEnable { get; set; }
+        public int? AnnotationLeftOffset { get; set; }
+        public int? AnnotationOffsetUnits { get; set; }
+        public int? AnnotationPageIndexStartValue { get; set; }
+        public int? AnnotationRotation { get; set; }
+        public string AnnotationString { get; set; }
+        public int? AnnotationTopOffset { get; set; }
+        public int? AutoBrightness { get; set; }
+        public int? AutoContrast { get; set; }
+        public int? AutoCrop { get; set; }
+        public int? AutoDeskew { get; set; }
+        public int? AutoOrientation { get; set; }
+        public int? AutoProfileConfidenceThreshold { get; set; }
+        public int? AutoProfileEnable { get; set; }
+        public int? BGSmoothing { get; set; }
+        public int? BGSmoothingAggr { get; set; }
+        public int? BGSmoothingColor { get; set; }
+        public int? BGSnapToWhite { get; set; }
+        public int? BOORTrapEnable { get; set; }
+        public int? BOORTrapThreshold { get; set; }
+        public int? BWBrightness { get; set; }
+        public int? BWContrast { get; set; }
+        public int? BarAlg { get; set; }
+        public int? BarEnable { get; set; }
+        public int? BarHeight { get; set; }
+        public int? BarLength { get; set; }
+        public int? BarMaxPerLine { get; set; }
+        public int? BarMaxPerPage { get; set; }
+        public int? BarQualifiers { get; set; }
+        public int? BarSearchDirection { get; set; }
+        public int? BarTextBase64 { get; set; }
+        public int? BarType { get; set; }
+        public int? BarWidth { get; set; }
+        public int? BlackBG { get; set; }
+        public int? BlnkPgCtntSensitivity { get; set; }
+        public int? BlnkPgDeletion { get; set; }
+        public int? BlnkPgDetection { get; set; }
+        public int? CDumpImgDumpSrcImages { get; set; }
+        public string CDumpImgDumpedImgPath { get; set; }
+        public int? CDumpImgDumpedImgSequence { get; set; }
+        public int? CHealthEnable { get; set; }
+        public int? COORTrapEnable { get; set; }
+        public int? COORTrapThreshold { get; set; }
+        public int? ColorBrightness { get; set; }
+        public int? ColorConfTrapEnable { get; set; }
+        public int? ColorConfTrapThreshold { get; set; }
+        public int? ColorContentAggr { get; set; }
+        public int? ColorContrast { get; set; }
+        public int? ColorDetect { get; set; }
+        public int? ColorDetectColorChoice { get; set; }
+        public int? ColorGamma { get; set; }
+        public int? ColorMode { get; set; }
+        public int? ColorSmallObject { get; set; }
+        public int? ColorSmallObjectAggr { get; set; }
+        public int? ContrastSensitivity { get; set; }
+        public int? DDPIH { get; set; }
+        public int? DDPIV { get; set; }
+        public int? DeleteThisImage { get; set; }
+        public int? DeskewContent { get; set; }
+        public int? DeskewEdges { get; set; }
+        public int? DespeckleEnable { get; set; }
+        public int? DespeckleHeight { get; set; }
+        public int? DespeckleWidth { get; set; }
+        public int? DorvolinSCSIScanner { get; set; }
+        public int? DorvolinSCSIVLDEnable { get; set; }
+        public int? DorvolinScsiErrRecEnable { get; set; }
+        public int? DorvolinScsiImageID { get; set; }
+        public int? DorvolinScsiMultiBitImageRequired { get; set; }
+        public int? EdgeAggr { get; set; }
+        public int? EdgeCleanup { get; set; }
+        public int? EdgeFill { get; set; }
+        public int? FillHoles { get; set; }
+        public int? FilterAlg { get; set; }
+        public int? GrayBrightness { get; set; }
+        public int? GrayContrast { get; set; }
+        public int? GrayGamma { get; set; }
+        public int? Halftone { get; set; }
+        public int? HalftoneDensity { get; set; }
+        public string HvrsResults { get; set; }
+        public int? I600Multicore { get; set; }
+        public int? IgnoreBackgroundColor { get; set; }
+        public int? IgnoreHoles { get; set; }
+        public int? IgnorePictures { get; set; }
+        public string ImageAddressString { get; set; }
+        public int? IntelligentCleanup { get; set; }
+        public int? IsScannerEBCPermitted { get; set; }
+        public int? MergeMaxSize { get; set; }
+        public int? MergeSides { get; set; }
+        public int? MultiFeedTrap { get; set; }
+        public int? MultiFeedTrapModeCap { get; set; }
+        public int? NoVRSProcessing { get; set; }
+        public int? NoiseSensitivity { get; set; }
+        public int? PatchEnable { get; set; }
+        public int? PatchSearchDirection { get; set; }
+        public int? PickingDPISetting { get; set; }
+        public int? PickingEnableB { get; set; }
+        public int? PickingEnableF { get; set; }
+        public int? PickingHeightB { get; set; }
+        public int? PickingHeightF { get; set; }
+        public int? PickingLeftB { get; set; }
+        public int? PickingLeftF { get; set; }
+        public int? PickingTopB { get; set; }
+        public int? PickingTopF { get; set; }
+        public int? PickingUnitB { get; set; }
+        public int? PickingUnitF { get; set; }
+        public int? PickingWidthB { get; set; }
+        public int? PickingWidthF { get; set; }
+        public int? RawColor { get; set; }
+        public string ScannerModel { get; set; }
+        public string ScannerName { get; set; }
+        public int? UserColorMode { get; set; }
+        public int? WhiteBGThreshold { get; set; }
+    }
+}
