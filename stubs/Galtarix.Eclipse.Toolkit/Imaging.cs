@@ -145,7 +145,7 @@ namespace Galtarix.Eclipse.Toolkit
             }
             PixelFormat format = mode == ColorMode.Bitonal ? PixelFormat.Format1bppIndexed : PixelFormat.Format8bppIndexed;
             var result = new Bitmap(page.Width, page.Height, format);
-            result.SetResolution(page.HorizontalResolution, page.VerticalResolution);
+            result.SetResolution(Dpi(page), page.VerticalResolution > 1 ? page.VerticalResolution : Dpi(page));
             ColorPalette palette = result.Palette;
             for (int i = 0; i < palette.Entries.Length; i++)
             {
