@@ -242,7 +242,7 @@ namespace Galtarix.Eclipse.Toolkit.Workflows
             info.EclipseLicenseLevel = EclipseLicenseLevel.RecocalLicense;
         }
 
-        /// <summary>Serves the queue on an IPC port of its own and starts VrsServer.exe for it.</summary>
+        /// <summary>Serves the queue on an IPC port and object URI of its own (a process shares its URIs) and starts VrsServer.exe for it.</summary>
         private void Start()
         {
             int pid = Process.GetCurrentProcess().Id;
@@ -250,7 +250,7 @@ namespace Galtarix.Eclipse.Toolkit.Workflows
             m_Channel = new IpcChannel(new Hashtable { { "name", portName }, { "portName", portName } }, null, null);
             ChannelServices.RegisterChannel(m_Channel, false);
             m_Queue = new VrsQueue(Complete);
-            RemotingServices.Marshal(m_Queue, "VrsQueue", typeof(IVrsQueueRemote));
+            RemotingServices.Marshal(m_Queue, portName, typeof(IVrsQueueRemote));
 
             var arguments = new List<string> { pid.ToString() };
             if (ShowServer)
@@ -265,7 +265,7 @@ namespace Galtarix.Eclipse.Toolkit.Workflows
             {
                 arguments.Add("\"/log" + ToolkitManager.LogFolder + "\"");
             }
-            arguments.Add("ipc://" + portName + "/VrsQueue");
+            arguments.Add("ipc://" + portName + "/" + portName);
             string exe = Path.Combine(Path.GetDirectoryName(typeof(VrsServerComponent).Assembly.Location), "VrsServer.exe");
             m_Server = Process.Start(new ProcessStartInfo(exe, string.Join(" ", arguments)) { UseShellExecute = false });
         }
