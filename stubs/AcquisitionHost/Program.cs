@@ -111,8 +111,15 @@ static class Program
             Directory.Delete(work, true);
         Directory.CreateDirectory(images);
 
+        // The toolkit's log folder, where the VRS server it starts writes its log.
+        Galtarix.Eclipse.Toolkit.ToolkitManager.LogFolder = Path.Combine(work, "log");
         var handler = new McVrsIPHndlr();
         Check("Open(SingleThreadModeAsync)", handler.Open((int)McVrsIPHndlr.eMultiCoreMode.SingleThreadModeAsync));
+        // The automatic-profiling log (its file is named in AutoProfileConfig.xml), on for this run.
+        handler.Logging = true;
+        var config = new AutoProfileConfig();
+        config.load();
+        long logStart = File.Exists(config.LogFile) ? new FileInfo(config.LogFile).Length : 0;
 
         Console.WriteLine("-- simplex, the first page auto-profiled");
         Check("ProcessImage simplex 1", handler.ProcessImage(false, VrsCmdSettings(true), Page(images, "simplex1", Color.Red), true, 0, false));
@@ -153,6 +160,12 @@ static class Program
         List(Path.Combine(images, "rtf"));
         Check("Close", handler.Close());
         List(Path.Combine(images, "rtf"));
+        handler.Logging = false;
+        using (var log = new FileStream(config.LogFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+        {
+            log.Seek(logStart, SeekOrigin.Begin);
+            Console.WriteLine("{0}:\n{1}", config.LogFile, new StreamReader(log).ReadToEnd());
+        }
         return 0;
     }
 }
