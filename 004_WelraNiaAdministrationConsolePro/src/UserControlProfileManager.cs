@@ -9,6 +9,7 @@ using System.Runtime.InteropServices;
 using CONDORCENTRALLib;
 using WelraNia.Administration.Console.Tools;
 using WelraNia.Administration.Console.VRSRepository;
+using WelraNia.Common.UserSettings;
 using WelraNia.Administration.Console.ProfileManager.Properties;
 using System.Diagnostics;
 using DevExpress.Utils;
@@ -288,7 +289,7 @@ namespace WelraNia.Administration.Console.ProfileManager
                         Resources.Caption_PublishProfile);
                     break;
                 case RepositoryActionResult.FAILURE_SYSTEMEXCEPTION:
-                    strMsg = string.Format(Resources.Error_ServerPublishException, strEx);
+                    strMsg = string.Format(Resources.Error_ServerPublishException, strEx, Utilities.c_WelraNiaName);
                     Utilities.ShowError(this, strMsg, Resources.Caption_PublishProfile);
                     Utilities.WriteToEventLog(@"Galtarix VRS Repository", strMsg, EventLogEntryType.Error);
                     break;

@@ -79,6 +79,14 @@ namespace WelraNia.Administration.Console.VRSRepository
         /// <summary>
         /// Could not connect to the service for communicate (publish or download to local machine).
         /// </summary>
-        ServiceException
+        ServiceException,
+
+        // The names the profile manager (004) uses for the same results.
+        SUCCESS = SuccessServer,
+        FAILURE_SERVERPROFILESNOTFOUND = NoServerFiles,
+        FAILURE_FOLDERNOTFOUND = FolderNotFound,
+        FAILURE_NOFILESFOUND = FilesNotFound,
+        FAILURE_FILEOPERATIONFAILED = ServerPublishFailed,
+        FAILURE_SYSTEMEXCEPTION = ServiceException
     }
 }

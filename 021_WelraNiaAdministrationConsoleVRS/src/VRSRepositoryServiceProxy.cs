@@ -253,7 +253,16 @@ namespace WelraNia.Administration.Console.VRSRepository
             {
                 m_ServiceClient = null;
                 m_ServiceExceptionMessage = string.Empty;
-                ServiceController[] services = ServiceController.GetServices();
+                ServiceController[] services;
+                try
+                {
+                    services = ServiceController.GetServices();
+                }
+                catch (NotImplementedException)
+                {
+                    // no service control manager (Mono): the service is not known to run
+                    services = new ServiceController[0];
+                }
                 foreach (ServiceController service in services)
                 {
                     if (service.ServiceName.Equals(VRSRepositoryUtilities.c_ServiceName))

@@ -7,6 +7,7 @@ using DevExpress.XtraEditors;
 using WelraNia.Administration.Console.AboutBox;
 using WelraNia.Administration.Console.Licensing;
 using WelraNia.Administration.Console.Preferences;
+using WelraNia.Administration.Console.ProfileManager;
 using WelraNia.Administration.Console.Registration;
 using WelraNia.Administration.Console.Tools;
 using WelraNia.Administration.Console.VRSRepository;
@@ -55,6 +56,7 @@ namespace WelraNia.Administration.Console
             Add("Licensing", () => Licensing, p => p.LoadSettings(), p => p.SaveSettings());
             Add("Preferences", CreatePreferences, p => p.LoadSettings(), p => p.SaveSettings());
             Add("Registration", CreateRegistration, p => p.LoadSettings(), p => p.SaveSettings());
+            Add("Profiles", CreateProfileManager, p => p.LoadSettings(), p => p.SaveSettings());
 
             var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 36, Padding = new Padding(4) };
             buttons.Controls.Add(m_Cancel);
@@ -212,6 +214,14 @@ namespace WelraNia.Administration.Console
             registration.updateLicenseState = (updateState, showDialogs) => state.UpdateLicenseState(updateState, showDialogs, this);
             registration.closeDialog = Close;
             return registration;
+        }
+
+        /// <summary>The profile manager over the caller's settings object, or its own when there is none.</summary>
+        private UserControlProfileManager CreateProfileManager()
+        {
+            var profiles = new UserControlProfileManager();
+            profiles.Initialize(m_Options.CondorSettings, m_Options.SettingsUpdateMethod, Utilities.GetInstallationType(), false, Licensing.CurrentLicenseState.OEMInstalled);
+            return profiles;
         }
 
         /// <summary>Downloads the shared profiles of the selected scanner from the repository.</summary>

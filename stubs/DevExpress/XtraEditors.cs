@@ -330,6 +330,12 @@ namespace DevExpress.XtraEditors
 
         public HighlightStyle HighlightedItemStyle { get; set; }
 
+        public DevExpress.Utils.ToolTipController ToolTipController { get; set; }
+
+        public void UnSelectAll()
+        {
+            ClearSelected();
+        }
     }
 }
 
