@@ -88,7 +88,7 @@ namespace CONDORCENTRALLib
                     }
                     break;
                 case eCondor_SettingID.eCond_ProgIDToEdit:
-                    m_Edit = name;
+                    m_Edit = m_Profiles.FirstOrDefault(p => string.Equals(p, name, StringComparison.OrdinalIgnoreCase)) ?? name;
                     break;
                 case eCondor_SettingID.CS_VRSProfileSave:
                     WriteProfile(name);
