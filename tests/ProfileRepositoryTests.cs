@@ -185,6 +185,9 @@ namespace WelraNia.Tests
                 Click(panel, "simpleButtonUp");
                 Select(panel, "Receipts");
                 Click(panel, "simpleButtonDelete");
+                Select(panel, "Bad");
+                Click(panel, "simpleButtonSave");
+                Click(panel, "simpleButtonLoad");
                 // an empty name and one with a dot are refused, and the dialog stays
                 using (var dialog = new NewProfile(panel.ProfileList))
                 {
@@ -203,16 +206,19 @@ namespace WelraNia.Tests
                                  "The profile name cannot be empty! Please enter a valid name.", "The profile name cannot contain dots (.) or any of the following characters: [  :  \\ /  *  ?  |  ;  &  .  ^  <  >  ' ]" }, shown);
 
             object[] items = null;
+            object active = null;
             bool deleteDefault = true;
             RunConsole(console =>
             {
                 UserControlProfileManager panel = ShowProfiles(console);
                 items = Profiles(panel).Items.Cast<object>().ToArray();
+                active = Profiles(panel).SelectedItem;
                 Select(panel, "Default settings");
                 deleteDefault = panel.Controls.Find("simpleButtonDelete", true)[0].Enabled;
                 ((Button)console.CancelButton).PerformClick();
             }, new string[0]);
             Assert.Equal(new object[] { "Default settings", "Letters", "Bad" }, items);
+            Assert.Equal("Bad", active);
             Assert.False(deleteDefault);
         }
 
