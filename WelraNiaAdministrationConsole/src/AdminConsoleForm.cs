@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using WelraNia.Administration.Console.AboutBox;
+using WelraNia.Administration.Console.DeviceHealth;
 using WelraNia.Administration.Console.Licensing;
 using WelraNia.Administration.Console.Preferences;
 using WelraNia.Administration.Console.Registration;
@@ -55,6 +56,7 @@ namespace WelraNia.Administration.Console
             Add("Licensing", () => Licensing, p => p.LoadSettings(), p => p.SaveSettings());
             Add("Preferences", CreatePreferences, p => p.LoadSettings(), p => p.SaveSettings());
             Add("Registration", CreateRegistration, p => p.LoadSettings(), p => p.SaveSettings());
+            Add("Device Health", CreateDeviceHealth, p => { p.LoadSettings(); if (p.Initialize()) p.RefreshData(); }, p => p.SaveSettings());
 
             var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 36, Padding = new Padding(4) };
             buttons.Controls.Add(m_Cancel);
@@ -212,6 +214,14 @@ namespace WelraNia.Administration.Console
             registration.updateLicenseState = (updateState, showDialogs) => state.UpdateLicenseState(updateState, showDialogs, this);
             registration.closeDialog = Close;
             return registration;
+        }
+
+        /// <summary>The device health panel, which closes its pipe to the agent with the console.</summary>
+        private UserControlDeviceHealth CreateDeviceHealth()
+        {
+            var deviceHealth = new UserControlDeviceHealth();
+            deviceHealth.Disposed += (s, e) => deviceHealth.Terminate();
+            return deviceHealth;
         }
 
         /// <summary>Downloads the shared profiles of the selected scanner from the repository.</summary>

@@ -31,6 +31,9 @@ namespace WelraNia.Administration.Console
         public int Run(AppStartupOptions options)
         {
             InitializeLog();
+            // Windows starts the programs the panels name (the device health agent) from the
+            // console's folder; Mono looks for them on the PATH.
+            Environment.SetEnvironmentVariable("PATH", AppDomain.CurrentDomain.BaseDirectory + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
             if (options.Deactivate)
             {
                 using (var licensing = new UserControlLicensing())

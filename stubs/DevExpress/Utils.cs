@@ -46,6 +46,8 @@ namespace DevExpress.Utils
         public bool UseBackColor { get; set; }
 
         public bool UseImage { get; set; }
+
+        public bool UseBorderColor { get; set; }
     }
 
     public class AppearanceObject
@@ -74,6 +76,8 @@ namespace DevExpress.Utils
         public Image Image { get; set; }
 
         public AppearanceObject Appearance { get; } = new AppearanceObject();
+
+        public int LeftIndent { get; set; }
     }
 
     public class ToolTipTitleItem : ToolTipItem

@@ -568,6 +568,10 @@ namespace DevExpress.XtraEditors.Repository
         public int MaxLength { get; set; }
 
         public CharacterCasing CharacterCasing { get; set; }
+
+        public AppearanceObject AppearanceFocused { get; } = new AppearanceObject();
+
+        public AppearanceObject AppearanceReadOnly { get; } = new AppearanceObject();
     }
 
     public class RepositoryItemButtonEdit : RepositoryItemTextEdit
@@ -686,6 +690,14 @@ namespace DevExpress.XtraEditors.Repository
         public int Maximum { get; set; } = 100;
 
         public int Step { get; set; } = 10;
+
+        public System.Drawing.Color StartColor { get; set; }
+
+        public System.Drawing.Color EndColor { get; set; }
+
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+
+        public ProgressViewStyle ProgressViewStyle { get; set; }
     }
 
     public class RepositoryItemMarqueeProgressBar : RepositoryItem

@@ -1,0 +1,113 @@
+/*
+ * Stand-in for the DevExpress editors of the administration console's Exceptions, Scanner
+ * configuration and Device health panels: the range track bar (two thumbs: a low and a high
+ * value) and the track bar, built on System.Windows.Forms track bars.
+ */
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors
+{
+    /// <summary>A range: the low thumb on the upper track bar, the high thumb on the lower one.</summary>
+    public class RangeTrackBarControl : BaseEdit
+    {
+        private readonly TrackBar m_Low = new TrackBar { Dock = DockStyle.Top, AutoSize = false, Height = 22 };
+        private readonly TrackBar m_High = new TrackBar { Dock = DockStyle.Top, AutoSize = false, Height = 22 };
+
+        public RangeTrackBarControl()
+        {
+            Controls.Add(m_High);
+            Controls.Add(m_Low);
+            EventHandler changed = (s, e) => Value = new TrackBarRange(Math.Min(m_Low.Value, m_High.Value), Math.Max(m_Low.Value, m_High.Value));
+            m_Low.ValueChanged += changed;
+            m_High.ValueChanged += changed;
+        }
+
+        public event EventHandler ValueChanged;
+
+        public override string EditorTypeName
+        {
+            get { return "RangeTrackBarControl"; }
+        }
+
+        protected override RepositoryItem CreateRepositoryItem()
+        {
+            return new RepositoryItemRangeTrackBar();
+        }
+
+        public new RepositoryItemRangeTrackBar Properties
+        {
+            get { return (RepositoryItemRangeTrackBar)base.Properties; }
+        }
+
+        public TrackBarRange Value
+        {
+            get { return EditValue as TrackBarRange ?? new TrackBarRange(); }
+            set { EditValue = value; }
+        }
+
+        protected override void OnEditValueChanged()
+        {
+            foreach (TrackBar bar in new[] { m_Low, m_High })
+            {
+                bar.Maximum = Properties.Maximum;
+                bar.TickFrequency = Properties.TickFrequency;
+                bar.TickStyle = Properties.TickStyle;
+            }
+            m_Low.Value = Math.Max(0, Math.Min(Properties.Maximum, Value.Minimum));
+            m_High.Value = Math.Max(0, Math.Min(Properties.Maximum, Value.Maximum));
+            base.OnEditValueChanged();
+            ValueChanged?.Invoke(this, EventArgs.Empty);
+        }
+    }
+}
+
+namespace DevExpress.XtraEditors.Repository
+{
+    public class TrackBarRange
+    {
+        public TrackBarRange()
+        {
+        }
+
+        public TrackBarRange(int minimum, int maximum)
+        {
+            Minimum = minimum;
+            Maximum = maximum;
+        }
+
+        public int Minimum { get; set; }
+
+        public int Maximum { get; set; }
+
+        public override bool Equals(object obj)
+        {
+            var range = obj as TrackBarRange;
+            return range != null && range.Minimum == Minimum && range.Maximum == Maximum;
+        }
+
+        public override int GetHashCode()
+        {
+            return Minimum * 397 ^ Maximum;
+        }
+    }
+
+    public class RepositoryItemRangeTrackBar : RepositoryItemTrackBar
+    {
+        public override string EditorTypeName
+        {
+            get { return "RangeTrackBarControl"; }
+        }
+
+        public int TickFrequency { get; set; } = 1;
+
+        public TickStyle TickStyle { get; set; } = TickStyle.BottomRight;
+    }
+}
+
+namespace DevExpress.XtraEditors.Controls
+{
+    public enum ProgressViewStyle { Broken, Solid }
+}
