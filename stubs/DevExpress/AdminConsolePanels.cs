@@ -11,21 +11,30 @@ using DevExpress.XtraEditors.Repository;
 namespace DevExpress.XtraEditors
 {
     /// <summary>A range: the low thumb on the upper track bar, the high thumb on the lower one.</summary>
-    public class RangeTrackBarControl : BaseEdit
+    public class RangeTrackBarControl : BaseEdit, System.ComponentModel.ISupportInitialize
     {
         private readonly TrackBar m_Low = new TrackBar { Dock = DockStyle.Top, AutoSize = false, Height = 22 };
+        private bool m_Showing;
         private readonly TrackBar m_High = new TrackBar { Dock = DockStyle.Top, AutoSize = false, Height = 22 };
 
         public RangeTrackBarControl()
         {
             Controls.Add(m_High);
             Controls.Add(m_Low);
-            EventHandler changed = (s, e) => Value = new TrackBarRange(Math.Min(m_Low.Value, m_High.Value), Math.Max(m_Low.Value, m_High.Value));
+            EventHandler changed = (s, e) => Value = m_Showing ? Value : new TrackBarRange(Math.Min(m_Low.Value, m_High.Value), Math.Max(m_Low.Value, m_High.Value));
             m_Low.ValueChanged += changed;
             m_High.ValueChanged += changed;
         }
 
         public event EventHandler ValueChanged;
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
 
         public override string EditorTypeName
         {
@@ -56,8 +65,10 @@ namespace DevExpress.XtraEditors
                 bar.TickFrequency = Properties.TickFrequency;
                 bar.TickStyle = Properties.TickStyle;
             }
+            m_Showing = true;
             m_Low.Value = Math.Max(0, Math.Min(Properties.Maximum, Value.Minimum));
             m_High.Value = Math.Max(0, Math.Min(Properties.Maximum, Value.Maximum));
+            m_Showing = false;
             base.OnEditValueChanged();
             ValueChanged?.Invoke(this, EventArgs.Empty);
         }

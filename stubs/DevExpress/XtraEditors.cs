@@ -226,6 +226,7 @@ namespace DevExpress.XtraEditors
         {
             Height = 18;
             Controls.Add(m_Bar);
+            m_Bar.MouseDown += (s, e) => { if (e.Clicks == 2) OnDoubleClick(e); };
         }
 
         public override string EditorTypeName
