@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using WelraNia.Administration.Console.AboutBox;
 using WelraNia.Administration.Console.DeviceHealth;
+using WelraNia.Administration.Console.Exceptions;
 using WelraNia.Administration.Console.Licensing;
 using WelraNia.Administration.Console.Preferences;
 using WelraNia.Administration.Console.Registration;
@@ -56,6 +57,7 @@ namespace WelraNia.Administration.Console
             Add("Licensing", () => Licensing, p => p.LoadSettings(), p => p.SaveSettings());
             Add("Preferences", CreatePreferences, p => p.LoadSettings(), p => p.SaveSettings());
             Add("Registration", CreateRegistration, p => p.LoadSettings(), p => p.SaveSettings());
+            Add("Exceptions", () => new UserControlVrsExceptions { TrapSettings = options.TrapSettings, OEMInstallation = Licensing.CurrentLicenseState.OEMInstalled, InitExceptionData = true }, p => p.LoadSettings(), p => p.SaveSettings());
             Add("Device Health", CreateDeviceHealth, p => { p.LoadSettings(); if (p.Initialize()) p.RefreshData(); }, p => p.SaveSettings());
 
             var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 36, Padding = new Padding(4) };

@@ -49,5 +49,15 @@ namespace WelraNia.Administration.Console.Tools
         {
             LogManager.GetInstance().Log("Exit " + new System.Diagnostics.StackFrame(1).GetMethod().Name);
         }
+
+        public static void AdminLogMethodEnter(string method)
+        {
+            LogManager.GetInstance().Log("Enter " + method);
+        }
+
+        public static void AdminLogMethodExit(string method)
+        {
+            LogManager.GetInstance().Log("Exit " + method);
+        }
     }
 }

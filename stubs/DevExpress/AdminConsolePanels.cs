@@ -75,6 +75,61 @@ namespace DevExpress.XtraEditors
     }
 }
 
+namespace DevExpress.XtraEditors
+{
+    public class TrackBarControl : BaseEdit, System.ComponentModel.ISupportInitialize
+    {
+        private readonly TrackBar m_Bar = new TrackBar { Dock = DockStyle.Fill, AutoSize = false };
+
+        public TrackBarControl()
+        {
+            Height = 45;
+            Controls.Add(m_Bar);
+            m_Bar.ValueChanged += (s, e) => Value = m_Bar.Value;
+        }
+
+        public override string EditorTypeName
+        {
+            get { return "TrackBarControl"; }
+        }
+
+        protected override RepositoryItem CreateRepositoryItem()
+        {
+            return new RepositoryItemTrackBar();
+        }
+
+        public new RepositoryItemTrackBar Properties
+        {
+            get { return (RepositoryItemTrackBar)base.Properties; }
+        }
+
+        public int Value
+        {
+            get { return Convert.ToInt32(EditValue ?? 0); }
+            set { EditValue = value; }
+        }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+            OnEditValueChanged();
+        }
+
+        protected override void OnEditValueChanged()
+        {
+            m_Bar.Minimum = Properties.Minimum;
+            m_Bar.Maximum = Properties.Maximum;
+            m_Bar.LargeChange = Properties.LargeChange;
+            m_Bar.TickStyle = Properties.TickStyle;
+            m_Bar.Value = Math.Max(m_Bar.Minimum, Math.Min(m_Bar.Maximum, Value));
+            base.OnEditValueChanged();
+        }
+    }
+}
+
 namespace DevExpress.XtraEditors.Repository
 {
     public class TrackBarRange
@@ -113,8 +168,6 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         public int TickFrequency { get; set; } = 1;
-
-        public TickStyle TickStyle { get; set; } = TickStyle.BottomRight;
     }
 }
 

@@ -86,7 +86,20 @@ namespace DevExpress.XtraEditors
 
         public AppearanceObject Appearance { get; } = new AppearanceObject();
 
-        public SuperToolTip SuperTip { get; set; }
+        /// <summary>Kept by a BaseControl, as a DevExpress button is one (see the conversion below).</summary>
+        public SuperToolTip SuperTip
+        {
+            get { return m_Base.SuperTip; }
+            set { m_Base.SuperTip = value; }
+        }
+
+        private readonly BaseControl m_Base = new BaseControl();
+
+        /// <summary>A DevExpress button is a BaseControl; here its base control part holds the super tip.</summary>
+        public static implicit operator BaseControl(SimpleButton button)
+        {
+            return button.m_Base;
+        }
     }
 
     public class PanelControl : Panel, ISupportInitialize
@@ -599,6 +612,12 @@ namespace DevExpress.XtraEditors.Repository
         public decimal MaxValue { get; set; }
 
         public bool IsFloatValue { get; set; } = true;
+
+        public FormatInfo DisplayFormat { get; } = new FormatInfo();
+
+        public FormatInfo EditFormat { get; } = new FormatInfo();
+
+        public bool HideSelection { get; set; } = true;
     }
 
     public partial class RepositoryItemComboBox : RepositoryItemButtonEdit
@@ -660,6 +679,8 @@ namespace DevExpress.XtraEditors.Repository
         public int LargeChange { get; set; } = 5;
 
         public int SmallChange { get; set; } = 1;
+
+        public TickStyle TickStyle { get; set; } = TickStyle.BottomRight;
     }
 
     public class RepositoryItemZoomTrackBar : RepositoryItemTrackBar

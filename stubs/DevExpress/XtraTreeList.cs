@@ -24,7 +24,7 @@ namespace DevExpress.XtraTreeList
         public bool EnableAppearanceFocusedCell { get; set; } = true;
     }
 
-    public class TreeListOptionsView
+    public partial class TreeListOptionsView
     {
         public bool EnableAppearanceEvenRow { get; set; }
 
@@ -39,7 +39,7 @@ namespace DevExpress.XtraTreeList
         public bool ShowRoot { get; set; } = true;
     }
 
-    public class TreeList : Control, ISupportInitialize
+    public partial class TreeList : Control, ISupportInitialize
     {
         private readonly ListView m_View = new ListView { Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true };
 
@@ -48,7 +48,10 @@ namespace DevExpress.XtraTreeList
             Columns = new TreeListColumnCollection(this);
             Nodes = new TreeListNodes(this);
             Controls.Add(m_View);
+            HookView();
         }
+
+        partial void HookView();
 
         public TreeListColumnCollection Columns { get; private set; }
 
@@ -64,8 +67,8 @@ namespace DevExpress.XtraTreeList
 
         public TreeListNode AppendNode(object nodeData, TreeListNode parentNode)
         {
-            var node = new TreeListNode(this, (object[])nodeData);
-            Nodes.Add(node);
+            var node = new TreeListNode(this, (object[])nodeData) { ParentNode = parentNode };
+            (parentNode != null ? parentNode.Nodes : Nodes).Add(node);
             return node;
         }
 
@@ -81,6 +84,10 @@ namespace DevExpress.XtraTreeList
         /// <summary>Shows one row per visible node, with the column headers when ShowColumns is set.</summary>
         internal void Rebuild()
         {
+            if (m_UpdateLock > 0)
+            {
+                return;
+            }
             m_View.BeginUpdate();
             m_View.HeaderStyle = OptionsView.ShowColumns ? ColumnHeaderStyle.Nonclickable : ColumnHeaderStyle.None;
             m_View.Columns.Clear();
@@ -90,19 +97,7 @@ namespace DevExpress.XtraTreeList
                     column.AppearanceCell.TextOptions.HAlignment == HorzAlignment.Far ? HorizontalAlignment.Right : HorizontalAlignment.Left);
             }
             m_View.Items.Clear();
-            foreach (TreeListNode node in Nodes)
-            {
-                if (!node.Visible)
-                {
-                    continue;
-                }
-                var item = new ListViewItem(Convert.ToString(node.GetValue(0))) { Tag = node };
-                for (int i = 1; i < Columns.Count; i++)
-                {
-                    item.SubItems.Add(Convert.ToString(node.GetValue(i)));
-                }
-                m_View.Items.Add(item);
-            }
+            AddRows(Nodes, 0);
             m_View.EndUpdate();
         }
     }
@@ -123,9 +118,11 @@ namespace DevExpress.XtraTreeList.Columns
         public bool ReadOnly { get; set; }
 
         public bool ShowInCustomizationForm { get; set; } = true;
+
+        public bool AllowSort { get; set; } = true;
     }
 
-    public class TreeListColumn
+    public partial class TreeListColumn
     {
         public string Name { get; set; }
 
@@ -169,7 +166,7 @@ namespace DevExpress.XtraTreeList.Columns
 
 namespace DevExpress.XtraTreeList.Nodes
 {
-    public class TreeListNode
+    public partial class TreeListNode
     {
         private readonly TreeList m_Owner;
         private readonly List<object> m_Values;
@@ -210,7 +207,7 @@ namespace DevExpress.XtraTreeList.Nodes
         }
     }
 
-    public class TreeListNodes : List<TreeListNode>
+    public partial class TreeListNodes : List<TreeListNode>
     {
         private readonly TreeList m_Owner;
 
