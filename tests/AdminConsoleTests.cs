@@ -128,7 +128,7 @@ namespace WelraNia.Tests
                 Assert.NotEqual("Shared elements cannot be updated from here.", operate.Shown[0]);
             }
             scanManager.Exit();
-            Assert.Equal(new[] { "About", "Licensing", "Preferences", "Registration", "Exceptions", "Device Health" }, titles);
+            Assert.Equal(new[] { "About", "Licensing", "Preferences", "Registration", "Exceptions", "Scanner Configuration", "Device Health" }, titles);
             Assert.Equal("Standalone", state);
             Assert.Equal(logFolder, AdminConfig.Load().LogFilePath);
 

@@ -15,7 +15,7 @@ namespace WelraNia.Administration.Console.ScannerConfiguration
    using System.Windows.Forms;
 
    using WelraNia.Administration.Console.Tools;
-   using WelraNia.Administration.Console.ScannerData;
+   using ScannerInfo = ScannerData.ScannerInfo;
    using WelraNia.Administration.Console.ScannerConfiguration.Properties;
 
    public partial class ConfigureSources : XtraForm

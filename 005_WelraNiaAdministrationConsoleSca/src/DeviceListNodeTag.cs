@@ -14,6 +14,13 @@ namespace WelraNia.Administration.Console.ScannerConfiguration
         public const int c_scannerNode = 3;
         public const int c_fileImportNode = 4;
 
+        // The names the scanner tree uses for the same node types.
+        public const int Scanners = c_scannersRootNode;
+        public const int Others = c_otherRootNode;
+        public const int ManufacturerNode = c_mfgNode;
+        public const int ScannerOrConfiguredSourceNode = c_scannerNode;
+        public const int FileImport = c_fileImportNode;
+
         public ScannerData.Manufacturer tagMfg = null;
         public ScannerData.ScannerInfo tagScanner = null;
         public int tagType = c_scannersRootNode;

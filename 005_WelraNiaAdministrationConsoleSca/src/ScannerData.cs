@@ -402,6 +402,16 @@ namespace WelraNia.Administration.Console.ScannerConfiguration
 
             private int m_nVrsSupportType = -1;
 
+            // The VRS support types of a scanner's driver, as the driver list gives them (Parse
+            // takes 1 to 6; FileImport is 7).
+            public const int VrsType_ISIS = 1;
+            public const int VrsType_TWAIN = 2;
+            public const int VrsType_VirtualISIS = 3;
+            public const int VrsType_VirtualISIS_Serial = 4;
+            public const int VrsType_SDK = 5;
+            public const int VrsType_KFXSCSI = 6;
+            public const int VrsType_FileImport = 7;
+
             public ScannerInfo()
             {
             }

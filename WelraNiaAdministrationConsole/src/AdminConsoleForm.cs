@@ -10,6 +10,7 @@ using WelraNia.Administration.Console.Exceptions;
 using WelraNia.Administration.Console.Licensing;
 using WelraNia.Administration.Console.Preferences;
 using WelraNia.Administration.Console.Registration;
+using WelraNia.Administration.Console.ScannerConfiguration;
 using WelraNia.Administration.Console.Tools;
 using WelraNia.Administration.Console.VRSRepository;
 using WelraNia.UI.Common.Utilities;
@@ -58,6 +59,7 @@ namespace WelraNia.Administration.Console
             Add("Preferences", CreatePreferences, p => p.LoadSettings(), p => p.SaveSettings());
             Add("Registration", CreateRegistration, p => p.LoadSettings(), p => p.SaveSettings());
             Add("Exceptions", () => new UserControlVrsExceptions { TrapSettings = options.TrapSettings, OEMInstallation = Licensing.CurrentLicenseState.OEMInstalled, InitExceptionData = true }, p => p.LoadSettings(), p => p.SaveSettings());
+            Add("Scanner Configuration", CreateScannerConfiguration, p => p.LoadScannerInformation(), p => p.SaveSettings());
             Add("Device Health", CreateDeviceHealth, p => { p.LoadSettings(); if (p.Initialize()) p.RefreshData(); }, p => p.SaveSettings());
 
             var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 36, Padding = new Padding(4) };
@@ -78,6 +80,10 @@ namespace WelraNia.Administration.Console
             else if (options.Register)
             {
                 ShowOnly("Registration");
+            }
+            else if (options.Scanner)
+            {
+                ShowOnly("Scanner Configuration");
             }
             foreach (Panel panel in m_Panels)
             {
@@ -216,6 +222,23 @@ namespace WelraNia.Administration.Console
             registration.updateLicenseState = (updateState, showDialogs) => state.UpdateLicenseState(updateState, showDialogs, this);
             registration.closeDialog = Close;
             return registration;
+        }
+
+        /// <summary>
+        /// The scanner configuration panel in the mode the console was started in (limited to the
+        /// OEM's scanners when an OEM is installed); `scanner name` and `kc10 name` configure that
+        /// scanner first.
+        /// </summary>
+        private UserControlScannerConfiguration CreateScannerConfiguration()
+        {
+            LicenseState state = Licensing.CurrentLicenseState;
+            var scanners = new UserControlScannerConfiguration { StartupSource = m_Options.Source, Scanner = m_Options.Scanner, CurrentOEMName = state.OEMInstalled ? state.OEMName : string.Empty };
+            scanners.closeDialog = Close;
+            if (m_Options.Scanner && !string.IsNullOrEmpty(m_Options.DefaultScanner))
+            {
+                scanners.ConfigureScanner(m_Options.DefaultScanner);
+            }
+            return scanners;
         }
 
         /// <summary>The device health panel, which closes its pipe to the agent with the console.</summary>

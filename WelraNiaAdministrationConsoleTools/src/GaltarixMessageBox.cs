@@ -15,5 +15,10 @@ namespace WelraNia.Administration.Console.Tools
         {
             return ShowMessage(string.Format(format, args));
         }
+
+        public static DialogResult ShowMessage(string message, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
+        {
+            return MessageBox.Show(message, caption, buttons, icon);
+        }
     }
 }

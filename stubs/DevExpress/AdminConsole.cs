@@ -210,6 +210,8 @@ namespace DevExpress.XtraEditors
 
         public event EventHandler CheckedChanged;
 
+        public event EventHandler CheckStateChanged;
+
         public bool ShowToolTips { get; set; } = true;
 
         public ToolTipController ToolTipController { get; set; }
@@ -219,6 +221,7 @@ namespace DevExpress.XtraEditors
             Height = 20;
             Controls.Add(m_Box);
             m_Box.CheckedChanged += (s, e) => CheckedChanged?.Invoke(this, EventArgs.Empty);
+            m_Box.CheckStateChanged += (s, e) => CheckStateChanged?.Invoke(this, EventArgs.Empty);
         }
 
         public override string EditorTypeName

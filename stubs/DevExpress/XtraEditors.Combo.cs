@@ -173,6 +173,8 @@ namespace DevExpress.XtraEditors
             base.OnValidating(e);
             m_Properties?.RaiseValidating(this, e);
         }
+
+        public DevExpress.Utils.ToolTipController ToolTipController { get; set; }
     }
 
     public class ImageComboBoxEdit : ComboBoxEdit

@@ -229,6 +229,13 @@ namespace DevExpress.XtraEditors
             }
             base.OnEditValueChanged();
         }
+
+        public ToolTipController ToolTipController { get; set; }
+
+        public new RepositoryItemSpinEdit Properties
+        {
+            get { return (RepositoryItemSpinEdit)base.Properties; }
+        }
     }
 
     public class ProgressBarControl : BaseEdit

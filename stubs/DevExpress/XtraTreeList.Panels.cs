@@ -18,6 +18,17 @@ using DevExpress.XtraTreeList.Nodes;
 
 namespace DevExpress.XtraTreeList
 {
+    public enum HitInfoType { None, Cell, Row, Empty }
+
+    public class TreeListHitInfo
+    {
+        public HitInfoType HitInfoType { get; internal set; }
+
+        public TreeListNode Node { get; internal set; }
+
+        public TreeListColumn Column { get; internal set; }
+    }
+
     public enum TreeListEditorShowMode { Default, MouseDown, MouseUp, Click, MouseDownFocused }
 
     public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
@@ -169,6 +180,40 @@ namespace DevExpress.XtraTreeList
             get { return ContainsFocus; }
         }
 
+        public TreeListNode AppendNode(object nodeData, TreeListNode parentNode, object tag)
+        {
+            var node = new TreeListNode(this, (object[])nodeData) { ParentNode = parentNode, Tag = tag };
+            (parentNode != null ? parentNode.Nodes : Nodes).Add(node);
+            FocusFirst();
+            return node;
+        }
+
+        /// <summary>What lies under a point of the list: a node's cell, or nothing.</summary>
+        public TreeListHitInfo CalcHitInfo(Point point)
+        {
+            ListViewHitTestInfo hit = m_View.HitTest(m_View.PointToClient(PointToScreen(point)));
+            var info = new TreeListHitInfo();
+            if (hit.Item != null)
+            {
+                int column = hit.Item.SubItems.IndexOf(hit.SubItem);
+                info.Node = (TreeListNode)hit.Item.Tag;
+                info.Column = column >= 0 && column < Columns.Count ? Columns[column] : null;
+                info.HitInfoType = HitInfoType.Cell;
+            }
+            return info;
+        }
+
+        /// <summary>A list with nodes has one focused, the first when none was.</summary>
+        partial void FocusFirst();
+
+        partial void FocusFirst()
+        {
+            if (m_FocusedNode == null && Nodes.Count > 0)
+            {
+                FocusedNode = Nodes[0];
+            }
+        }
+
         public void SetFocusedNode(TreeListNode node)
         {
             FocusedNode = node;
@@ -232,7 +277,13 @@ namespace DevExpress.XtraTreeList
         /// <summary>The rows of the nodes and, under each expanded node, its children, indented by level.</summary>
         private void AddRows(TreeListNodes nodes, int level)
         {
-            foreach (TreeListNode node in nodes)
+            var sorted = new List<TreeListNode>(nodes);
+            TreeListColumn sortBy = Columns.Find(c => c.SortOrder != SortOrder.None);
+            if (sortBy != null)
+            {
+                sorted.Sort((a, b) => (sortBy.SortOrder == SortOrder.Descending ? -1 : 1) * string.Compare(Convert.ToString(a.GetValue(sortBy)), Convert.ToString(b.GetValue(sortBy)), StringComparison.CurrentCulture));
+            }
+            foreach (TreeListNode node in sorted)
             {
                 if (!node.Visible)
                 {
@@ -256,7 +307,8 @@ namespace DevExpress.XtraTreeList
         {
             if (CustomDrawNodeCell != null && column < Columns.Count)
             {
-                using (Graphics graphics = CreateGraphics())
+                using (var image = new Bitmap(1, 1))
+                using (Graphics graphics = Graphics.FromImage(image))
                 {
                     var args = new CustomDrawNodeCellEventArgs(node, Columns[column], graphics, Rectangle.Empty);
                     CustomDrawNodeCell(this, args);
@@ -285,7 +337,15 @@ namespace DevExpress.XtraTreeList
                     ShowEditor(hit.SubItem.Bounds);
                 }
             };
-            m_View.DoubleClick += (s, e) => OnDoubleClick(e);
+            m_View.DoubleClick += (s, e) =>
+            {
+                // A double click opens or closes a node with children, as the tree's button does.
+                if (m_FocusedNode != null && m_FocusedNode.HasChildren)
+                {
+                    m_FocusedNode.Expanded = !m_FocusedNode.Expanded;
+                }
+                OnDoubleClick(e);
+            };
             m_View.KeyDown += (s, e) => OnKeyDown(e);
         }
 
@@ -351,6 +411,31 @@ namespace DevExpress.XtraTreeList
 
 namespace DevExpress.XtraTreeList.ViewInfo
 {
+    /// <summary>The object a cell's tool tip is shown for.</summary>
+    public class TreeListCellToolTipInfo
+    {
+        public TreeListCellToolTipInfo(TreeListNode node, TreeListColumn column, object tag)
+        {
+            Node = node;
+            Column = column;
+        }
+
+        public TreeListNode Node { get; private set; }
+
+        public TreeListColumn Column { get; private set; }
+
+        public override bool Equals(object obj)
+        {
+            var info = obj as TreeListCellToolTipInfo;
+            return info != null && info.Node == Node && info.Column == Column;
+        }
+
+        public override int GetHashCode()
+        {
+            return (Node != null ? Node.GetHashCode() : 0) ^ (Column != null ? Column.GetHashCode() : 0);
+        }
+    }
+
     public class CellEditViewInfo
     {
         public Rectangle ContentRect { get; set; }
@@ -370,6 +455,17 @@ namespace DevExpress.XtraTreeList.Columns
         public DevExpress.XtraGrid.ColumnFilterMode FilterMode { get; set; }
 
         public FormatInfo Format { get; } = new FormatInfo();
+
+        public SortOrder SortOrder { get; set; }
+    }
+
+    public partial class TreeListColumnCollection
+    {
+        /// <summary>The column of the field.</summary>
+        public TreeListColumn this[string fieldName]
+        {
+            get { return Find(c => c.FieldName == fieldName); }
+        }
     }
 }
 

@@ -69,6 +69,7 @@ namespace DevExpress.XtraTreeList
         {
             var node = new TreeListNode(this, (object[])nodeData) { ParentNode = parentNode };
             (parentNode != null ? parentNode.Nodes : Nodes).Add(node);
+            FocusFirst();
             return node;
         }
 
@@ -143,7 +144,7 @@ namespace DevExpress.XtraTreeList.Columns
         public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
     }
 
-    public class TreeListColumnCollection : List<TreeListColumn>
+    public partial class TreeListColumnCollection : List<TreeListColumn>
     {
         private readonly TreeList m_Owner;
 
