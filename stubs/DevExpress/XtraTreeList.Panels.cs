@@ -162,6 +162,17 @@ namespace DevExpress.XtraTreeList
                     return;
                 }
                 m_FocusedNode = value;
+                // The focused node is shown: its parents open.
+                bool opened = false;
+                for (TreeListNode parent = value != null ? value.ParentNode : null; parent != null; parent = parent.ParentNode)
+                {
+                    opened |= !parent.Expanded;
+                    parent.Open();
+                }
+                if (opened)
+                {
+                    Rebuild();
+                }
                 foreach (ListViewItem item in m_View.Items)
                 {
                     item.Selected = item.Tag == value;
@@ -492,6 +503,11 @@ namespace DevExpress.XtraTreeList.Nodes
         {
             get { return m_Expanded; }
             set { m_Expanded = value; m_Owner.Rebuild(); }
+        }
+
+        internal void Open()
+        {
+            m_Expanded = true;
         }
 
         public int ImageIndex { get; set; } = -1;

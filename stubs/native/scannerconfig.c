@@ -232,7 +232,7 @@ static int add_source(const char *scanner, const char *source, int type)
     char key[LINE], value[64];
     source_key(key, sizeof key, scanner, source);
     if (get(key)) return 1;
-    snprintf(value, sizeof value, "%d,0,0,80,0", type);
+    snprintf(value, sizeof value, "%d,0,1,82,1", type);  /* the panel's defaults: no padding, JPEG quality 82, style 1 */
     set(key, value);
     return 0;
 }
