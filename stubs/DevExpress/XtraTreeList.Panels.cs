@@ -467,7 +467,20 @@ namespace DevExpress.XtraTreeList.Columns
 
         public FormatInfo Format { get; } = new FormatInfo();
 
-        public SortOrder SortOrder { get; set; }
+        private SortOrder m_SortOrder;
+
+        internal TreeList Owner { get; set; }
+
+        /// <summary>The order the rows are shown in by this column's text.</summary>
+        public SortOrder SortOrder
+        {
+            get { return m_SortOrder; }
+            set
+            {
+                m_SortOrder = value;
+                Owner?.Rebuild();
+            }
+        }
     }
 
     public partial class TreeListColumnCollection

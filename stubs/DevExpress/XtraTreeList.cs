@@ -158,6 +158,7 @@ namespace DevExpress.XtraTreeList.Columns
             foreach (TreeListColumn column in columns)
             {
                 column.AbsoluteIndex = Count;
+                column.Owner = m_Owner;
                 Add(column);
             }
             m_Owner.Rebuild();
