@@ -5,10 +5,13 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using WelraNia.Administration.Console.AboutBox;
+using WelraNia.Administration.Console.DeviceHealth;
+using WelraNia.Administration.Console.Exceptions;
 using WelraNia.Administration.Console.Licensing;
 using WelraNia.Administration.Console.Preferences;
 using WelraNia.Administration.Console.ProfileManager;
 using WelraNia.Administration.Console.Registration;
+using WelraNia.Administration.Console.ScannerConfiguration;
 using WelraNia.Administration.Console.Tools;
 using WelraNia.Administration.Console.VRSRepository;
 using WelraNia.UI.Common.Utilities;
@@ -57,6 +60,9 @@ namespace WelraNia.Administration.Console
             Add("Preferences", CreatePreferences, p => p.LoadSettings(), p => p.SaveSettings());
             Add("Registration", CreateRegistration, p => p.LoadSettings(), p => p.SaveSettings());
             Add("Profiles", CreateProfileManager, p => p.LoadSettings(), p => p.SaveSettings());
+            Add("Exceptions", () => new UserControlVrsExceptions { TrapSettings = options.TrapSettings, OEMInstallation = Licensing.CurrentLicenseState.OEMInstalled, InitExceptionData = true }, p => p.LoadSettings(), p => p.SaveSettings());
+            Add("Scanner Configuration", CreateScannerConfiguration, p => p.LoadScannerInformation(), p => p.SaveSettings());
+            Add("Device Health", CreateDeviceHealth, p => { p.LoadSettings(); if (p.Initialize()) p.RefreshData(); }, p => p.SaveSettings());
 
             var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 36, Padding = new Padding(4) };
             buttons.Controls.Add(m_Cancel);
@@ -76,6 +82,10 @@ namespace WelraNia.Administration.Console
             else if (options.Register)
             {
                 ShowOnly("Registration");
+            }
+            else if (options.Scanner)
+            {
+                ShowOnly("Scanner Configuration");
             }
             foreach (Panel panel in m_Panels)
             {
@@ -222,6 +232,31 @@ namespace WelraNia.Administration.Console
             var profiles = new UserControlProfileManager();
             profiles.Initialize(m_Options.CondorSettings, m_Options.SettingsUpdateMethod, Utilities.GetInstallationType(), false, Licensing.CurrentLicenseState.OEMInstalled);
             return profiles;
+        }
+
+        /// <summary>
+        /// The scanner configuration panel in the mode the console was started in (limited to the
+        /// OEM's scanners when an OEM is installed); `scanner name` and `kc10 name` configure that
+        /// scanner first.
+        /// </summary>
+        private UserControlScannerConfiguration CreateScannerConfiguration()
+        {
+            LicenseState state = Licensing.CurrentLicenseState;
+            var scanners = new UserControlScannerConfiguration { StartupSource = m_Options.Source, Scanner = m_Options.Scanner, CurrentOEMName = state.OEMInstalled ? state.OEMName : string.Empty };
+            scanners.closeDialog = Close;
+            if (m_Options.Scanner && !string.IsNullOrEmpty(m_Options.DefaultScanner))
+            {
+                scanners.ConfigureScanner(m_Options.DefaultScanner);
+            }
+            return scanners;
+        }
+
+        /// <summary>The device health panel, which closes its pipe to the agent with the console.</summary>
+        private UserControlDeviceHealth CreateDeviceHealth()
+        {
+            var deviceHealth = new UserControlDeviceHealth();
+            deviceHealth.Disposed += (s, e) => deviceHealth.Terminate();
+            return deviceHealth;
         }
 
         /// <summary>Downloads the shared profiles of the selected scanner from the repository.</summary>

@@ -86,7 +86,20 @@ namespace DevExpress.XtraEditors
 
         public AppearanceObject Appearance { get; } = new AppearanceObject();
 
-        public SuperToolTip SuperTip { get; set; }
+        /// <summary>Kept by a BaseControl, as a DevExpress button is one (see the conversion below).</summary>
+        public SuperToolTip SuperTip
+        {
+            get { return m_Base.SuperTip; }
+            set { m_Base.SuperTip = value; }
+        }
+
+        private readonly BaseControl m_Base = new BaseControl();
+
+        /// <summary>A DevExpress button is a BaseControl; here its base control part holds the super tip.</summary>
+        public static implicit operator BaseControl(SimpleButton button)
+        {
+            return button.m_Base;
+        }
     }
 
     public class PanelControl : Panel, ISupportInitialize
@@ -216,6 +229,13 @@ namespace DevExpress.XtraEditors
             }
             base.OnEditValueChanged();
         }
+
+        public ToolTipController ToolTipController { get; set; }
+
+        public new RepositoryItemSpinEdit Properties
+        {
+            get { return (RepositoryItemSpinEdit)base.Properties; }
+        }
     }
 
     public class ProgressBarControl : BaseEdit
@@ -226,6 +246,7 @@ namespace DevExpress.XtraEditors
         {
             Height = 18;
             Controls.Add(m_Bar);
+            m_Bar.MouseDown += (s, e) => { if (e.Clicks == 2) OnDoubleClick(e); };
         }
 
         public override string EditorTypeName
@@ -574,6 +595,10 @@ namespace DevExpress.XtraEditors.Repository
         public int MaxLength { get; set; }
 
         public CharacterCasing CharacterCasing { get; set; }
+
+        public AppearanceObject AppearanceFocused { get; } = new AppearanceObject();
+
+        public AppearanceObject AppearanceReadOnly { get; } = new AppearanceObject();
     }
 
     public class RepositoryItemButtonEdit : RepositoryItemTextEdit
@@ -600,6 +625,12 @@ namespace DevExpress.XtraEditors.Repository
         public decimal MaxValue { get; set; }
 
         public bool IsFloatValue { get; set; } = true;
+
+        public FormatInfo DisplayFormat { get; } = new FormatInfo();
+
+        public FormatInfo EditFormat { get; } = new FormatInfo();
+
+        public bool HideSelection { get; set; } = true;
     }
 
     public partial class RepositoryItemComboBox : RepositoryItemButtonEdit
@@ -661,6 +692,8 @@ namespace DevExpress.XtraEditors.Repository
         public int LargeChange { get; set; } = 5;
 
         public int SmallChange { get; set; } = 1;
+
+        public TickStyle TickStyle { get; set; } = TickStyle.BottomRight;
     }
 
     public class RepositoryItemZoomTrackBar : RepositoryItemTrackBar
@@ -692,6 +725,14 @@ namespace DevExpress.XtraEditors.Repository
         public int Maximum { get; set; } = 100;
 
         public int Step { get; set; } = 10;
+
+        public System.Drawing.Color StartColor { get; set; }
+
+        public System.Drawing.Color EndColor { get; set; }
+
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+
+        public ProgressViewStyle ProgressViewStyle { get; set; }
     }
 
     public class RepositoryItemMarqueeProgressBar : RepositoryItem
