@@ -43,7 +43,9 @@ namespace WelraNia.Common
                 case "xps":
                     return OutputType.Xps;
                 default:
-                    return OutputType.eUNKNOWN;
+                    // Else the name of an output type, such as "XPdfa" or "Tiff_Group4".
+                    string name = Array.Find(Enum.GetNames(typeof(OutputType)), n => string.Equals(n, fileType, StringComparison.OrdinalIgnoreCase));
+                    return name != null ? (OutputType)Enum.Parse(typeof(OutputType), name) : OutputType.eUNKNOWN;
             }
         }
 

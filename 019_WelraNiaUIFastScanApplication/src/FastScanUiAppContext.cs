@@ -6,7 +6,7 @@
  * forms are gone, the OCR engine is uninitialized, the mutex and timer are disposed and the
  * message loop ends.
  */
-using WelraNia.UI.MainFormFS.Forms;
+using WelraNia.UI.MainForm.Forms;
 using System.Windows.Forms;
 using System.Threading;
 using System.Timers;
@@ -45,13 +45,13 @@ namespace WelraNia.UI.FastScanApplication
             m_nFormCount = 0;
 
             //Display the splash while loading the main form
-            m_oSplashForm = new WelraNia.UI.MainFormFS.Forms.OEMSplashScreen();
+            m_oSplashForm = new WelraNia.UI.MainForm.Forms.OEMSplashScreen();
             m_oSplashForm.StartPosition = FormStartPosition.CenterScreen;
             m_oSplashForm.FormClosed += new FormClosedEventHandler(Form_FormClosed);
             m_nFormCount = m_nFormCount + 1;
 
-            m_oMainForm = new MainForm();
-            ((MainForm)m_oMainForm).InitializeMainForm(ref m_oOcrEngine);
+            m_oMainForm = new WelraNia.UI.MainForm.Forms.MainForm();
+            ((WelraNia.UI.MainForm.Forms.MainForm)m_oMainForm).InitializeMainForm(ref m_oOcrEngine);
             m_oMainForm.FormClosed += new FormClosedEventHandler(Form_FormClosed);
             m_nFormCount = m_nFormCount + 1;
 

@@ -20,7 +20,7 @@ using System.Windows.Forms;
 using WelraNia.FSC.Shared;
 using WelraNia.UI.Common.OEMBase;
 using WelraNia.UI.Common.Utilities;
-using WelraNia.UI.MainFormFS.Forms;
+using WelraNia.UI.MainForm.Forms;
 using Galtarix.Vrs.Ocr;
 using Galtarix.Eclipse.Toolkit.Storage;
 

@@ -10,6 +10,9 @@ namespace WelraNia.FSC.Shared
 		MsExcel = 2,
 		MsOutlook = 3,
 		MsPowerPoint = 4,
-		MsWord = 5
+		MsWord = 5,
+		DocumentConversion = 6,
+		VRSPdfFormsFiller = 7,
+		VRSPdfConverter = 8
 	}
 }

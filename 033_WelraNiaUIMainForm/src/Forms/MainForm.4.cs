@@ -249,10 +249,10 @@ namespace WelraNia.UI.MainForm.Forms
         /// </summary>
         public void Initialize()
         {
-            m_oOemResourceManager = ScanConsoleResources.GetInstance();
+            m_oOemResourceManager = m_oOemResourceManager ?? ScanConsoleResources.GetInstance();
             ShowInTaskbar = false;
 
-            _applicationSettings = VscApplicationSettings.GetInstance();
+            _applicationSettings = _applicationSettings ?? VscApplicationSettings.GetInstance();
             _applicationSettings.LoadSettings();
 
             _xmlDockPanelFile = Path.Combine(_applicationSettings.ApplicationDataPath, "DockPanel.xml");

@@ -284,6 +284,11 @@ namespace WelraNia.UI.MainForm.Forms
         /// <returns></returns>
         private DialogResult MainForm_SaveDocument(bool bSaveAllPage)
         {
+            if (IsFastScan)
+            {
+                return SaveToOutputFolder();
+            }
+
             DialogResult nDialogResult = DialogResult.None;
             bool bProceedSave = false;
 
@@ -323,9 +328,9 @@ namespace WelraNia.UI.MainForm.Forms
                 }
 
                 saveFileDialog.Filter = strFilter;                                
-                saveFileDialog.InitialDirectory = _applicationSettings.OutputScannedImagePath;
+                saveFileDialog.InitialDirectory = ScanConsoleSettings.OutputScannedImagePath;
 
-                string strFilename = Path.GetFileNameWithoutExtension(_applicationSettings.OutputScannedImageName);
+                string strFilename = Path.GetFileNameWithoutExtension(ScanConsoleSettings.OutputScannedImageName);
                 strFilename = strFilename + strSaveFileDialogExtenion;
                 saveFileDialog.FileName = strFilename;
                 saveFileDialog.DefaultExt = strSaveFileDialogExtenion;
@@ -337,8 +342,8 @@ namespace WelraNia.UI.MainForm.Forms
                 if (DialogResult.OK == nDialogResult)
                 {
                     bProceedSave = true;                    
-                    _applicationSettings.OutputScannedImagePath = Path.GetDirectoryName(saveFileDialog.FileName);
-                    _applicationSettings.OutputScannedImageName = Path.GetFileName(saveFileDialog.FileName);
+                    ScanConsoleSettings.OutputScannedImagePath = Path.GetDirectoryName(saveFileDialog.FileName);
+                    ScanConsoleSettings.OutputScannedImageName = Path.GetFileName(saveFileDialog.FileName);
 
                     string strExtension = Path.GetExtension(saveFileDialog.FileName);
                     if (string.Compare(".pdf", strExtension, StringComparison.OrdinalIgnoreCase)== 0 ||

@@ -15,6 +15,7 @@ using WelraNia.Common;
 using WelraNia.Common.Data;
 using WelraNia.UI.DocumentManager;
 using WelraNia.VSC.Shared;
+using WelraNia.FSC.Shared;
 using System.Runtime.ExceptionServices;
 using WelraNia.UI.MainForm.Forms;
 using System.Resources;
@@ -206,6 +207,11 @@ namespace WelraNia.UI.MainForm.Forms
             try
             {
                 ScanConsoleHelpTopic helpID = GetHelpID();
+                if (IsFastScan)
+                {
+                    FscHelpManager.GetInstance().ShowHelp(GetFastScanHelpID(helpID), null);
+                    return;
+                }
                 var helpManager = HelpManager.GetInstance();
                 helpManager.ShowHelp(helpID, null);
             }

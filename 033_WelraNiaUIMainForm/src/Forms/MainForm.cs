@@ -26,14 +26,14 @@ namespace WelraNia.UI.MainForm.Forms
     public partial class MainForm : RibbonForm, IKeyboardActor
     {
         #region Private Variables and Constants
-        private ScanConsoleResources m_oOemResourceManager;
+        private WelraNia.UI.Common.OEMBase.OEMResourceManager m_oOemResourceManager;
         private PrintManager _printManager;
         private string _xmlDockPanelFile;
         private ApplicationState _newState;
         private int _lastPageCount;
         private int _startedPageCount;
         private bool _isStoppingActionBeforeExit;
-        private VscApplicationSettings _applicationSettings;
+        private BaseApplicationSettings _applicationSettings;
         private Commands _commandsManager;
         private PerformancePanelManager _performancePanelManager;
 
