@@ -73,7 +73,7 @@ namespace Galtarix.Eclipse.Toolkit
 
         private static IEnumerable<ScannerSource> Sources()
         {
-            var sizes = new List<PaperSize> { PaperSize.Auto, PaperSize.Letter, PaperSize.Legal, PaperSize.A4, PaperSize.A5, PaperSize.A6, PaperSize.B5 };
+            var sizes = new List<PaperSize> { PaperSize.Letter, PaperSize.Legal, PaperSize.A4, PaperSize.A5, PaperSize.B5 };
             yield return new ScannerSource(new ScannerInfo("Folder Scanner", "Duplex feeder and flatbed, 100-600 dpi"), new ScannerCapabilities
             {
                 Resolutions = { 100, 150, 200, 240, 300, 400, 600 },

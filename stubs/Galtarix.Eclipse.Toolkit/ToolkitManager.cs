@@ -40,8 +40,14 @@ namespace Galtarix.Eclipse.Toolkit
         /// <summary>Events are raised on this control's thread, once it has a window.</summary>
         public static Control CurrentControl { get; set; }
 
-        /// <summary>Where scanned pages are written.</summary>
-        public static string ImageFolder { get; set; }
+        private static string s_ImageFolder;
+
+        /// <summary>Where scanned pages are written; a folder given with Windows separators is taken in this system's form.</summary>
+        public static string ImageFolder
+        {
+            get { return s_ImageFolder; }
+            set { s_ImageFolder = value?.Replace('\\', Path.DirectorySeparatorChar); }
+        }
 
         public static string TempImageFolder
         {
