@@ -20,7 +20,7 @@ using System.Windows.Forms;
 using WelraNia.FSC.Shared;
 using WelraNia.UI.Common.OEMBase;
 using WelraNia.UI.Common.Utilities;
-using WelraNia.UI.MainFormFS.Forms;
+using WelraNia.UI.MainForm.Forms;
 using Galtarix.Vrs.Ocr;
 using Galtarix.Eclipse.Toolkit.Storage;
 
@@ -36,6 +36,10 @@ namespace WelraNia.UI.FastScanApplication
 
         //FSC application settings
         static FscApplicationSettings m_oApplicationSettings;
+        /// <summary>
+        /// Held from the single-instance check until the process ends.
+        /// </summary>
+        static FileStream s_oInstanceLock;
 
         /// <summary>
         /// The main entry point for the application.
@@ -344,10 +348,11 @@ namespace WelraNia.UI.FastScanApplication
                 bUnAuthorizedAccess = true;
             }
 
-            // mutex does not exist, hence no other instance is running
+            // mutex does not exist in this process's view, hence no other instance is running unless
+            // another holds the instance lock
             if (bNotFoundException)
             {
-                return true;
+                return (s_oInstanceLock = InstanceLock.Take(m_oAppResources.AppID)) != null;
             }
 
             // mutex exists and instance is already running.
