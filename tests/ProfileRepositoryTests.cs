@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Reflection;
 using System.ServiceModel;
 using System.Text;
@@ -68,9 +69,14 @@ namespace WelraNia.Tests
                 m_Host.Open();
             }
 
+            /// <summary>
+            /// Stops the service and drops the clients' kept-alive connections to it, which a later
+            /// request to that address would otherwise wait on until its timeout.
+            /// </summary>
             public void Dispose()
             {
                 m_Host.Close();
+                ServicePointManager.FindServicePoint(new Uri("http://localhost:3581")).CloseConnectionGroup(null);
             }
         }
 
