@@ -22,7 +22,7 @@ namespace WelraNia.Tests
     /// an application domain of its own for each test, as in its own process: its entry assembly
     /// names it.
     /// </summary>
-    public class FastScanTests : IDisposable
+    public class FastScanTests
     {
         private static readonly string Bin = Path.GetDirectoryName(typeof(FastScanTests).Assembly.Location);
         private readonly AppDomain m_domain = AppDomain.CreateDomain("VRSFastScanUI", null, new AppDomainSetup { ApplicationBase = Bin });
@@ -32,12 +32,6 @@ namespace WelraNia.Tests
         {
             get { return AppDomain.CurrentDomain.GetData("value"); }
             set { AppDomain.CurrentDomain.SetData("value", value); }
-        }
-
-        /// <summary>The program's domain goes with the test, and with it the instance lock its start took.</summary>
-        public void Dispose()
-        {
-            AppDomain.Unload(m_domain);
         }
 
         private object InProgram(CrossAppDomainDelegate action, object value)

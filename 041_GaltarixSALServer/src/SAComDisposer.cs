@@ -25,7 +25,8 @@ namespace Galtarix.SAL.Server
         /// </summary>
         public void Dispose()
         {
-            if (this.comObject != null)
+            // Only a COM wrapper is released; the licence store may be a managed object (Mono).
+            if (this.comObject != null && Marshal.IsComObject(comObject))
             {
                Marshal.ReleaseComObject(comObject);
             }

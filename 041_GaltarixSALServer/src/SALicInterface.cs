@@ -87,7 +87,10 @@ namespace Galtarix.SAL.Server
             if (m_oImp != null)
             {
                 m_oImp.Dispose();
-                Marshal.ReleaseComObject(m_oImp);
+                if (Marshal.IsComObject(m_oImp))
+                {
+                    Marshal.ReleaseComObject(m_oImp);
+                }
                 m_oImp = null;
             }
         }
