@@ -22,6 +22,10 @@ namespace Galtarix.Productivity.Office.Integrations
         /// Black and White
         /// </summary>
         BlackAndWhite,
+
+        vrsColorOnly = ColorOnly,
+        vrsColorOrBlackAndWhite = ColorOrBlackAndWhite,
+        vrsBlackAndWhiteOnly = BlackAndWhite,
     }
 
     /// <summary>
@@ -38,6 +42,9 @@ namespace Galtarix.Productivity.Office.Integrations
         /// Scan With Preview mode
         /// </summary>
         ScanWithPreview,
+
+        vrsScanResponsive = FastScan,
+        vrsScanWithPreview = ScanWithPreview,
     }
     
     /// <summary>
