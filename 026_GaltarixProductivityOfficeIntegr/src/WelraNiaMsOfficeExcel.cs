@@ -138,14 +138,14 @@ namespace Galtarix.Productivity.Office.Integrations
             {
                 if (oWorksheet != null)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(oWorksheet);
+                    ReleaseComObject(oWorksheet);
                 }
 
                 if (oExcelApp != null)
                 {
                     oExcelApp.ScreenUpdating = true;
 
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(oExcelApp);
+                    ReleaseComObject(oExcelApp);
                 }
             }
         }
@@ -176,7 +176,7 @@ namespace Galtarix.Productivity.Office.Integrations
             finally
             {
                 if (rngCell != null)
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(rngCell);
+                    ReleaseComObject(rngCell);
             }
         }
 
@@ -240,7 +240,7 @@ namespace Galtarix.Productivity.Office.Integrations
             finally
             {
                 if (sourceRange != null)
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(sourceRange);
+                    ReleaseComObject(sourceRange);
 
                 if (sourceWorksheet != null)
                 {
@@ -249,7 +249,7 @@ namespace Galtarix.Productivity.Office.Integrations
                     sourceWorksheet.Delete();
                     excelApp.DisplayAlerts = bDisplayAlert;
 
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(sourceWorksheet);
+                    ReleaseComObject(sourceWorksheet);
                 }
                 if (workbook != null)
                 {
@@ -260,14 +260,14 @@ namespace Galtarix.Productivity.Office.Integrations
                     catch { }
                     finally
                     {
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(workbook);
+                        ReleaseComObject(workbook);
                     }
                 }
                 if (workbooks != null)
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(workbooks);
+                    ReleaseComObject(workbooks);
 
                 if (excelApp != null)
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(excelApp);
+                    ReleaseComObject(excelApp);
 
                 ws.Activate();
             }
@@ -286,7 +286,7 @@ namespace Galtarix.Productivity.Office.Integrations
                 if (excelRange != null)
                 {
                     nRow = excelRange.Row;
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(excelRange);
+                    ReleaseComObject(excelRange);
                 }
             }
 
@@ -327,7 +327,7 @@ namespace Galtarix.Productivity.Office.Integrations
             finally
             {
                 if (shapeObj != null)
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(shapeObj);
+                    ReleaseComObject(shapeObj);
             }
             return nRow;
         }

@@ -335,6 +335,18 @@ namespace Galtarix.Productivity.Office.Integrations
             return strCommand;
         }
 
+        /// <summary>
+        /// Releases the COM wrapper of an Office object; an object that is no COM object (as under Mono,
+        /// where Office's objects are managed stand-ins) has none to release.
+        /// </summary>
+        protected static void ReleaseComObject(object o)
+        {
+            if (System.Runtime.InteropServices.Marshal.IsComObject(o))
+            {
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(o);
+            }
+        }
+
         protected abstract int GetAppId();
 
         protected virtual string GetCustomizedFileName()

@@ -76,9 +76,9 @@ namespace Galtarix.Productivity.Office.Integrations
             finally
             {
                 if (oInspector != null)
-                    Marshal.ReleaseComObject(oInspector);
+                    ReleaseComObject(oInspector);
                 if (oAttachments != null)
-                    Marshal.ReleaseComObject(oAttachments);
+                    ReleaseComObject(oAttachments);
             }
 
             return result;
@@ -111,9 +111,9 @@ namespace Galtarix.Productivity.Office.Integrations
             finally
             {
                 if (oAttachments != null)
-                    Marshal.ReleaseComObject(oAttachments);
+                    ReleaseComObject(oAttachments);
                 if (oInspector != null)
-                    Marshal.ReleaseComObject(oInspector);
+                    ReleaseComObject(oInspector);
             }
         }
     }

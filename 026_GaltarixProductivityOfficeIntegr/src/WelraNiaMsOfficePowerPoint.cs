@@ -73,7 +73,7 @@ namespace Galtarix.Productivity.Office.Integrations
                                         if (lastSlide != null)
                                         {
                                             lastSlide.Select();
-                                            Marshal.ReleaseComObject(lastSlide);
+                                            ReleaseComObject(lastSlide);
                                         }
                                     }
                                     targetSlides.Paste(-1);
@@ -83,7 +83,7 @@ namespace Galtarix.Productivity.Office.Integrations
                             {
                                 if (original_slide != null)
                                 {
-                                    Marshal.ReleaseComObject(original_slide);
+                                    ReleaseComObject(original_slide);
                                 }
                                 System.Windows.Forms.Application.DoEvents();
                             }
@@ -93,14 +93,14 @@ namespace Galtarix.Productivity.Office.Integrations
             }
             finally
             {
-                if (originalSlides != null) Marshal.ReleaseComObject(originalSlides);
+                if (originalSlides != null) ReleaseComObject(originalSlides);
                 originalSlides = null;
-                if (targetSlides != null) Marshal.ReleaseComObject(targetSlides);
+                if (targetSlides != null) ReleaseComObject(targetSlides);
                 targetSlides = null;
                 if (originalPPT != null)
                 {
                     originalPPT.Close();
-                    Marshal.ReleaseComObject(originalPPT);
+                    ReleaseComObject(originalPPT);
                 }
                 originalPPT = null;
             }
@@ -143,11 +143,11 @@ namespace Galtarix.Productivity.Office.Integrations
             {
                 if (shape != null)
                 {
-                    Marshal.ReleaseComObject(shape);
+                    ReleaseComObject(shape);
                 }
                 if (slide != null)
                 {
-                    Marshal.ReleaseComObject(slide);
+                    ReleaseComObject(slide);
                 }
             }
         }
@@ -180,7 +180,7 @@ namespace Galtarix.Productivity.Office.Integrations
             }
             finally
             {
-                if (ptt11 != null) Marshal.ReleaseComObject(ptt11);
+                if (ptt11 != null) ReleaseComObject(ptt11);
             }
         }
 
@@ -217,7 +217,7 @@ namespace Galtarix.Productivity.Office.Integrations
             }
             finally
             {
-                if (newSlide != null) Marshal.ReleaseComObject(newSlide);
+                if (newSlide != null) ReleaseComObject(newSlide);
             }
         }
 
@@ -259,7 +259,7 @@ namespace Galtarix.Productivity.Office.Integrations
             {
                 if (ptt11 != null)
                 {
-                    Marshal.ReleaseComObject(ptt11);
+                    ReleaseComObject(ptt11);
                 }
             }
         }

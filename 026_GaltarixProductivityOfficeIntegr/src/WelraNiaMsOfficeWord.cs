@@ -185,7 +185,7 @@ namespace Galtarix.Productivity.Office.Integrations
                 if (doc != null)
                 {
                     doc.Application.ScreenUpdating = true;
-                    Marshal.ReleaseComObject(doc);
+                    ReleaseComObject(doc);
                 }
             }
         }
@@ -258,12 +258,12 @@ namespace Galtarix.Productivity.Office.Integrations
             {
                 if (rangeMissing != null)
                 {
-                    Marshal.ReleaseComObject(rangeMissing);
+                    ReleaseComObject(rangeMissing);
                 }
 
                 if (secMissing != null)
                 {
-                    Marshal.ReleaseComObject(secMissing);
+                    ReleaseComObject(secMissing);
                 }
             }
         }
@@ -323,7 +323,7 @@ namespace Galtarix.Productivity.Office.Integrations
                 if (docSrc != null)
                 {
                     docSrc.Close(ref oFalse, ref oMissing, ref oMissing);
-                    Marshal.ReleaseComObject(docSrc);
+                    ReleaseComObject(docSrc);
                 }
 
                 document.Activate();
@@ -377,7 +377,7 @@ namespace Galtarix.Productivity.Office.Integrations
                 // Release the COM object
                 if (sec != null)
                 {
-                    Marshal.ReleaseComObject(sec);
+                    ReleaseComObject(sec);
                 }
             }
         }
