@@ -8,7 +8,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Runtime.InteropServices;
 using System.Threading;
 using Galtarix.Eclipse.Toolkit;
 using Galtarix.Eclipse.Toolkit.Pages;
@@ -19,14 +18,8 @@ namespace FastScan
 {
     internal static class Program
     {
-        [DllImport("libc")]
-        private static extern int prctl(int option, string name, IntPtr arg3, IntPtr arg4, IntPtr arg5);
-
         private static int Main(string[] args)
         {
-            // Under Mono every program's process is named mono-sgen; like a Windows program, this one is
-            // named after its exe (PR_SET_NAME), so that callers looking for it by name find it.
-            prctl(15, Path.GetFileNameWithoutExtension(typeof(Program).Assembly.Location), IntPtr.Zero, IntPtr.Zero, IntPtr.Zero);
             if (args.Length != 6)
             {
                 Console.Error.WriteLine("usage: FastScan <1|2|3> <folder> <name> <format[;format]> <app> <lcid>");

@@ -4,7 +4,7 @@
 // names for each control (labels, tips, images, the profile drop-down's items and selection), chooses
 // a profile, clicks Fast Scan and Scan with Preview, and prints what ended up in the stand-in
 // document. Word's run also starts the fast-scan program itself first and clicks Fast Scan while it
-// runs (the add-in gives up). A message box the add-in shows is printed and closed, as a user's OK.
+// runs (the add-in gives up; that program runs under a copy of Mono named FastScan, see below). A message box the add-in shows is printed and closed, as a user's OK.
 // Usage: OfficeHost [profile item id: BlackAndWhiteOnlyID | ColorOrBlackAndWhiteID | ColorOnlyID]
 using System;
 using System.Diagnostics;
@@ -179,9 +179,25 @@ namespace OfficeHost
             {
                 install = (string)key.GetValue("InstallDirectory");
             }
+            // A batch of 20 letter-size pages, so that it runs a while.
             string output = Path.Combine(Path.GetTempPath(), "OfficeHostOtherScan");
-            Process process = Process.Start(new ProcessStartInfo(Path.Combine(install, "bin", "FastScan.exe"),
-                string.Format("1 \"{0}\" \"Other\" \"png\" 5 1033", output)) { UseShellExecute = false });
+            string batch = Path.Combine(output, "batch");
+            Directory.CreateDirectory(batch);
+            using (var page = new System.Drawing.Bitmap(1700, 2200))
+            {
+                for (int i = 1; i <= 20; i++)
+                {
+                    page.Save(Path.Combine(batch, i + ".png"));
+                }
+            }
+            // Under Mono a process is named after the runtime's file, not the program's: this one runs
+            // under a copy of the runtime named FastScan, as Windows would name the program's process.
+            string runtime = Path.Combine(output, "FastScan");
+            File.Copy(Process.GetCurrentProcess().MainModule.FileName, runtime, true);
+            var start = new ProcessStartInfo(runtime, string.Format("\"{0}\" 1 \"{1}\" \"Other\" \"png\" 5 1033",
+                Path.Combine(install, "bin", "FastScan.exe"), output)) { UseShellExecute = false };
+            start.EnvironmentVariables["ECLIPSE_SCAN_FOLDER"] = batch;
+            Process process = Process.Start(start);
             while (Process.GetProcessesByName("FastScan").Length == 0 && !process.HasExited)
             {
                 Thread.Sleep(20);
