@@ -141,6 +141,7 @@ namespace OfficeHost
                     Click(addin, ui, "ButtonFscn", application);
                     running.WaitForExit();
                 }
+                Directory.Delete(Path.Combine(Path.GetTempPath(), "OfficeHostOtherScan"), true);
                 show();
             }
             Console.WriteLine("click Fast Scan:");
