@@ -62,8 +62,6 @@ namespace Microsoft.Office.Core
 
     public interface IRibbonUI
     {
-        void Invalidate();
-        void InvalidateControl(string ControlID);
     }
 
     public interface ICTPFactory

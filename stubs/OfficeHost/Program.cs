@@ -32,13 +32,6 @@ namespace OfficeHost
 
     internal class RibbonUI : IRibbonUI
     {
-        public void Invalidate()
-        {
-        }
-
-        public void InvalidateControl(string ControlID)
-        {
-        }
     }
 
     internal static class Program
