@@ -91,14 +91,6 @@ namespace DevExpress.Utils
             }
         }
 
-        /// <summary>Asks the owner what tip the object under the mouse pointer of a control has.</summary>
-        public ToolTipControlInfo GetObjectInfo(Control control, System.Drawing.Point controlMousePosition)
-        {
-            var args = new ToolTipControllerGetActiveObjectInfoEventArgs(control, controlMousePosition);
-            GetActiveObjectInfo?.Invoke(this, args);
-            return args.Info;
-        }
-
         public void ShowHint(string text)
         {
             HideHint();
