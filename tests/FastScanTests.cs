@@ -118,13 +118,19 @@ namespace WelraNia.Tests
                 commands.ScanAll();
             }));
             Assert.True(scanned.WaitOne(TimeSpan.FromSeconds(60)), "no end of scan");
+            // The form takes the end of the scan on its own thread; Save All is clicked once it is enabled.
+            var saveAll = Field<BarButtonItem>(form, "barButtonItem_Home_File_SaveAll");
+            for (int i = 0; i < 600 && !(bool)form.Invoke((Func<bool>)(() => saveAll.Enabled)); i++)
+            {
+                Thread.Sleep(100);
+            }
             form.Invoke((Action)(() =>
             {
                 if (fileType != null)
                 {
                     gallery.PerformItemClick(items.Single(item => item.Caption == fileType));
                 }
-                Field<BarButtonItem>(form, "barButtonItem_Home_File_SaveAll").PerformClick();
+                saveAll.PerformClick();
             }));
             form.Invoke((Action)form.Close);
         }
@@ -140,7 +146,7 @@ namespace WelraNia.Tests
             return captions;
         }
 
-        [Fact(Skip = "Hangs at random in a fresh clone under Mono: the program in its test domain does not end after its save; the job runs from the README commands")]
+        [Fact]
         public void ThreeArgumentsOfferTheCallersFileTypesAndSaveIntoItsFolder()
         {
             string output = Path.Combine(TestImages.NewFolder(), "out");
@@ -155,7 +161,7 @@ namespace WelraNia.Tests
             Assert.Equal(2, Directory.GetFiles(output, "*.jpg").Length);
         }
 
-        [Fact(Skip = "Hangs at random in a fresh clone under Mono: the program in its test domain does not end after its save; the job runs from the README commands")]
+        [Fact]
         public void SixArgumentsTakeTheNameAndTheCallersFormatsAndAnOcrFormatSavesThroughTheEngine()
         {
             string output = TestImages.NewFolder();

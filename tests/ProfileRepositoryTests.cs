@@ -265,7 +265,7 @@ namespace WelraNia.Tests
             }
         }
 
-        [Fact(Skip = "Fails at random in a fresh clone: at times the console runs no step and shows no message; the job runs by hand")]
+        [Fact]
         public void PublishWithTheRepositoryStoppedReportsIt()
         {
             List<string> shown = RunConsole(console =>
