@@ -49,6 +49,19 @@ namespace WelraNia.Common {
         /// <summary>
         /// Straighten image filter
         /// </summary>
-        Straighten = 9
+        Straighten = 9,
+
+        /// <summary>
+        /// A panel with no filter of its own
+        /// </summary>
+        User = 10,
+
+        // Other spellings of the same filters
+        None = Default,
+        Contrast = AutoContrast,
+        BackGroundSmoothing = BackgroundSmoothing,
+        Threshold = ColorDetection,
+        Dither = HalftonePictures,
+        Flip = Straighten
     }
 }

@@ -10,6 +10,22 @@ namespace WelraNia.Common {
         Detached = 1,
 
         /// <remarks/>
-        Docked = 2
+        Docked = 2,
+
+        /// <remarks/>
+        None = 3,
+
+        /// <remarks/>
+        Hidden = 4,
+
+        /// <remarks/>
+        Collapsed = 5,
+
+        /// <remarks/>
+        Dragging = 6,
+
+        // Other spellings: attached below its ribbon button, or floating
+        Normal = Attached,
+        Float = Detached
     }
 }

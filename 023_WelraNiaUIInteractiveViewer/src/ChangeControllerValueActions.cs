@@ -2,6 +2,7 @@ using Galtarix.Eclipse.Toolkit;
 using Galtarix.Eclipse.Toolkit.Controllers;
 using WelraNia.UI.InteractiveViewer.Controls;
 using WelraNia.Common.UI.UndoRedo;
+using VRSControlGroup = WelraNia.UI.InteractiveViewer.Controls.VRSControlGroup;
 
 namespace WelraNia.UI.InteractiveViewer
 {

@@ -18,7 +18,7 @@ namespace WelraNia.UI.InteractiveViewer
 	using System.Drawing;
 
 	using WelraNia.UI.InteractiveViewer.Properties;
-    using WelraNia.UI.Common.Utilities.Commons;
+    using static WelraNia.UI.Common.Utilities.Commons;
 
     /// <summary>Class {VIVManager} is responsible for the actual behavior of the InteractiveViewer - enabling/disabling 
 	/// controls, managing ControlValueChanged events, managing image update events to support VIV pin behavior, etc.</summary>

@@ -21,9 +21,12 @@ namespace DevExpress.XtraBars
         public ItemClickEventArgs(BarItem item, BarItemLink link)
         {
             Item = item;
+            Link = link;
         }
 
         public BarItem Item { get; private set; }
+
+        public BarItemLink Link { get; private set; }
     }
 
     public enum BarItemVisibility { Always, Never, OnlyInCustomizing }
@@ -434,7 +437,7 @@ namespace DevExpress.XtraBars
         }
     }
 
-    public class BarButtonItem : BarItem
+    public class BarButtonItem : BarBaseButtonItem
     {
         private bool m_Down;
         private BarButtonStyle m_ButtonStyle;
@@ -453,7 +456,7 @@ namespace DevExpress.XtraBars
 
         public int GroupIndex { get; set; }
 
-        public PopupMenu DropDownControl { get; set; }
+        public PopupControl DropDownControl { get; set; }
 
         public DevExpress.XtraBars.Ribbon.RibbonItemStyles RibbonStyle { get; set; }
 
@@ -678,6 +681,20 @@ namespace DevExpress.XtraBars
         {
             ShowPopup(screenPoint);
         }
+
+        public event EventHandler Popup;
+
+        public event EventHandler CloseUp;
+
+        protected void RaisePopup()
+        {
+            Popup?.Invoke(this, EventArgs.Empty);
+        }
+
+        protected void RaiseCloseUp()
+        {
+            CloseUp?.Invoke(this, EventArgs.Empty);
+        }
     }
 
     /// <summary>A drop-down menu of item links, shown as a context menu strip.</summary>
@@ -686,8 +703,6 @@ namespace DevExpress.XtraBars
         private readonly BarItemLinkCollection m_ItemLinks = new BarItemLinkCollection();
 
         public event CancelEventHandler BeforePopup;
-
-        public event EventHandler CloseUp;
 
         public PopupMenu(IContainer container)
         {
@@ -722,8 +737,9 @@ namespace DevExpress.XtraBars
             {
                 return;
             }
+            RaisePopup();
             ContextMenuStrip strip = Show(m_ItemLinks, screenPoint, this.Ribbon);
-            strip.Closed += (s, e) => CloseUp?.Invoke(this, EventArgs.Empty);
+            strip.Closed += (s, e) => RaiseCloseUp();
         }
 
         /// <summary>

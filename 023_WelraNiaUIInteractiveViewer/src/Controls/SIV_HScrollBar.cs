@@ -161,7 +161,7 @@ namespace WelraNia.UI.InteractiveViewer.Controls
         }
         
         /// <summary>
-        /// Minimum, Maximum, LargeChange and Value are write-only through IScrollBar; reading them
+        /// Minimum and Maximum are write-only through IScrollBar; reading them
         /// needs the control's own properties.
         /// </summary>
         int IScrollBar.Minimum
@@ -182,6 +182,10 @@ namespace WelraNia.UI.InteractiveViewer.Controls
 
         int IScrollBar.LargeChange
         {
+            get
+            {
+                return base.LargeChange;
+            }
             set
             {
                 base.LargeChange = value;
@@ -202,6 +206,10 @@ namespace WelraNia.UI.InteractiveViewer.Controls
 
         int IScrollBar.Value
         {
+            get
+            {
+                return base.Value;
+            }
             set
             {
                 base.Value = value;

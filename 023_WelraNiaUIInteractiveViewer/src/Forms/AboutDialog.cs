@@ -1,7 +1,6 @@
 using WelraNia.UI.Common.Utilities;
 using WelraNia.Common;
 using DevExpress.Utils;
-using WelraNia.Utilities;
 using WelraNia.UI.Common.OEMBase;
 using System;
 using System.Drawing;

@@ -16,13 +16,12 @@ using WelraNia.UI.Common.SingleImageViewer;
 using WelraNia.UI.Common.SingleImageViewer.Common;
 using WelraNia.UI.Common.SingleImageViewer.ImageViewer;
 using WelraNia.UI.InteractiveViewer.Controls.VRSControlGroup;
-using WelraNia.UI.InteractiveViewer.Controls.VRSRibbonStatusBar;
-using WelraNia.UI.InteractiveViewer.Managers;
 using WelraNia.UI.InteractiveViewer.Properties;
 using WelraNia.UI.InteractiveViewer.Utils;
 using Galtarix.Eclipse.Toolkit;
 using Galtarix.Eclipse.Toolkit.Pages;
 using WelraNia.UI.Common.Utilities;
+using ChangingEventArgs = DevExpress.XtraEditors.Controls.ChangingEventArgs;
 
 #endregion
 

@@ -10,8 +10,6 @@ using DevExpress.LookAndFeel;
 using DevExpress.Skins;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
-using DevExpress.XtraBars.Helpers;
-using DevExpress.XtraBars.Items;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraBars.Ribbon.ViewInfo;
 using DevExpress.XtraEditors;
@@ -19,25 +17,23 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.XtraTab;
-using DevExpress.XtraTab.ViewInfo;
 
 using WelraNia.Common;
-using WelraNia.Common.AssemblyWrappers;
 using WelraNia.Common.UI;
 using WelraNia.Common.UI.UndoRedo;
-using WelraNia.Common.Utilities;
 using Galtarix.Eclipse.Toolkit;
 using WelraNia.UI.Common.SingleImageViewer;
 using WelraNia.UI.Common.SingleImageViewer.Common;
 using WelraNia.UI.Common.Utilities;
 using WelraNia.UI.InteractiveViewer.Controls;
-using WelraNia.UI.InteractiveViewer.Controls.QualityAssurance;
 using WelraNia.UI.InteractiveViewer.Controls.VRSControlGroup;
 using WelraNia.UI.InteractiveViewer.Modes;
+using WelraNia.UI.InteractiveViewer.Utils;
 using WelraNia.UI.InteractiveViewer.Resources;
 using WelraNia.UI.Tray;
 
 using Keys = System.Windows.Forms.Keys;
+using ButtonClickedEventArgs = WelraNia.UI.InteractiveViewer.Controls.ButtonClickedEventArgs;
 using Font = System.Drawing.Font;
 using CollectionChangeEventArgs = System.ComponentModel.CollectionChangeEventArgs;
 using HorzAlignment = DevExpress.Utils.HorzAlignment;
@@ -62,7 +58,7 @@ namespace WelraNia.UI.InteractiveViewer.Forms
         private bool m_bAdhocScan;
         VivApplicationSettings _applicationSettings;
         private KeyDownFilter m_oKeyDownFilter;
-        private VIVApplicationResources m_oOEMResources = new VIVApplicationResources();
+        private VIVApplicationResources m_oOEMResources = VIVApplicationResources.GetInstance();
         #endregion
 
         bool m_bPanelStraightenWiredOnce = false;

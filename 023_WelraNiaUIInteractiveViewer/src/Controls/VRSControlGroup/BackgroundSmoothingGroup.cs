@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Galtarix.Eclipse.Toolkit.Controllers;
-using WelraNia.UI.Common.Interfaces;
 
 namespace WelraNia.UI.InteractiveViewer.Controls.VRSControlGroup
 {

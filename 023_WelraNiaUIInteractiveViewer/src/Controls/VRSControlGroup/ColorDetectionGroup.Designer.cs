@@ -18,10 +18,10 @@ namespace WelraNia.UI.InteractiveViewer.Controls.VRSControlGroup
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ColorDetectionGroup));
-            this.rangeControlColorDetectionSensitivity = new WelraNia.UI.Common.CustomControls.RangeControl();
+            this.rangeControlColorDetectionSensitivity = new RangeControl();
             this.imageCheckIgnoreBackgroundColor = new ImageCheck();
             this.imageCheckDetectSmallColorObj = new ImageCheck();
-            this.rangeControlSmallObjSensitivity = new WelraNia.UI.Common.CustomControls.RangeControl();
+            this.rangeControlSmallObjSensitivity = new RangeControl();
             this.lbSeperator = new DevExpress.XtraEditors.LabelControl();
             this.SuspendLayout();
             // 
@@ -92,8 +92,8 @@ namespace WelraNia.UI.InteractiveViewer.Controls.VRSControlGroup
 
         #endregion
 
-        private WelraNia.UI.Common.CustomControls.RangeControl rangeControlColorDetectionSensitivity;
-        private WelraNia.UI.Common.CustomControls.RangeControl rangeControlSmallObjSensitivity;
+        private RangeControl rangeControlColorDetectionSensitivity;
+        private RangeControl rangeControlSmallObjSensitivity;
         private ImageCheck imageCheckIgnoreBackgroundColor;
         private ImageCheck imageCheckDetectSmallColorObj;
         private DevExpress.XtraEditors.LabelControl lbSeperator;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Galtarix.Eclipse.Toolkit.Controllers;
 using DevExpress.Utils;
 using WelraNia.UI.Common;
-using WelraNia.UI.Common.CustomControls;
 
 
 namespace WelraNia.UI.InteractiveViewer.Controls.VRSControlGroup

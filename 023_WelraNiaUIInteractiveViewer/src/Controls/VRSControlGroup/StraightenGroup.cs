@@ -7,6 +7,7 @@ using DevExpress.XtraEditors.Controls;
 using WelraNia.UI.Common.ImageResources;
 using WelraNia.Common;
 using SuperToolTipDevExpress = DevExpress.Utils.SuperToolTip;
+using Color = System.Drawing.Color;
 
 namespace WelraNia.UI.InteractiveViewer.Controls.VRSControlGroup
 {
