@@ -39,6 +39,17 @@ namespace WelraNia.Common {
         ZoomRectangle = ZoomOnRectangle,
         SingleImageView = ViewSIV,
         ThumbnailView = ViewThumbnail,
-        ZoomTrackBar = ZoomSlider
+        ZoomTrackBar = ZoomSlider,
+
+        ZoomRectangleButton = ZoomOnRectangle,
+        PanButton = Pan,
+        FitAllButton = FitAll,
+        FitWidthButton = FitWidth,
+        FitHeightButton = FitHeight,
+        FitOriginalButton = OriginalSize,
+        PageFit = FitAll,
+        HorizontalFit = FitWidth,
+        VerticalFit = FitHeight,
+        FullSize = OriginalSize
     }
 }

@@ -37,6 +37,10 @@ namespace WelraNia.Common {
         Fit_Width = FitWidth,
         Fit_Height = FitHeight,
         Actual_Size = OriginalSize,
-        All = FitAll
+        All = FitAll,
+
+        FIT_ALL = FitAll,
+        Actualsize = OriginalSize,
+        FitManual = ZoomScale
     }
 }

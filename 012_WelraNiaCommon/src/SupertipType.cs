@@ -16,6 +16,20 @@ namespace WelraNia.Common {
         // The main form's names: the head is the contents, warnings go in the tail.
         Head = Contents,
         Warning = Tail,
-        None = Tail
+        None = Tail,
+
+        // Spellings of the main text and of the disabled-reason tail
+        Content = Contents,
+        kContent = Contents,
+        Description = Contents,
+        Regular = Contents,
+        ControlSupertip = Contents,
+        Label = Contents,
+        Enable = Contents,
+        Formatted = Contents,
+        kTail = Tail,
+        Description_exclude = Tail,
+        DisableReasonSupertip = Tail,
+        Disabled = Tail
     }
 }

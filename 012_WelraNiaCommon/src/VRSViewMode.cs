@@ -21,6 +21,9 @@ namespace WelraNia.Common {
         VMPreview = Preview,
         VMPageEditor = Edit,
         SingleImage = Edit,
-        VRSViewModeImage = Edit
+        VRSViewModeImage = Edit,
+
+        State_None = None,
+        eVRSViewModeSiv = SingleImage
     }
 }

@@ -23,6 +23,9 @@ namespace WelraNia.Common {
         ViewModeEnumSingleImage = SIV,
         SingleImageViewerMode = SIV,
         SINGLE_IMAGE = SIV,
-        ImageView = SIV
+        ImageView = SIV,
+
+        Normal = SIV,
+        ONE_ACROSS = SIV
     }
 }

@@ -63,6 +63,11 @@ namespace WelraNia.Common {
         FitWidth = HorizontalFit,
         FitHeight = VerticalFit,
         ZoomRectangle = UseZoomScale,
-        ZoomPercent = UseZoomScale
+        ZoomPercent = UseZoomScale,
+
+        FitNone = PageFit,
+        FitManual = UseZoomScale,
+        ZoomScale = UseZoomScale,
+        eZoomFitHeight = VerticalFit
     }
 }

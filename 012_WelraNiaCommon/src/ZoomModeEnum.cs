@@ -18,6 +18,10 @@ namespace WelraNia.Common {
         Zooming = ZoomOnRectangle,
         Viewing = None,
         Navigation = Pan,
-        FreeZoom = None
+        FreeZoom = None,
+
+        Banding = None,
+        ManualZoom = ZoomOnRectangle,
+        FIT_HEIGHT = None
     }
 }

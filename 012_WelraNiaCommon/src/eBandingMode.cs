@@ -32,6 +32,12 @@ namespace WelraNia.Common {
         BandedSIV = BANDINGMODEMOUSEUPZOOM,
         WholeSIV = BANDINGMODENORMAL,
         Adaptive = BANDINGMODEPAN,
-        Enabled = BANDINGMODEPAN
+        Enabled = BANDINGMODEPAN,
+
+        CROP_MODE = Crop,
+        Both = Crop,
+        SmoothBanding = ZoomOnRectangle,
+        RealTimeScroll = Pan,
+        eBandingModeSCSO = Nothing
     }
 }

@@ -11,7 +11,6 @@ using Galtarix.Eclipse.Toolkit;
 using WelraNia.UI.InteractiveViewer.Properties;
 using WelraNia.UI.InteractiveViewer.Utils;
 using WelraNia.UI.InteractiveViewer.Forms;
-using WelraNia.UI.InteractiveViewer.Resources;
 using WelraNia.UI.Common.Utilities;
 
 using VRSTray = WelraNia.UI.Tray.VrsTrayManager;

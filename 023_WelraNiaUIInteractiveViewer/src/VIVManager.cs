@@ -18,6 +18,7 @@ namespace WelraNia.UI.InteractiveViewer
 	using System.Drawing;
 
 	using WelraNia.UI.InteractiveViewer.Properties;
+	using Resources = WelraNia.UI.InteractiveViewer.Properties.Resources;
     using static WelraNia.UI.Common.Utilities.Commons;
 
     /// <summary>Class {VIVManager} is responsible for the actual behavior of the InteractiveViewer - enabling/disabling 

@@ -28,7 +28,7 @@ namespace WelraNia.UI.Common.SingleImageViewer
         public event EventHandler<EventArgs> ZoomScaleChanged;
         public event EventHandler ZoomModeChanged;
         public event EventHandler ActiveFeatureChanged;
-        public event EventHandler<KeyboardActionRequestEventArgs> KeyboardActionRequested;
+        public event KeyboardActionEventHanlder KeyboardActionRequested;
         public event PropertyChangedEventHandler BehaviorOptionsChanged;
         public event PropertyChangedEventHandler ZoomOptionsChanged;
 
@@ -310,6 +310,109 @@ namespace WelraNia.UI.Common.SingleImageViewer
                 }
             }
             return base.ProcessCmdKey(ref msg, keyData);
+        }
+
+        #endregion
+
+        #region Mini toolbar, crop and notifications
+
+        private IMiniToolbar _miniToolbar;
+
+        public event EventHandler<ToolbarItemClickedEventArgs> MiniToolbarItemClicked;
+
+        /// <summary>
+        /// The toolbar shown beside the image on a right click, and after a crop rectangle is drawn;
+        /// its item clicks come out as MiniToolbarItemClicked.
+        /// </summary>
+        public IMiniToolbar MiniToolbar
+        {
+            get { return _miniToolbar; }
+            set
+            {
+                if (_miniToolbar != null)
+                {
+                    _miniToolbar.ItemClicked -= MiniToolbar_ItemClicked;
+                    _imageViewer.MouseUp -= ImageViewer_MouseUp;
+                }
+                _miniToolbar = value;
+                if (_miniToolbar != null)
+                {
+                    _miniToolbar.ItemClicked += MiniToolbar_ItemClicked;
+                    _imageViewer.MouseUp += ImageViewer_MouseUp;
+                }
+            }
+        }
+
+        private void MiniToolbar_ItemClicked(object sender, ToolbarItemClickedEventArgs e)
+        {
+            MiniToolbarItemClicked?.Invoke(this, e);
+        }
+
+        private void ImageViewer_MouseUp(object sender, MouseEventArgs e)
+        {
+            bool cropDrawn = BandingMode == eBandingMode.Crop && _imageViewer.OrignalRectCrop != System.Drawing.Rectangle.Empty;
+            if (e.Button == MouseButtons.Right || (e.Button == MouseButtons.Left && cropDrawn))
+            {
+                _miniToolbar.Location = _imageViewer.PointToScreen(new System.Drawing.Point(e.X + 16, e.Y + 16));
+                _miniToolbar.Show();
+            }
+        }
+
+        public bool IsVerticalScrollabe
+        {
+            get { return _imageViewer.IsVerticalPanable(); }
+        }
+
+        public bool IsHorizontalScrollable
+        {
+            get { return _imageViewer.IsHorizalPanable(); }
+        }
+
+        public void SetScrollBarVisibility(ScrollBarOrientation orientation, bool visible)
+        {
+            IScrollBar scrollBar = orientation == ScrollBarOrientation.Horizontal ? _hScrollBar : _vScrollBar;
+            if (scrollBar != null)
+            {
+                scrollBar.Visible = visible;
+            }
+        }
+
+        /// <summary>Starts drawing a crop rectangle with the mouse.</summary>
+        public void BeginCrop()
+        {
+            BandingMode = eBandingMode.Crop;
+        }
+
+        /// <summary>Asks the host to crop the image to the drawn rectangle.</summary>
+        public void AcceptCrop()
+        {
+            _imageViewer.CropArea();
+        }
+
+        public void EndCrop()
+        {
+            EndFeatures();
+            _miniToolbar?.Hide();
+        }
+
+        public void ShowPageDeletedNotification()
+        {
+            _imageViewer.ShowNotification("This Page Will Be Deleted");
+        }
+
+        public void ShowBlankPageDetectedNotification()
+        {
+            _imageViewer.ShowNotification("Blank Page Detected");
+        }
+
+        public void ShowBlankPageDeletedNotification()
+        {
+            _imageViewer.ShowNotification("This Blank Page Will Be Deleted");
+        }
+
+        public void HidePageNotifications()
+        {
+            _imageViewer.ShowNotification(null);
         }
 
         #endregion

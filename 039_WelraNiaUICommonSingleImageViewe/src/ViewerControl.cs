@@ -4030,7 +4030,17 @@ namespace WelraNia.UI.Common.SingleImageViewer
             }
         }
 
-        }
+        /// <summary>Shows a notification text over the image; null hides it.</summary>
+        public void ShowNotification(string text)
+            {
+            lblBlankPageNotification.Text = text ?? string.Empty;
+            lblBlankPageNotification.Visible = text != null;
+            if (text != null)
+                {
+                lblBlankPageNotification.BringToFront();
+                }
+            }
+    }
     }
 
 #endregion Class Definition

@@ -129,6 +129,31 @@ namespace DevExpress.XtraEditors
         }
 
         public AppearanceObject Appearance { get; } = new AppearanceObject();
+
+        public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
+
+        public DevExpress.Utils.Locations CaptionLocation { get; set; }
+
+        /// <summary>False hides the caption text.</summary>
+        public bool ShowCaption
+        {
+            get { return Text.Length > 0 || m_Caption == null; }
+            set
+            {
+                if (!value && m_Caption == null)
+                {
+                    m_Caption = Text;
+                    Text = string.Empty;
+                }
+                else if (value && m_Caption != null)
+                {
+                    Text = m_Caption;
+                    m_Caption = null;
+                }
+            }
+        }
+
+        private string m_Caption;
     }
 
     /// <summary>A group of radio buttons, one for each item of the repository item.</summary>
@@ -249,7 +274,7 @@ namespace DevExpress.XtraEditors
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum CheckStyles { Standard, Radio }
+    public enum CheckStyles { Standard, Radio, Style15 }
 
     public class RadioGroupItem
     {
@@ -303,6 +328,17 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         public CheckStyles CheckStyle { get; set; }
+
+        public bool AutoWidth { get; set; }
+
+        public string DisplayValueChecked { get; set; }
+
+        public string DisplayValueGrayed { get; set; }
+
+        public string DisplayValueUnchecked { get; set; }
+
+        public VertAlignment GlyphVerticalAlignment { get; set; }
+
     }
 }
 

@@ -127,6 +127,40 @@ namespace DevExpress.XtraEditors
             m_Bar.Value = Math.Max(m_Bar.Minimum, Math.Min(m_Bar.Maximum, Value));
             base.OnEditValueChanged();
         }
+
+        public event EventHandler ValueChanged
+        {
+            add { m_Bar.ValueChanged += value; }
+            remove { m_Bar.ValueChanged -= value; }
+        }
+
+        public void MoveLeft()
+        {
+            m_Bar.Value = Math.Max(m_Bar.Minimum, m_Bar.Value - m_Bar.SmallChange);
+        }
+
+        public void MoveRight()
+        {
+            m_Bar.Value = Math.Min(m_Bar.Maximum, m_Bar.Value + m_Bar.SmallChange);
+        }
+
+        public Size CalcBestSize()
+        {
+            return m_Bar.PreferredSize;
+        }
+
+        /// <summary>Moves the thumb to a point of the bar, as a click there does.</summary>
+        public void SendMouse(Point point, MouseButtons buttons)
+        {
+            if (buttons != MouseButtons.Left || m_Bar.Width <= 0)
+            {
+                return;
+            }
+            bool vertical = m_Bar.Orientation == Orientation.Vertical;
+            double share = vertical ? 1 - (double)point.Y / m_Bar.Height : (double)point.X / m_Bar.Width;
+            int value = m_Bar.Minimum + (int)Math.Round(Math.Max(0, Math.Min(1, share)) * (m_Bar.Maximum - m_Bar.Minimum));
+            m_Bar.Value = value;
+        }
     }
 }
 

@@ -9,7 +9,10 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using DevExpress.Skins;
 using DevExpress.Utils;
+using DevExpress.XtraBars;
+using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 
@@ -116,10 +119,6 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        public bool AllowFocus { get; set; }
-
-        public ImageLocation ImageLocation { get; set; }
-
         protected override void OnClick(EventArgs e)
         {
             Checked = !Checked;
@@ -128,6 +127,315 @@ namespace DevExpress.XtraEditors
     }
 
     public enum ImageLocation { Default, TopCenter, MiddleCenter, MiddleLeft, MiddleRight }
+
+    public enum ImageAlignToText { None, LeftCenter, LeftTop, RightCenter, TopCenter }
+
+    public class SimpleButtonImageOptions
+    {
+        private readonly SimpleButton m_Button;
+
+        internal SimpleButtonImageOptions(SimpleButton button)
+        {
+            m_Button = button;
+        }
+
+        public Image Image
+        {
+            get { return m_Button.Image; }
+            set { m_Button.Image = value; }
+        }
+
+        public ImageLocation Location { get; set; }
+    }
+
+    public partial class SimpleButton
+    {
+        public bool AllowFocus { get; set; } = true;
+
+        public ImageLocation ImageLocation { get; set; }
+
+        public SimpleButtonImageOptions ImageOptions
+        {
+            get { return new SimpleButtonImageOptions(this); }
+        }
+
+        public BorderStyles ButtonStyle { get; set; }
+    }
+
+    /// <summary>A text box the stand-in's masked editors would use.</summary>
+    public class TextBoxMaskBox : TextBox
+    {
+    }
+}
+
+namespace DevExpress.XtraEditors.Repository
+{
+    public partial class RepositoryItemComboBox
+    {
+        public event EventHandler Popup;
+
+        public event CloseUpEventHandler CloseUp;
+    }
+}
+
+namespace DevExpress.XtraEditors.Popup
+{
+    public class PopupListBox : ListBox
+    {
+        public object GetViewInfo()
+        {
+            return new DevExpress.XtraEditors.ViewInfo.BaseListBoxViewInfo(this);
+        }
+    }
+
+    public class PopupListBoxForm : Form
+    {
+        public PopupListBox ListBox { get; } = new PopupListBox();
+    }
+}
+
+namespace DevExpress.XtraEditors.ViewInfo
+{
+    public class BaseListBoxViewInfo
+    {
+        private readonly ListBox m_ListBox;
+
+        public BaseListBoxViewInfo(ListBox listBox)
+        {
+            m_ListBox = listBox;
+        }
+
+        public class ItemInfo
+        {
+            public int Index { get; set; }
+
+            public DrawItemState State { get; set; }
+        }
+
+        public ItemInfo GetItemInfoByPoint(Point point)
+        {
+            int index = m_ListBox.IndexFromPoint(point);
+            return new ItemInfo { Index = index, State = index >= 0 && m_ListBox.GetSelected(index) ? DrawItemState.Selected : DrawItemState.None };
+        }
+    }
+}
+
+namespace DevExpress.Utils.Win
+{
+    public interface IPopupControl
+    {
+        Form PopupWindow { get; }
+    }
+}
+
+namespace DevExpress.Utils.Paint
+{
+    /// <summary>Draws text, also turned by an angle.</summary>
+    public class XPaint : IDisposable
+    {
+        public static XPaint CreateDefaultPainter()
+        {
+            return new XPaint();
+        }
+
+        public void DrawVString(DevExpress.Utils.Drawing.GraphicsCache cache, string text, Font font, Brush brush, Rectangle bounds, StringFormat format, int angle)
+        {
+            Graphics graphics = cache.Graphics;
+            var state = graphics.Save();
+            graphics.TranslateTransform(bounds.X + bounds.Width / 2f, bounds.Y + bounds.Height / 2f);
+            graphics.RotateTransform(angle);
+            SizeF size = graphics.MeasureString(text, font);
+            graphics.DrawString(text, font, brush, -size.Width / 2, -size.Height / 2, format);
+            graphics.Restore(state);
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+}
+
+namespace DevExpress.Utils
+{
+    public enum Locations { Default, Top, Bottom, Left, Right }
+
+    public enum Trimming { Default, None, Character, Word, EllipsisCharacter, EllipsisWord, EllipsisPath }
+
+    public enum ToolTipAnchor { Default, Object, Cursor }
+
+    public class KeyShortcut
+    {
+        public KeyShortcut(Keys key)
+        {
+            Key = key;
+        }
+
+        public Keys Key { get; private set; }
+    }
+
+    public class SerializableAppearanceObject : AppearanceObject
+    {
+    }
+
+    public partial class ToolTipController
+    {
+        private ToolTip m_ControlToolTip;
+
+        public int InitialDelay { get; set; }
+
+        public int ReshowDelay { get; set; }
+
+        public ToolTipLocation ToolTipLocation { get; set; }
+
+        public void ShowHint(string toolTip, string title, ToolTipLocation location, Point screenPoint)
+        {
+            ShowHint(toolTip);
+        }
+
+        /// <summary>Shows the text as the control's tool tip; null removes it.</summary>
+        public void SetToolTip(Control control, string toolTip)
+        {
+            if (m_ControlToolTip == null)
+            {
+                m_ControlToolTip = new ToolTip();
+            }
+            m_ControlToolTip.SetToolTip(control, toolTip);
+        }
+    }
+}
+
+namespace DevExpress.XtraEditors.Controls
+{
+    public class EditorButtonImageOptions
+    {
+        public Image Image { get; set; }
+
+        public bool EnableTransparency { get; set; }
+    }
+}
+
+namespace DevExpress.Skins
+{
+    public class SkinPaddingEdges
+    {
+        public int Top { get; set; }
+
+        public int Bottom { get; set; }
+
+        public int Left { get; set; }
+
+        public int Right { get; set; }
+    }
+
+    /// <summary>The elements of a skin that draw forms (caption, frame, buttons) and navigation panes.</summary>
+    public static class FormSkins
+    {
+        public const string SkinFormCaption = "FormCaption";
+        public const string SkinFormFrameLeft = "FormFrameLeft";
+        public const string SkinFormFrameRight = "FormFrameRight";
+        public const string SkinFormFrameBottom = "FormFrameBottom";
+        public const string SkinFormButtonClose = "FormButtonClose";
+        public const string SkinFormButtonMinimize = "FormButtonMinimize";
+        public const string SkinFormButtonRestore = "FormButtonRestore";
+
+        public static Skin GetSkin(DevExpress.LookAndFeel.UserLookAndFeel lookAndFeel)
+        {
+            return GetSkin(lookAndFeel, SkinFormCaption, SkinFormFrameLeft, SkinFormFrameRight, SkinFormFrameBottom,
+                SkinFormButtonClose, SkinFormButtonMinimize, SkinFormButtonRestore);
+        }
+
+        /// <summary>The look and feel's skin, with the named elements coloured like its group panel.</summary>
+        internal static Skin GetSkin(DevExpress.LookAndFeel.UserLookAndFeel lookAndFeel, params string[] elementNames)
+        {
+            Skin skin = SkinManager.Default.Skins[SkinManager.Default.GetValidSkinName(lookAndFeel.SkinName)].CommonSkin;
+            SkinElement panel = skin[CommonSkins.SkinGroupPanel];
+            foreach (string name in elementNames)
+            {
+                SkinElement element = skin.GetElement(name);
+                element.Color.BackColor = panel.Color.BackColor;
+                element.Color.BackColor2 = panel.Color.BackColor2;
+                element.Color.ForeColor = panel.Color.ForeColor;
+                element.Border.All = panel.Border.All;
+            }
+            return skin;
+        }
+    }
+
+    public static class NavPaneSkins
+    {
+        public const string SkinGroupButton = "GroupButton";
+
+        public static Skin GetSkin(DevExpress.LookAndFeel.UserLookAndFeel lookAndFeel)
+        {
+            return FormSkins.GetSkin(lookAndFeel, SkinGroupButton);
+        }
+    }
+
+    /// <summary>Paints a skin element: its background colours over the bounds and its border.</summary>
+    public class SkinElementPainter : DevExpress.Utils.Drawing.ObjectPainter
+    {
+        public static readonly SkinElementPainter Default = new SkinElementPainter();
+
+        public override void DrawObject(DevExpress.Utils.Drawing.ObjectInfoArgs e)
+        {
+            var info = e as SkinElementInfo;
+            if (info == null || info.Element == null || e.Bounds.Width <= 0 || e.Bounds.Height <= 0)
+            {
+                return;
+            }
+            Graphics graphics = e.Cache.Graphics;
+            using (var brush = new System.Drawing.Drawing2D.LinearGradientBrush(e.Bounds, info.Element.Color.BackColor2, info.Element.Color.BackColor, 90f))
+            {
+                graphics.FillRectangle(brush, e.Bounds);
+            }
+        }
+    }
+}
+
+namespace DevExpress.XtraBars.Ribbon
+{
+    public enum RibbonPageGroupState { Auto, Expanded, Collapsed }
+
+    public interface ISupportRibbonKeyTip
+    {
+        string ItemKeyTip { get; }
+
+        string ItemCaption { get; }
+    }
+
+    public class DropDownButtonKeyTipItem : ISupportRibbonKeyTip
+    {
+        public DropDownButtonKeyTipItem(BarItemLink buttonLink, string keyTip)
+        {
+            ButtonLink = buttonLink;
+            ItemKeyTip = keyTip;
+        }
+
+        public BarItemLink ButtonLink { get; private set; }
+
+        public string ItemKeyTip { get; private set; }
+
+        public string ItemCaption
+        {
+            get { return ButtonLink.Item.Caption; }
+        }
+    }
+
+    /// <summary>Key tips over the ribbon's items; the stand-in does not show them.</summary>
+    public class RibbonKeyTipManager
+    {
+        public bool Show { get; private set; }
+
+        public string FilterString { get; private set; } = string.Empty;
+
+        public List<ISupportRibbonKeyTip> Items { get; } = new List<ISupportRibbonKeyTip>();
+
+        public void HideKeyTips()
+        {
+            Show = false;
+            FilterString = string.Empty;
+        }
+    }
 }
 
 namespace DevExpress.XtraEditors.Controls
@@ -178,6 +486,12 @@ namespace DevExpress.XtraBars
         {
             m_Popup = new ContainerPopup(this);
             Visible = false;
+        }
+
+        public PopupControlContainer(IContainer container)
+            : this()
+        {
+            container.Add(this);
         }
 
         public event EventHandler Popup

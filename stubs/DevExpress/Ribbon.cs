@@ -279,6 +279,9 @@ namespace DevExpress.XtraBars.Ribbon
         {
             get { return m_ItemLinks; }
         }
+
+        public RibbonPageGroupState State { get; set; }
+
     }
 
     public class RibbonPageGroupCollection : List<RibbonPageGroup>
@@ -651,6 +654,37 @@ namespace DevExpress.XtraBars.Ribbon
             base.OnHandleCreated(e);
             Rebuild();
         }
+
+        public RibbonKeyTipManager KeyTipManager { get; } = new RibbonKeyTipManager();
+
+        public RibbonPageGroup GetGroupByName(string name)
+
+        {
+
+            foreach (RibbonPage page in Pages)
+
+            {
+
+                foreach (RibbonPageGroup group in page.Groups)
+
+                {
+
+                    if (group.Name == name)
+
+                    {
+
+                        return group;
+
+                    }
+
+                }
+
+            }
+
+            return null;
+
+        }
+
     }
 
     public class RibbonStatusBar : Control

@@ -14,7 +14,7 @@ namespace DevExpress.XtraBars
 {
     using DevExpress.XtraBars.Ribbon;
 
-    public enum MenuDrawMode { Default, LargeImagesText, SmallImagesText, Image }
+    public enum MenuDrawMode { Default, LargeImagesText, SmallImagesText, Image, MenuItemsOnly }
 
     /// <summary>A gallery of the skins; a click on one of its items raises GalleryItemClick.</summary>
     public class SkinRibbonGalleryBarItem : BarItem
@@ -93,6 +93,8 @@ namespace DevExpress.XtraBars.Ribbon
         public bool ShowItemText { get; set; }
         public ShowScrollBar ShowScrollBar { get; set; }
         public GallerySizeMode SizeMode { get; set; }
+
+        public Size HoverImageSize { get; set; }
     }
 
     /// <summary>A drop-down that shows a gallery: one menu entry per item, grouped, checked items ticked.</summary>

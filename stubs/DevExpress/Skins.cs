@@ -15,6 +15,13 @@ namespace DevExpress.Skins
         public const string SkinTextBorder = "TextBorder";
         public const string SkinButton = "Button";
         public const string SkinGroupPanel = "GroupPanel";
+
+        public const string SkinLabelLine = "LabelLine";
+
+        public static Skin GetSkin(DevExpress.LookAndFeel.UserLookAndFeel lookAndFeel)
+        {
+            return FormSkins.GetSkin(lookAndFeel, SkinLabelLine);
+        }
     }
 
     public static class CommonColors
@@ -65,6 +72,9 @@ namespace DevExpress.Skins
         public SkinBorder Border { get; } = new SkinBorder();
 
         public SkinColor Color { get; } = new SkinColor();
+
+        public SkinPaddingEdges ContentMargins { get; } = new SkinPaddingEdges();
+
     }
 
     public class SkinColors

@@ -10,7 +10,7 @@ namespace DevExpress.Utils
 {
     public enum ToolTipType { Default, Standard, SuperTip }
 
-    public enum ToolTipLocation { Default, BottomRight, RightCenter, RightTop, TopCenter }
+    public enum ToolTipLocation { Default, BottomRight, RightCenter, RightTop, TopCenter, BottomCenter }
 
     public enum ToolTipIconType { None, Information, Warning, Error }
 
@@ -23,6 +23,8 @@ namespace DevExpress.Utils
         public FormatType FormatType { get; set; }
 
         public string FormatString { get; set; } = string.Empty;
+
+        public IFormatProvider Format { get; set; }
     }
 
     /// <summary>What a tool tip controller is asked to show, and how.</summary>
@@ -37,6 +39,10 @@ namespace DevExpress.Utils
         public bool AutoHide { get; set; } = true;
         public bool Rounded { get; set; }
         public bool ShowBeak { get; set; }
+
+        public SuperToolTip SuperTip { get; set; }
+
+        public object SelectedControl { get; set; }
     }
 
     public class ToolTipControlInfo

@@ -33,6 +33,9 @@ namespace DevExpress.Utils
         public VertAlignment VAlignment { get; set; }
 
         public WordWrap WordWrap { get; set; }
+
+        public Trimming Trimming { get; set; }
+
     }
 
     public class AppearanceOptions
@@ -212,5 +215,11 @@ namespace DevExpress.Utils.Drawing
     public abstract class ObjectPainter
     {
         public abstract void DrawObject(ObjectInfoArgs e);
+
+        public static void DrawObject(GraphicsCache cache, ObjectPainter painter, ObjectInfoArgs e)
+        {
+            e.Cache = cache;
+            painter.DrawObject(e);
+        }
     }
 }

@@ -128,6 +128,11 @@ namespace DevExpress.XtraBars
         {
             get { return Control == null || Control.IsDisposed || !Control.IsHandleCreated ? Rectangle.Empty : Control.RectangleToScreen(Control.ClientRectangle); }
         }
+
+        /// <summary>Closes the link's in-place editor; the stand-in's editors stay open.</summary>
+        public void CloseEditor()
+        {
+        }
     }
 
     public class LinkPersistInfo
@@ -435,6 +440,9 @@ namespace DevExpress.XtraBars
         {
             ItemDoubleClick?.Invoke(this, new ItemClickEventArgs(this, link));
         }
+
+        public DevExpress.Utils.DefaultBoolean ShowItemShortcut { get; set; }
+
     }
 
     public class BarButtonItem : BarBaseButtonItem
@@ -533,6 +541,11 @@ namespace DevExpress.XtraBars
         public int Width { get; set; }
 
         public StringAlignment TextAlignment { get; set; }
+
+        public int LeftIndent { get; set; }
+
+        public int RightIndent { get; set; }
+
     }
 
     public class BarEditItem : BarItem
@@ -658,6 +671,18 @@ namespace DevExpress.XtraBars
         {
             ItemClick?.Invoke(this, new ItemClickEventArgs(item, link));
         }
+
+
+        /// <summary>The edit item link whose editor is open; the stand-in's editors are always open.</summary>
+
+        public BarItemLink ActiveEditItemLink { get; private set; }
+
+        public void SelectLink(BarItemLink link)
+
+        {
+
+        }
+
     }
 
     public class BarDockControl : Control

@@ -44,6 +44,9 @@ namespace DevExpress.XtraEditors
     public class FormIconOptions
     {
         public bool ShowIcon { get; set; } = true;
+
+        public System.Drawing.Icon Icon { get; set; }
+
     }
 }
 
@@ -69,5 +72,11 @@ namespace DevExpress.XtraEditors.Repository
                 }
             }
         }
+
+        public bool UseReadOnlyAppearance { get; set; }
+
+        public string NullValuePrompt { get; set; }
+
+        public bool NullValuePromptShowForEmptyValue { get; set; }
     }
 }

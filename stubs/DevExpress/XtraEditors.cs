@@ -73,6 +73,64 @@ namespace DevExpress.XtraEditors
         public bool AllowHtmlString { get; set; }
 
         public AppearanceObject Appearance { get; } = new AppearanceObject();
+
+
+        /// <summary>Draws a line across the label after its text.</summary>
+
+        public bool LineVisible
+
+        {
+
+            get { return m_LineVisible; }
+
+            set { m_LineVisible = value; Invalidate(); }
+
+        }
+
+        private bool m_LineVisible;
+
+        public ImageAlignToText ImageAlignToText { get; set; }
+
+        protected override void OnPaint(PaintEventArgs e)
+
+        {
+
+            base.OnPaint(e);
+
+            if (m_LineVisible)
+
+            {
+
+                int x = string.IsNullOrEmpty(Text) ? 0 : TextRenderer.MeasureText(Text, Font).Width + 2;
+
+                e.Graphics.DrawLine(SystemPens.ControlDark, x, Height / 2, Width, Height / 2);
+
+            }
+
+        }
+
+
+        public new BorderStyles BorderStyle
+
+        {
+
+            get { return m_BorderStyle; }
+
+            set
+
+            {
+
+                m_BorderStyle = value;
+
+                base.BorderStyle = value == BorderStyles.NoBorder || value == BorderStyles.Default ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
+
+            }
+
+        }
+
+
+        private BorderStyles m_BorderStyle;
+
     }
 
     public partial class SimpleButton : Button
@@ -236,6 +294,48 @@ namespace DevExpress.XtraEditors
         {
             get { return (RepositoryItemSpinEdit)base.Properties; }
         }
+
+        public event SpinEventHandler Spin;
+
+        public event ButtonPressedEventHandler ButtonClick;
+
+
+        /// <summary>Shows the glyph buttons of the properties beside the box; a click raises ButtonClick.</summary>
+
+        protected override void OnCreateControl()
+
+        {
+
+            base.OnCreateControl();
+
+            foreach (EditorButton editorButton in Properties.Buttons)
+
+            {
+
+                if (editorButton.Kind != ButtonPredefines.Glyph || !editorButton.Visible)
+
+                {
+
+                    continue;
+
+                }
+
+                EditorButton current = editorButton;
+
+                var button = new Button { Dock = DockStyle.Right, Width = 22, Image = editorButton.Image, Text = editorButton.Image == null ? editorButton.Caption : string.Empty };
+
+                button.Click += (s, e) => ButtonClick?.Invoke(this, new ButtonPressedEventArgs(current));
+
+                Controls.Add(button);
+
+                button.BringToFront();
+
+            }
+
+            m_Box.BringToFront();
+
+        }
+
     }
 
     public class ProgressBarControl : BaseEdit
@@ -398,6 +498,11 @@ namespace DevExpress.XtraEditors.Controls
         public void EndUpdate()
         {
         }
+
+        public int IndexOf(object item)
+        {
+            return List.IndexOf(item);
+        }
     }
 
     public delegate void ChangingEventHandler(object sender, ChangingEventArgs e);
@@ -427,6 +532,63 @@ namespace DevExpress.XtraEditors.Controls
         public ButtonPredefines Kind { get; set; }
 
         public bool Visible { get; set; } = true;
+
+        public EditorButton(ButtonPredefines kind, string caption)
+
+            : this(kind)
+
+        {
+
+            Caption = caption;
+
+        }
+
+        public EditorButton(string caption, ButtonPredefines kind)
+
+            : this(kind, caption)
+
+        {
+
+        }
+
+        public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft, ImageLocation imageLocation, Image image, DevExpress.Utils.KeyShortcut shortcut, string toolTip, object tag)
+
+            : this(kind, caption)
+
+        {
+
+            Visible = visible;
+
+            Image = image;
+
+            Tag = tag;
+
+        }
+
+        public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft, EditorButtonImageOptions imageOptions, DevExpress.Utils.KeyShortcut shortcut, SerializableAppearanceObject appearance, SerializableAppearanceObject appearanceHovered, SerializableAppearanceObject appearancePressed, SerializableAppearanceObject appearanceDisabled, string toolTip, object tag, SuperToolTip superTip, ToolTipAnchor toolTipAnchor)
+
+            : this(kind, caption)
+
+        {
+
+            Visible = visible;
+
+            Image = imageOptions == null ? null : imageOptions.Image;
+
+            Tag = tag;
+
+            SuperTip = superTip;
+
+        }
+
+        public string Caption { get; set; }
+
+        public Image Image { get; set; }
+
+        public object Tag { get; set; }
+
+        public SuperToolTip SuperTip { get; set; }
+
     }
 
     public delegate void ButtonPressedEventHandler(object sender, ButtonPressedEventArgs e);
@@ -580,6 +742,12 @@ namespace DevExpress.XtraEditors.Repository
         {
             Validating?.Invoke(sender, e);
         }
+
+        public string AccessibleName { get; set; }
+
+        public string AccessibleDescription { get; set; }
+
+        public bool AutoHeight { get; set; } = true;
     }
 
     public class RepositoryItemTextEdit : RepositoryItem
@@ -631,6 +799,9 @@ namespace DevExpress.XtraEditors.Repository
         public FormatInfo EditFormat { get; } = new FormatInfo();
 
         public bool HideSelection { get; set; } = true;
+
+        public bool ValidateOnEnterKey { get; set; }
+
     }
 
     public partial class RepositoryItemComboBox : RepositoryItemButtonEdit
@@ -694,6 +865,13 @@ namespace DevExpress.XtraEditors.Repository
         public int SmallChange { get; set; } = 1;
 
         public TickStyle TickStyle { get; set; } = TickStyle.BottomRight;
+
+        public int TickFrequency { get; set; } = 1;
+
+        public Orientation Orientation { get; set; }
+
+        public bool AutoSize { get; set; } = true;
+
     }
 
     public class RepositoryItemZoomTrackBar : RepositoryItemTrackBar

@@ -72,6 +72,20 @@ namespace WelraNia.Common.UI {
         /// <summary>
         /// Display new scan button
         /// </summary>
-        New = 13
+        New = 13,
+
+        Orginal = 14,
+
+        Straighten = 15,
+
+        ZoomIn = 16,
+
+        Marquee = 17,
+
+        Undo = 18,
+
+        CropRedo = 19,
+
+        Rotate = Rotation
     }
 }

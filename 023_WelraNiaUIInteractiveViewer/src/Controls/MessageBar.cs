@@ -14,6 +14,7 @@ using DevExpress.XtraEditors;
 using DevExpress.Skins;
 using DevExpress.Utils.Drawing;
 using WelraNia.UI.InteractiveViewer.Properties;
+using Resources = WelraNia.UI.InteractiveViewer.Properties.Resources;
 using WelraNia.UI.InteractiveViewer.Utils;
 using WelraNia.UI.InteractiveViewer.Modes;
 using WelraNia.UI.Common;

@@ -5,6 +5,7 @@ using WelraNia.UI.Common.OEMBase;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using WelraNia.Administration.Console;
 using WelraNia.Administration.Console.Licensing;
 using WelraNia.UI.InteractiveViewer.Utils;
 using WelraNia.UI.InteractiveViewer.Properties;

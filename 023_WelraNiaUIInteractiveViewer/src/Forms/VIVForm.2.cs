@@ -21,6 +21,7 @@ using WelraNia.UI.InteractiveViewer.Utils;
 using Galtarix.Eclipse.Toolkit;
 using Galtarix.Eclipse.Toolkit.Pages;
 using WelraNia.UI.Common.Utilities;
+using ColorMode = Galtarix.Eclipse.Toolkit.ColorMode;
 using ChangingEventArgs = DevExpress.XtraEditors.Controls.ChangingEventArgs;
 
 #endregion

@@ -29,7 +29,6 @@ using WelraNia.UI.InteractiveViewer.Controls;
 using WelraNia.UI.InteractiveViewer.Controls.VRSControlGroup;
 using WelraNia.UI.InteractiveViewer.Modes;
 using WelraNia.UI.InteractiveViewer.Utils;
-using WelraNia.UI.InteractiveViewer.Resources;
 using WelraNia.UI.Tray;
 
 using Keys = System.Windows.Forms.Keys;
@@ -469,31 +468,31 @@ namespace WelraNia.UI.InteractiveViewer.Forms
         {
             switch (e.Action)
             {
-                case KeyboardAction.ScrollLeft:
+                case KeyboardAction action when action == KeyboardAction.ScrollLeft:
                     singleImageViewer.PerformHorizontalScrolling(true);
                     break;
-                case KeyboardAction.ScrollRight:
+                case KeyboardAction action when action == KeyboardAction.ScrollRight:
                     singleImageViewer.PerformHorizontalScrolling(false);
                     break;
-                case KeyboardAction.ScrollUp:
+                case KeyboardAction action when action == KeyboardAction.ScrollUp:
                     singleImageViewer.PerformVerticalScrolling(true);
                     break;
-                case KeyboardAction.ScrollDown:
+                case KeyboardAction action when action == KeyboardAction.ScrollDown:
                     singleImageViewer.PerformVerticalScrolling(false);
                     break;
-                case KeyboardAction.ScrollToTop:
+                case KeyboardAction action when action == KeyboardAction.ScrollToTop:
                     singleImageViewer.ScrollToTop();
                     break;
-                case KeyboardAction.ScrollToBottom:
+                case KeyboardAction action when action == KeyboardAction.ScrollToBottom:
                     singleImageViewer.ScrollToBottom();
                     break;
-                case KeyboardAction.ScrollToLeftEdge:
+                case KeyboardAction action when action == KeyboardAction.ScrollToLeftEdge:
                     singleImageViewer.ScrollToLeftEdge();
                     break;
-                case KeyboardAction.ScrollToRightEdge:
+                case KeyboardAction action when action == KeyboardAction.ScrollToRightEdge:
                     singleImageViewer.ScrollToRightEdge();
                     break;
-                case KeyboardAction.EscapeCommand:
+                case KeyboardAction action when action == KeyboardAction.EscapeCommand:
                     // if the mode is cropping, launch ReleaseCropButton
                     if (singleImageViewer.BandingMode == WelraNia.Common.eBandingMode.CROP_MODE)
                     {
@@ -506,13 +505,13 @@ namespace WelraNia.UI.InteractiveViewer.Forms
             {
                 switch (e.Action)
                 {
-                    case KeyboardAction.RotateLeft:
+                    case KeyboardAction action when action == KeyboardAction.RotateLeft:
                         siV_Toolbar.Rotate90Left.PerformClick();
                         break;
-                    case KeyboardAction.RotateRight:
+                    case KeyboardAction action when action == KeyboardAction.RotateRight:
                         siV_Toolbar.Rotate90Right.PerformClick();
                         break;
-                    case KeyboardAction.Rotate180:
+                    case KeyboardAction action when action == KeyboardAction.Rotate180:
                         siV_Toolbar.Rotate180.PerformClick();
                         break;
                 }

@@ -9,6 +9,7 @@ using Galtarix.Eclipse.Toolkit.Controllers;
 using WelraNia.UI.InteractiveViewer.Utils;
 using System.Drawing;
 using WelraNia.UI.Common;
+using ImageResources = WelraNia.UI.Common.ImageResources;
 
 namespace WelraNia.UI.InteractiveViewer.Modes
 {
@@ -52,22 +53,22 @@ namespace WelraNia.UI.InteractiveViewer.Modes
                 switch (m_oType)
                 {
                     case ButtonType.ApplyToBatch:
-						_Name = Resources.Properties.Resources.ApplyToBatchButton_Name;
+						_Name = Resources.ApplyToBatchButton_Name;
                         break;
                     case ButtonType.ApplyToPage:
-                        _Name = Resources.Properties.Resources.ApplyToPageButton_Name;
+                        _Name = Resources.ApplyToPageButton_Name;
                         break;
                     case ButtonType.Cancel:
-                        _Name = Resources.Properties.Resources.CancelButton_Name;
+                        _Name = Resources.CancelButton_Name;
                         break;
                     case ButtonType.Stop:
-                        _Name = Resources.Properties.Resources.StopButton_Name;
+                        _Name = Resources.StopButton_Name;
                         break;
                     case ButtonType.Train:
-                        _Name = Resources.Properties.Resources.TrainButton_Name;
+                        _Name = Resources.TrainButton_Name;
                         break;
                     case ButtonType.Save:
-                        _Name = Resources.Properties.Resources.SaveButton_Name;
+                        _Name = Resources.SaveButton_Name;
                         break;
                 }
 
@@ -84,22 +85,22 @@ namespace WelraNia.UI.InteractiveViewer.Modes
                 switch (m_oType)
                 {
                     case ButtonType.ApplyToBatch:
-						_Name = Resources.Properties.Resources.ApplyToBatchButton_Name_With_KeyTip;
+						_Name = Resources.ApplyToBatchButton_Name_With_KeyTip;
                         break;
                     case ButtonType.ApplyToPage:
-                        _Name = Resources.Properties.Resources.ApplyToPageButton_Name_With_KeyTip;
+                        _Name = Resources.ApplyToPageButton_Name_With_KeyTip;
                         break;
                     case ButtonType.Cancel:
-                        _Name = Resources.Properties.Resources.CancelButton_Name_With_KeyTip;
+                        _Name = Resources.CancelButton_Name_With_KeyTip;
                         break;
                     case ButtonType.Stop:
-                        _Name = Resources.Properties.Resources.StopButton_Name_With_KeyTip;
+                        _Name = Resources.StopButton_Name_With_KeyTip;
                         break;
                     case ButtonType.Train:
-                        _Name = Resources.Properties.Resources.TrainButton_Name_With_KeyTip;
+                        _Name = Resources.TrainButton_Name_With_KeyTip;
                         break;
                     case ButtonType.Save:
-                        _Name = Resources.Properties.Resources.SaveButton_Name_With_KeyTip;
+                        _Name = Resources.SaveButton_Name_With_KeyTip;
                         break;
                 }
 

@@ -4,6 +4,7 @@ using System.Drawing;
 using Galtarix.Eclipse.Toolkit;
 using Galtarix.Eclipse.Toolkit.Controllers;
 using WelraNia.UI.Common;
+using ImageResources = WelraNia.UI.Common.ImageResources;
 
 namespace WelraNia.UI.InteractiveViewer.Modes
 {
@@ -35,17 +36,17 @@ namespace WelraNia.UI.InteractiveViewer.Modes
 				switch (m_oType)
 				{
 					case ModeType.Preview:
-						return Resources.Properties.Resources.Preview_Name;
+						return Resources.Preview_Name;
 					case ModeType.AdjustFirstPage:
-						return Resources.Properties.Resources.AdjustFirstPage_Name;
+						return Resources.AdjustFirstPage_Name;
 					case ModeType.EditEveryPage:
-						return Resources.Properties.Resources.EditEveryPage_Name;
+						return Resources.EditEveryPage_Name;
 					case ModeType.QualityWarning:
-						return Resources.Properties.Resources.QualityWarning_Name;
+						return Resources.QualityWarning_Name;
                     case ModeType.EditProfile:
-                        return Resources.Properties.Resources.EditProfile_Name;
+                        return Resources.EditProfile_Name;
                     case ModeType.AutoResolve:
-                        return Resources.Properties.Resources.AutoResolve_Name;
+                        return Resources.AutoResolve_Name;
                     default:
 						return string.Empty;
 				}
@@ -59,17 +60,17 @@ namespace WelraNia.UI.InteractiveViewer.Modes
 				switch (m_oType)
 				{
 					case ModeType.Preview:
-						return Resources.Properties.Resources.Preview_FullName;
+						return Resources.Preview_FullName;
 					case ModeType.AdjustFirstPage:
-						return Resources.Properties.Resources.AdjustFirstPage_FullName;
+						return Resources.AdjustFirstPage_FullName;
 					case ModeType.EditEveryPage:
-						return Resources.Properties.Resources.EditEveryPage_FullName;
+						return Resources.EditEveryPage_FullName;
 					case ModeType.QualityWarning:
-						return Resources.Properties.Resources.QualityWarning_FullName;
+						return Resources.QualityWarning_FullName;
                     case ModeType.EditProfile:
-                        return Resources.Properties.Resources.EditProfile_FullName;
+                        return Resources.EditProfile_FullName;
                     case ModeType.AutoResolve:
-                        return Resources.Properties.Resources.AutoResolve_FullName;
+                        return Resources.AutoResolve_FullName;
                     default:
 						return string.Empty;
 				}
@@ -83,17 +84,17 @@ namespace WelraNia.UI.InteractiveViewer.Modes
 					switch (m_oType)
 					{
 						case ModeType.Preview:
-							return Resources.Properties.Resources.Preview_ShortDesc;
+							return Resources.Preview_ShortDesc;
 						case ModeType.AdjustFirstPage:
-							return Resources.Properties.Resources.AdjustFirstPage_ShortDesc;
+							return Resources.AdjustFirstPage_ShortDesc;
 						case ModeType.EditEveryPage:
-							return Resources.Properties.Resources.EditEveryPage_ShortDesc;
+							return Resources.EditEveryPage_ShortDesc;
 						case ModeType.QualityWarning:
-							return Resources.Properties.Resources.QualityWarning_ShortDesc;
+							return Resources.QualityWarning_ShortDesc;
                     case ModeType.EditProfile:
-                        return Resources.Properties.Resources.EditProfile_ShortDesc;
+                        return Resources.EditProfile_ShortDesc;
                     case ModeType.AutoResolve:
-                        return Resources.Properties.Resources.AutoResolve_ShortDesc;
+                        return Resources.AutoResolve_ShortDesc;
                     default:
 							return string.Empty;
 					}

@@ -5,7 +5,7 @@ using System.Drawing;
 using WelraNia.UI.InteractiveViewer.Properties;
 using WelraNia.UI.Common.OEMBase;
 
-namespace WelraNia.UI.InteractiveViewer.Resources
+namespace WelraNia.UI.InteractiveViewer
 {
     class VIVApplicationResources : OEMResourceManager
     {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
+using WelraNia.Common.UI;
 
 namespace WelraNia.UI.Common.SingleImageViewer.Common
 {
@@ -27,23 +28,6 @@ namespace WelraNia.UI.Common.SingleImageViewer.Common
         public string ItemName { get; private set; }
 
         public bool Down { get; private set; }
-    }
-
-    public enum MiniToolBarType
-    {
-        Default,
-    }
-
-    public enum MiniToolBarCategory
-    {
-        Orginal,
-        Straighten,
-        Crop,
-        Rotate,
-        ZoomIn,
-        Marquee,
-        Undo,
-        CropRedo,
     }
 
     /// <summary>
@@ -81,12 +65,12 @@ namespace WelraNia.UI.Common.SingleImageViewer.Common
             Controls.Add(m_Panel);
 
             ToolBarManager = new BarManager();
-            ToolBarType = MiniToolBarType.Default;
-            MiniToolBarItems = new Dictionary<MiniToolBarType, List<BarItem>> { { MiniToolBarType.Default, new List<BarItem>() } };
+            ToolBarType = MiniToolBarType.SIV;
+            MiniToolBarItems = new Dictionary<MiniToolBarType, List<BarItem>> { { MiniToolBarType.SIV, new List<BarItem>() } };
 
-            Rotate90Left = AddItem("Rotate90Left", "Rotate left", MiniToolBarCategory.Rotate);
-            Rotate90Right = AddItem("Rotate90Right", "Rotate right", MiniToolBarCategory.Rotate);
-            Rotate180 = AddItem("Rotate180", "Rotate 180", MiniToolBarCategory.Rotate);
+            Rotate90Left = AddItem("Rotate90Left", "Rotate left", MiniToolBarCategory.Rotation);
+            Rotate90Right = AddItem("Rotate90Right", "Rotate right", MiniToolBarCategory.Rotation);
+            Rotate180 = AddItem("Rotate180", "Rotate 180", MiniToolBarCategory.Rotation);
             Crop = AddItem("Crop", "Crop", MiniToolBarCategory.Crop);
             AddItem("ExecuteCrop", "Crop", MiniToolBarCategory.CropRedo);
             AddItem("CancelCrop", "Cancel", MiniToolBarCategory.CropRedo);
@@ -114,7 +98,7 @@ namespace WelraNia.UI.Common.SingleImageViewer.Common
             var item = new BarButtonItem { Name = name, Caption = caption };
             ToolBarManager.Items.Add(item);
             item.ItemClick += (s, e) => ItemClicked?.Invoke(this, e);
-            MiniToolBarItems[MiniToolBarType.Default].Add(item);
+            MiniToolBarItems[MiniToolBarType.SIV].Add(item);
             if (!m_Categories.ContainsKey(category))
             {
                 m_Categories[category] = new List<BarItem>();

@@ -44,9 +44,13 @@ namespace WelraNia.UI.Common.SingleImageViewer.Common
         event EventHandler<KeyEventArgs> KeyPressed;
         event EventHandler VisibleChanged;
         Point Location { get; set; }
+        event EventHandler<ToolbarItemClickedEventArgs> ItemClicked;
+        event EventHandler<ToolbarItemDownChangedEventArgs> ItemDownChanged;
         void Show();
         void Hide();
     }
+
+    public delegate void KeyboardActionEventHanlder(object sender, WelraNia.Common.KeyboardActionRequestEventArgs e);
 
     /// <summary>
     /// A toolbar that a host docks to the viewer.

@@ -11,8 +11,8 @@ namespace WelraNia.UI.InteractiveViewer.Controls.VRSControlGroup
 						System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AutoContrastGroup));
 						this.lbSeperator = new DevExpress.XtraEditors.LabelControl();
 						this.checkEditIntelligentCleanup = new DevExpress.XtraEditors.CheckEdit();
-						this.rangeControlContrastSensitivity = new WelraNia.UI.InteractiveViewer.Controls.RangeControl();
-						this.rangeControlNoiseSensitivity = new WelraNia.UI.InteractiveViewer.Controls.RangeControl();
+						this.rangeControlContrastSensitivity = new WelraNia.UI.InteractiveViewer.Controls.VRSControlGroup.RangeControl();
+						this.rangeControlNoiseSensitivity = new WelraNia.UI.InteractiveViewer.Controls.VRSControlGroup.RangeControl();
 						((System.ComponentModel.ISupportInitialize)(this.checkEditIntelligentCleanup.Properties)).BeginInit();
 						this.SuspendLayout();
 						// 
