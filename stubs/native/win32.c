@@ -3,7 +3,8 @@
  * manager call. Windows icon and cursor handles do not exist here: an icon's information refers to
  * the icon itself, and a cursor made from it is that same handle. Paths have no short form, so the
  * short path is the path. No window of another program is found (FindWindow, PostMessage). Ini
- * files are read as GetPrivateProfileString does.
+ * files are read as GetPrivateProfileString does. Focus, cursor position and foreground are
+ * not known (GetFocus, GetCursorPos, SetForegroundWindow).
  */
 #include <stdio.h>
 #include <string.h>
@@ -112,4 +113,28 @@ unsigned int GetPrivateProfileString(const char *section, const char *key, const
     memcpy(out, value, n);
     out[n] = '\0';
     return n;
+}
+
+/* Mono's windows have no native focus or foreground: no window has the focus, the cursor position
+ * is not known, and bringing a window to the front is left to the window system. */
+void *GetFocus(void)
+{
+    return 0;
+}
+
+typedef struct {
+    int x;
+    int y;
+} POINT;
+
+int GetCursorPos(POINT *point)
+{
+    point->x = 0;
+    point->y = 0;
+    return 0;
+}
+
+int SetForegroundWindow(void *window)
+{
+    return 1;
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
@@ -228,8 +229,12 @@ namespace WelraNia.UI.InteractiveViewer.Forms
             {
                 return false;
             }
-            Control focusCtrl = GetFocusControl();
-            if (focusCtrl is TextBoxBase || focusCtrl is ComboBox)
+            Control focusCtrl = this;
+            while (focusCtrl != null && !focusCtrl.Focused)
+            {
+                focusCtrl = focusCtrl.Controls.Cast<Control>().FirstOrDefault(c => c.ContainsFocus);
+            }
+            if (focusCtrl is TextBoxBase || focusCtrl is ComboBox || focusCtrl is UpDownBase)
             {
                 return false;
             }
