@@ -38,7 +38,8 @@ namespace WelraNia.UI.Common.SingleImageViewer
                     imageViewer.TitleBar = titleControl;
                 }
 
-                titleControl.LoadTitle(captions);
+                if (titleControl != null)
+                    titleControl.LoadTitle(captions);
             }
         }
     }

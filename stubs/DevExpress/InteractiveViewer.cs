@@ -55,9 +55,17 @@ namespace DevExpress.XtraTab
     }
 
     /// <summary>A tab control without headers: the selected page fills it.</summary>
-    public class XtraTabControl : Panel
+    public class XtraTabControl : Panel, ISupportInitialize
     {
         private XtraTabPage m_SelectedTabPage;
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
 
         public XtraTabControl()
         {

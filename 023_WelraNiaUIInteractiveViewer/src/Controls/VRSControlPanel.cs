@@ -30,6 +30,7 @@ namespace WelraNia.UI.InteractiveViewer.Controls
             buttons.Add(mode.OkButton);
             buttons.Add(mode.CancelButton);
             buttons.Add(mode.TrainButton);
+            buttons.RemoveAll(button => button == null);
 
             ButtonsBar.Initialize(buttons);
         }
