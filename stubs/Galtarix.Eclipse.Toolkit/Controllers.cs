@@ -13,17 +13,55 @@ using System.Reflection;
 
 namespace Galtarix.Eclipse.Toolkit.Controllers
 {
+    /// <summary>The kinds of change a Changes holds, as flags.</summary>
+    [Flags]
+    public enum ChangeFlags
+    {
+        None = 0,
+        Value = 1,
+        Capable = 2,
+        Enabled = 4,
+        Pushed = 8,
+        Message = 16,
+    }
+
     /// <summary>What changed in a controller.</summary>
     public class Changes
     {
+        public Changes()
+        {
+        }
+
+        public Changes(ChangeFlags flags)
+        {
+            ValueChanged = (flags & ChangeFlags.Value) != 0;
+            CapableChanged = (flags & ChangeFlags.Capable) != 0;
+            EnabledChanged = (flags & ChangeFlags.Enabled) != 0;
+            Pushed = (flags & ChangeFlags.Pushed) != 0;
+            MessageChanged = (flags & ChangeFlags.Message) != 0;
+        }
+
         public bool ValueChanged { get; set; }
         public bool CapableChanged { get; set; }
         public bool EnabledChanged { get; set; }
         public bool Pushed { get; set; }
 
+        /// <summary>The description or the disabled message changed.</summary>
+        public bool MessageChanged { get; set; }
+
+        public ChangeFlags Flags
+        {
+            get
+            {
+                return (ValueChanged ? ChangeFlags.Value : 0) | (CapableChanged ? ChangeFlags.Capable : 0)
+                    | (EnabledChanged ? ChangeFlags.Enabled : 0) | (Pushed ? ChangeFlags.Pushed : 0)
+                    | (MessageChanged ? ChangeFlags.Message : 0);
+            }
+        }
+
         public static Changes All
         {
-            get { return new Changes { ValueChanged = true, CapableChanged = true, EnabledChanged = true }; }
+            get { return new Changes { ValueChanged = true, CapableChanged = true, EnabledChanged = true, MessageChanged = true }; }
         }
 
         internal void Merge(Changes other)
@@ -32,7 +70,29 @@ namespace Galtarix.Eclipse.Toolkit.Controllers
             CapableChanged |= other.CapableChanged;
             EnabledChanged |= other.EnabledChanged;
             Pushed |= other.Pushed;
+            MessageChanged |= other.MessageChanged;
         }
+    }
+
+    /// <summary>What a controller holds (a setting's value), taken and given back by Controller.State, as undo does.</summary>
+    public class ControllerState
+    {
+        internal ControllerState(bool hasValue, object value)
+        {
+            HasValue = hasValue;
+            Value = value;
+        }
+
+        internal bool HasValue { get; private set; }
+
+        internal object Value { get; private set; }
+    }
+
+    /// <summary>What the background is smoothed to.</summary>
+    public enum SmoothingColor
+    {
+        kWhite,
+        kColor,
     }
 
     public class ChangedEventArgs : EventArgs
@@ -54,14 +114,78 @@ namespace Galtarix.Eclipse.Toolkit.Controllers
         private readonly List<KeyValuePair<object, EventHandler<ChangedEventArgs>>> m_Controls =
             new List<KeyValuePair<object, EventHandler<ChangedEventArgs>>>();
         private bool m_Enabled = true;
+        private bool m_Capable = true;
+        private string m_DisabledMessage = string.Empty;
+
+        /// <summary>The changes RaiseChanged reports, and the description; set by derived controllers.</summary>
+        protected Changes m_Changes;
+        protected string m_Description = string.Empty;
+
+        /// <summary>Changes made together (Transaction): reported once, when all are made.</summary>
+        public delegate void ControllerAction();
+
+        /// <summary>Raised on every change, after the attached controls heard of it (Control is null here).</summary>
+        public event EventHandler<ChangedEventArgs> Changed;
 
         internal ControllerGroupManager Parent { get; set; }
 
         public string Name { get; set; }
 
-        public string Description { get; set; } = string.Empty;
+        public string Description
+        {
+            get { return m_Description; }
+            set
+            {
+                if (m_Description != value)
+                {
+                    m_Description = value;
+                    OnChanged(new Changes { MessageChanged = true });
+                }
+            }
+        }
 
-        public string DisabledMessage { get; set; } = string.Empty;
+        /// <summary>Why the controller is disabled, shown while it is.</summary>
+        public virtual string DisabledMessage
+        {
+            get { return m_DisabledMessage; }
+            set
+            {
+                if (m_DisabledMessage != value)
+                {
+                    m_DisabledMessage = value;
+                    OnChanged(new Changes { MessageChanged = true });
+                }
+            }
+        }
+
+        public string Tooltip { get; set; } = string.Empty;
+
+        /// <summary>Whether the controller applies at all (a control for it is shown); Enabled says whether it can be used now.</summary>
+        public bool Capable
+        {
+            get { return m_Capable; }
+            set
+            {
+                if (m_Capable != value)
+                {
+                    m_Capable = value;
+                    OnChanged(new Changes { CapableChanged = true });
+                }
+            }
+        }
+
+        /// <summary>What the controller holds; setting a state taken before gives it back.</summary>
+        public virtual ControllerState State
+        {
+            get { return new ControllerState(false, null); }
+            set { }
+        }
+
+        /// <summary>Reports m_Changes (all, when none is set) as a change of this controller.</summary>
+        protected void RaiseChanged()
+        {
+            OnChanged(m_Changes ?? Changes.All);
+        }
 
         public virtual bool Enabled
         {
@@ -106,6 +230,7 @@ namespace Galtarix.Eclipse.Toolkit.Controllers
             {
                 control.Value(this, new ChangedEventArgs(this, control.Key, changes));
             }
+            Changed?.Invoke(this, new ChangedEventArgs(this, null, changes));
         }
     }
 
@@ -115,6 +240,18 @@ namespace Galtarix.Eclipse.Toolkit.Controllers
         public abstract object ValueObject { get; set; }
 
         public abstract Type ValueType { get; }
+
+        public override ControllerState State
+        {
+            get { return new ControllerState(true, ValueObject); }
+            set
+            {
+                if (value != null && value.HasValue)
+                {
+                    ValueObject = value.Value;
+                }
+            }
+        }
 
         /// <summary>Turns a value given as another type (text, a number, an enum) into the setting's type.</summary>
         internal static object Coerce(object value, Type type)
@@ -244,6 +381,13 @@ namespace Galtarix.Eclipse.Toolkit.Controllers
         public string ValueDisabledMessage(T value)
         {
             return ValueEnabled(value) ? string.Empty : DisabledMessage ?? string.Empty;
+        }
+
+        /// <summary>The name a value is shown by.</summary>
+        public string ValueName(T value)
+        {
+            var e = value as Enum;
+            return e != null ? ToolkitManager.GetEnumString(e) : Convert.ToString(value, CultureInfo.CurrentCulture);
         }
 
         public void SetValueTooltip(T value, string tooltip)

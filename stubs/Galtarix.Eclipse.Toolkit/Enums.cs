@@ -16,6 +16,10 @@ namespace Galtarix.Eclipse.Toolkit
         BlackWhite = Bitonal,
         GrayScale = Grayscale,
         True = Color,
+        BW = Bitonal,
+        BWDetect = Bitonal,
+        Color24Bit = Color,
+        ColorFull = Color,
     }
 
     [Flags]

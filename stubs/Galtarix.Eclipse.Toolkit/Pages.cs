@@ -236,6 +236,12 @@ namespace Galtarix.Eclipse.Toolkit.Pages
 
         /// <summary>The VRS command settings the page is processed with.</summary>
         public VrsCmdSettings VrsCmdSettings { get; set; }
+
+        /// <summary>The scanner the page came from (empty for an imported page).</summary>
+        public string ScannerName { get; set; } = string.Empty;
+
+        /// <summary>Whether the page was found blank; the stand-in finds no blank pages.</summary>
+        public bool IsBlank { get; set; }
     }
 
     public class Sheet

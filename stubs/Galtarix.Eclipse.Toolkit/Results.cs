@@ -44,6 +44,15 @@ namespace Galtarix.Eclipse.Toolkit.Pages
             get { return BarcodesDetected.Count; }
         }
 
+        /// <summary>What the engine detected on the page; the stand-in detects none of it, so they stay 0 (false).</summary>
+        public bool AutoProfiled { get; set; }
+        public int AutoProfileConfidence { get; set; }
+        public int DetectedBrightness { get; set; }
+        public int DetectedContrast { get; set; }
+        public double SkewAngleDetected { get; set; }
+        public int ColorConfidence { get; set; }
+        public int NumSpecklesRemoved { get; set; }
+
         /// <summary>The VRS results of the page's sheet as the engine wrote them (a VRS_results element with one page a side).</summary>
         public string ResultsXML { get; set; }
 

@@ -30,6 +30,9 @@ namespace Galtarix.Eclipse.Toolkit
         Rotation_090 = RotateCCW90,
         Rotation_180 = RotateCCW180,
         Rotation_270 = RotateCCW270,
+        Rotate90 = RotateCCW90,
+        Rotate180 = RotateCCW180,
+        Rotate270 = RotateCCW270,
     }
 }
 

@@ -58,6 +58,9 @@ namespace Galtarix.Eclipse.Toolkit
 
         public static Func<AutoResolveDialogManager, Form> CreateAutoResolveDialog { get; set; }
 
+        /// <summary>Makes the dialog a VRS auto-resolve question is asked in (the interactive viewer hands it in).</summary>
+        public static Func<VrsAutoResolveDialogManager, Form> CreateVrsAutoResolveDialog { get; set; }
+
         public static MessageBoxShow MessageBoxShowMethod { get; set; }
 
         internal static bool Initialized { get; private set; }
@@ -152,6 +155,18 @@ namespace Galtarix.Eclipse.Toolkit
                 case StatusScanFailed: return "The scan failed.";
                 default: return string.Format("Error {0}.", status);
             }
+        }
+    }
+
+    /// <summary>The toolkit's message box: through the host's MessageBoxShowMethod when it gave one.</summary>
+    public static class ToolkitMessageBox
+    {
+        public static DialogResult Show(string text)
+        {
+            string caption = ToolkitManager.ApplicationName ?? string.Empty;
+            MessageBoxShow show = ToolkitManager.MessageBoxShowMethod;
+            return show != null ? show(null, text, caption, MessageBoxButtons.OK, MessageBoxIcon.Information)
+                : MessageBox.Show(text, caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
     }
 }
