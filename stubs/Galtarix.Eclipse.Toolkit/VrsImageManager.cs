@@ -69,6 +69,7 @@ namespace Galtarix.Eclipse.Toolkit
         private int m_TransactionDepth;
         private bool m_ApplyPending;
         private bool m_Quiet;
+        private bool m_Initialized;
 
         public VrsImageManager()
         {
@@ -100,7 +101,7 @@ namespace Galtarix.Eclipse.Toolkit
                 adjustment.DisabledMessage = "There is no page to adjust.";
             }
             VrsLoadProfile.Pushed += (s, e) => LoadProfile(VrsActiveProfile.Value);
-            VrsProfileSave.Pushed += (s, e) => SaveProfile(VrsActiveProfile.Value >= 0 && VrsActiveProfile.Value < m_Profiles.Count ? m_Profiles.Names[VrsActiveProfile.Value] : null);
+            VrsProfileSave.Pushed += (s, e) => SaveProfile(VrsActiveProfile.Value >= 0 && VrsActiveProfile.Value < VrsProfileList.Count ? m_Profiles.Names[VrsActiveProfile.Value] : null);
             VrsProfileSaveAs.Pushed += (s, e) => SaveProfile(VrsProfileName.Value);
             OriginalSettings.Pushed += (s, e) => Transaction(() => m_Original.ToList().ForEach(o => o.Key.ValueObject = o.Value));
         }
@@ -197,19 +198,26 @@ namespace Galtarix.Eclipse.Toolkit
         /// <summary>The profiles kept in the profiles file.</summary>
         public VrsProfileList VrsProfileList
         {
-            get { return m_Profiles ?? (m_Profiles = VrsProfileList.Load()); }
+            get { return m_Profiles ?? (m_Profiles = VrsProfileList.Load(m_ProfileSettings)); }
         }
 
         /// <summary>Reads the profiles (on the first call, the active one's values become the settings), then tells every control the whole state.</summary>
         public override void Initialize()
         {
-            if (m_Profiles == null)
+            if (!m_Initialized)
             {
-                m_Profiles = VrsProfileList.Load();
-                ShowProfiles(m_Profiles.Active);
-                LoadProfile(m_Profiles.Active);
+                m_Initialized = true;
+                LoadProfile(VrsProfileList.Active);
             }
-            base.Initialize();
+            m_Quiet = true;
+            try
+            {
+                base.Initialize();
+            }
+            finally
+            {
+                m_Quiet = false;
+            }
         }
 
         /// <summary>Makes the changes of the action together: the controls hear of them, and the page is drawn, once at the end.</summary>

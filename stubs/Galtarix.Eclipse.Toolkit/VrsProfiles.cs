@@ -41,13 +41,14 @@ namespace Galtarix.Eclipse.Toolkit
             return m_Profiles.FindIndex(p => string.Equals(p.Name, (name ?? string.Empty).Trim(), StringComparison.OrdinalIgnoreCase));
         }
 
-        internal static VrsProfileList Load()
+        /// <summary>The profiles of the file; without it, the profile "Default" holding the settings' values.</summary>
+        internal static VrsProfileList Load(IEnumerable<Setting> defaults)
         {
             VrsProfileList list = File.Exists(FilePath) ? TextDeserializer.ReadFile<VrsProfileList>(FilePath, "VrsProfiles") : null;
             if (list == null || list.Count == 0)
             {
                 list = new VrsProfileList();
-                list.m_Profiles.Add(new Profile { Name = "Default" });
+                list.Store("Default", defaults);
             }
             list.Active = Math.Max(0, Math.Min(list.Active, list.Count - 1));
             return list;
