@@ -556,6 +556,10 @@ namespace Galtarix.Eclipse.Toolkit
                     }
                 }
                 sheet.ScanDuration = clock.Elapsed;
+                foreach (Page page in sheet.Pages)
+                {
+                    page.ScannerName = Scanner.ScannerName;
+                }
                 return sheet;
             }
             finally
