@@ -91,9 +91,11 @@ namespace WelraNia.UI.InteractiveViewer.Forms
 
         #region Show and hide
 
+        /// <summary>Shows the form on the toolkit's current page.</summary>
         public void ShowForm(IWin32Window owner)
         {
             SettingsChanged = false;
+            VIVMan_ImageUpdated(this, EventArgs.Empty);
             if (!Visible)
             {
                 if (owner != null && owner != Owner && owner is Form)
