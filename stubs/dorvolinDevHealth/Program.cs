@@ -4,8 +4,11 @@
  * "dorvolinDevHealthUI" with the commands the Device health panel sends, and keeps what it is
  * given for as long as it runs: the thresholds, the exception and sheet counts (none until a
  * scanner reports some, and none again after Clear history) and the target-sheet option.
- * The interactive viewer's pipe "dorvolinDevHealthManagerIn" is to be served here as well, as a
- * second entry of Pipes.
+ * The scanner's reports stand on the standard input, one a line: "<module> <n>", the module being
+ * an indicator's letter (P, F, M exceptions; R, U, C image values), n the exceptions it adds or the
+ * image value it measured. When a report takes an indicator past its warning or critical threshold,
+ * a trap "`A,T,<module>,<threshold>,<health>~" goes to every reader of the interactive viewer's pipe
+ * "dorvolinDevHealthManagerIn".
  *
  *   dorvolinDevHealth.exe [dorvolinLauncher]
  */
@@ -57,6 +60,7 @@ namespace DorvolinDevHealth
         private static bool s_TargetSheet;
         private static int s_TargetSheetCount;
         private static int s_SheetCount;
+        private static readonly List<NamedPipeServerStream> s_TrapReaders = new List<NamedPipeServerStream>();
 
         /// <summary>The pipes served, each with its command handler.</summary>
         private static readonly Dictionary<string, Func<string, string>> Pipes = new Dictionary<string, Func<string, string>>
@@ -69,6 +73,72 @@ namespace DorvolinDevHealth
             foreach (KeyValuePair<string, Func<string, string>> pipe in Pipes)
             {
                 new Thread(() => Listen(pipe.Key, pipe.Value)) { IsBackground = false }.Start();
+            }
+            new Thread(() => AcceptTrapReaders("dorvolinDevHealthManagerIn")) { IsBackground = false }.Start();
+            new Thread(ReadReports) { IsBackground = true }.Start();
+        }
+
+        /// <summary>Takes each reader that connects to the trap pipe; traps are written to them all.</summary>
+        private static void AcceptTrapReaders(string name)
+        {
+            while (true)
+            {
+                var pipe = new NamedPipeServerStream(name, PipeDirection.Out, NamedPipeServerStream.MaxAllowedServerInstances);
+                pipe.WaitForConnection();
+                lock (s_Lock)
+                {
+                    s_TrapReaders.Add(pipe);
+                }
+            }
+        }
+
+        /// <summary>Applies the scanner's reports, and sends a trap for each indicator whose state they worsen.</summary>
+        private static void ReadReports()
+        {
+            string line;
+            while ((line = Console.ReadLine()) != null)
+            {
+                string[] fields = line.Split(' ');
+                int n;
+                lock (s_Lock)
+                {
+                    Indicator indicator = s_Indicators.FirstOrDefault(i => i.Module == fields[0]);
+                    if (indicator == null || fields.Length < 2 || !int.TryParse(fields[1], out n))
+                    {
+                        continue;
+                    }
+                    int state = indicator.State;
+                    if (indicator.Kind == "E")
+                    {
+                        indicator.Count += n;
+                    }
+                    else
+                    {
+                        indicator.Value = n;
+                    }
+                    if (indicator.State > state)
+                    {
+                        SendTrap(string.Format("`A,T,{0},{1:D4},{2:D4}~", indicator.Module, indicator.State == 2 ? indicator.Critical : indicator.Warning, indicator.Health));
+                    }
+                }
+            }
+        }
+
+        private static void SendTrap(string trap)
+        {
+            byte[] bytes = Encoding.ASCII.GetBytes(trap);
+            foreach (NamedPipeServerStream pipe in s_TrapReaders.ToList())
+            {
+                try
+                {
+                    pipe.Write(bytes, 0, bytes.Length);
+                    pipe.Flush();
+                }
+                catch (Exception)
+                {
+                    pipe.Dispose();
+                    s_TrapReaders.Remove(pipe);
+                }
             }
         }
 
