@@ -21,9 +21,12 @@ namespace DevExpress.XtraBars
         public ItemClickEventArgs(BarItem item, BarItemLink link)
         {
             Item = item;
+            Link = link;
         }
 
         public BarItem Item { get; private set; }
+
+        public BarItemLink Link { get; private set; }
     }
 
     public enum BarItemVisibility { Always, Never, OnlyInCustomizing }
@@ -124,6 +127,11 @@ namespace DevExpress.XtraBars
         public Rectangle ScreenBounds
         {
             get { return Control == null || Control.IsDisposed || !Control.IsHandleCreated ? Rectangle.Empty : Control.RectangleToScreen(Control.ClientRectangle); }
+        }
+
+        /// <summary>Closes the link's in-place editor; the stand-in's editors stay open.</summary>
+        public void CloseEditor()
+        {
         }
     }
 
@@ -432,9 +440,12 @@ namespace DevExpress.XtraBars
         {
             ItemDoubleClick?.Invoke(this, new ItemClickEventArgs(this, link));
         }
+
+        public DevExpress.Utils.DefaultBoolean ShowItemShortcut { get; set; }
+
     }
 
-    public class BarButtonItem : BarItem
+    public class BarButtonItem : BarBaseButtonItem
     {
         private bool m_Down;
         private BarButtonStyle m_ButtonStyle;
@@ -453,7 +464,7 @@ namespace DevExpress.XtraBars
 
         public int GroupIndex { get; set; }
 
-        public PopupMenu DropDownControl { get; set; }
+        public PopupControl DropDownControl { get; set; }
 
         public DevExpress.XtraBars.Ribbon.RibbonItemStyles RibbonStyle { get; set; }
 
@@ -530,6 +541,11 @@ namespace DevExpress.XtraBars
         public int Width { get; set; }
 
         public StringAlignment TextAlignment { get; set; }
+
+        public int LeftIndent { get; set; }
+
+        public int RightIndent { get; set; }
+
     }
 
     public class BarEditItem : BarItem
@@ -655,6 +671,18 @@ namespace DevExpress.XtraBars
         {
             ItemClick?.Invoke(this, new ItemClickEventArgs(item, link));
         }
+
+
+        /// <summary>The edit item link whose editor is open; the stand-in's editors are always open.</summary>
+
+        public BarItemLink ActiveEditItemLink { get; private set; }
+
+        public void SelectLink(BarItemLink link)
+
+        {
+
+        }
+
     }
 
     public class BarDockControl : Control
@@ -678,6 +706,20 @@ namespace DevExpress.XtraBars
         {
             ShowPopup(screenPoint);
         }
+
+        public event EventHandler Popup;
+
+        public event EventHandler CloseUp;
+
+        protected void RaisePopup()
+        {
+            Popup?.Invoke(this, EventArgs.Empty);
+        }
+
+        protected void RaiseCloseUp()
+        {
+            CloseUp?.Invoke(this, EventArgs.Empty);
+        }
     }
 
     /// <summary>A drop-down menu of item links, shown as a context menu strip.</summary>
@@ -686,8 +728,6 @@ namespace DevExpress.XtraBars
         private readonly BarItemLinkCollection m_ItemLinks = new BarItemLinkCollection();
 
         public event CancelEventHandler BeforePopup;
-
-        public event EventHandler CloseUp;
 
         public PopupMenu(IContainer container)
         {
@@ -722,8 +762,9 @@ namespace DevExpress.XtraBars
             {
                 return;
             }
+            RaisePopup();
             ContextMenuStrip strip = Show(m_ItemLinks, screenPoint, this.Ribbon);
-            strip.Closed += (s, e) => CloseUp?.Invoke(this, EventArgs.Empty);
+            strip.Closed += (s, e) => RaiseCloseUp();
         }
 
         /// <summary>

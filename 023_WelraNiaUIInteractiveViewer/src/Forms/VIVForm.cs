@@ -10,8 +10,6 @@ using DevExpress.LookAndFeel;
 using DevExpress.Skins;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
-using DevExpress.XtraBars.Helpers;
-using DevExpress.XtraBars.Items;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraBars.Ribbon.ViewInfo;
 using DevExpress.XtraEditors;
@@ -19,25 +17,22 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.XtraTab;
-using DevExpress.XtraTab.ViewInfo;
 
 using WelraNia.Common;
-using WelraNia.Common.AssemblyWrappers;
 using WelraNia.Common.UI;
 using WelraNia.Common.UI.UndoRedo;
-using WelraNia.Common.Utilities;
 using Galtarix.Eclipse.Toolkit;
 using WelraNia.UI.Common.SingleImageViewer;
 using WelraNia.UI.Common.SingleImageViewer.Common;
 using WelraNia.UI.Common.Utilities;
 using WelraNia.UI.InteractiveViewer.Controls;
-using WelraNia.UI.InteractiveViewer.Controls.QualityAssurance;
 using WelraNia.UI.InteractiveViewer.Controls.VRSControlGroup;
 using WelraNia.UI.InteractiveViewer.Modes;
-using WelraNia.UI.InteractiveViewer.Resources;
+using WelraNia.UI.InteractiveViewer.Utils;
 using WelraNia.UI.Tray;
 
 using Keys = System.Windows.Forms.Keys;
+using ButtonClickedEventArgs = WelraNia.UI.InteractiveViewer.Controls.ButtonClickedEventArgs;
 using Font = System.Drawing.Font;
 using CollectionChangeEventArgs = System.ComponentModel.CollectionChangeEventArgs;
 using HorzAlignment = DevExpress.Utils.HorzAlignment;
@@ -62,7 +57,7 @@ namespace WelraNia.UI.InteractiveViewer.Forms
         private bool m_bAdhocScan;
         VivApplicationSettings _applicationSettings;
         private KeyDownFilter m_oKeyDownFilter;
-        private VIVApplicationResources m_oOEMResources = new VIVApplicationResources();
+        private VIVApplicationResources m_oOEMResources = VIVApplicationResources.GetInstance();
         #endregion
 
         bool m_bPanelStraightenWiredOnce = false;
@@ -473,31 +468,31 @@ namespace WelraNia.UI.InteractiveViewer.Forms
         {
             switch (e.Action)
             {
-                case KeyboardAction.ScrollLeft:
+                case KeyboardAction action when action == KeyboardAction.ScrollLeft:
                     singleImageViewer.PerformHorizontalScrolling(true);
                     break;
-                case KeyboardAction.ScrollRight:
+                case KeyboardAction action when action == KeyboardAction.ScrollRight:
                     singleImageViewer.PerformHorizontalScrolling(false);
                     break;
-                case KeyboardAction.ScrollUp:
+                case KeyboardAction action when action == KeyboardAction.ScrollUp:
                     singleImageViewer.PerformVerticalScrolling(true);
                     break;
-                case KeyboardAction.ScrollDown:
+                case KeyboardAction action when action == KeyboardAction.ScrollDown:
                     singleImageViewer.PerformVerticalScrolling(false);
                     break;
-                case KeyboardAction.ScrollToTop:
+                case KeyboardAction action when action == KeyboardAction.ScrollToTop:
                     singleImageViewer.ScrollToTop();
                     break;
-                case KeyboardAction.ScrollToBottom:
+                case KeyboardAction action when action == KeyboardAction.ScrollToBottom:
                     singleImageViewer.ScrollToBottom();
                     break;
-                case KeyboardAction.ScrollToLeftEdge:
+                case KeyboardAction action when action == KeyboardAction.ScrollToLeftEdge:
                     singleImageViewer.ScrollToLeftEdge();
                     break;
-                case KeyboardAction.ScrollToRightEdge:
+                case KeyboardAction action when action == KeyboardAction.ScrollToRightEdge:
                     singleImageViewer.ScrollToRightEdge();
                     break;
-                case KeyboardAction.EscapeCommand:
+                case KeyboardAction action when action == KeyboardAction.EscapeCommand:
                     // if the mode is cropping, launch ReleaseCropButton
                     if (singleImageViewer.BandingMode == WelraNia.Common.eBandingMode.CROP_MODE)
                     {
@@ -510,13 +505,13 @@ namespace WelraNia.UI.InteractiveViewer.Forms
             {
                 switch (e.Action)
                 {
-                    case KeyboardAction.RotateLeft:
+                    case KeyboardAction action when action == KeyboardAction.RotateLeft:
                         siV_Toolbar.Rotate90Left.PerformClick();
                         break;
-                    case KeyboardAction.RotateRight:
+                    case KeyboardAction action when action == KeyboardAction.RotateRight:
                         siV_Toolbar.Rotate90Right.PerformClick();
                         break;
-                    case KeyboardAction.Rotate180:
+                    case KeyboardAction action when action == KeyboardAction.Rotate180:
                         siV_Toolbar.Rotate180.PerformClick();
                         break;
                 }
