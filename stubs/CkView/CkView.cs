@@ -218,9 +218,14 @@ namespace WelraNia.UI.Common.SingleImageViewer.Common
             }
         }
 
-        /// <summary>No memory-mapped image is shared here, so the view keeps the image it shows.</summary>
+        /// <summary>Loads the image that the toolkit stand-in shares by file name in place of its memory-mapped file.</summary>
         public static void SynchronizeMMFImage(IntPtr view)
         {
+            var path = AppDomain.CurrentDomain.GetData("VrsMappedImage") as string;
+            if (path != null)
+            {
+                SynchronizeFileImage(view, path);
+            }
         }
 
         public static void ImageClear(IntPtr view)

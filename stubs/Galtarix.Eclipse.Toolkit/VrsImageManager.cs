@@ -310,7 +310,17 @@ namespace Galtarix.Eclipse.Toolkit
                 m_Quiet = false;
             }
             TakeOriginalSettings();
+            ShareImage(page);
             ToolkitManager.RaiseEvent(ImageUpdated, this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// In place of the toolkit's memory-mapped image, the page's output file is named to the viewer
+        /// (the CkView stand-in's SynchronizeMMFImage reads it).
+        /// </summary>
+        private static void ShareImage(Page page)
+        {
+            AppDomain.CurrentDomain.SetData("VrsMappedImage", page == null || page.OutputImage == null ? null : page.OutputImage.Filename);
         }
 
         /// <summary>What Original settings gives back: the settings and adjustments as they are now.</summary>
@@ -349,6 +359,7 @@ namespace Galtarix.Eclipse.Toolkit
                     page.VrsResults.ImageWidth = output.Width;
                     page.VrsResults.ImageHeight = output.Height;
                 }
+                ShareImage(page);
             }
             ToolkitManager.RaiseEvent(ImageUpdated, this, EventArgs.Empty);
         }
