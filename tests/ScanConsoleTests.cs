@@ -24,13 +24,13 @@ namespace WelraNia.Tests
             public override string ApplicationName { get { return "Scan Console"; } }
         }
 
-        private static T Field<T>(object owner, string name)
+        internal static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
         }
 
         /// <summary>Lets the form's messages run until the condition holds.</summary>
-        private static void WaitFor(Func<bool> condition, string what)
+        internal static void WaitFor(Func<bool> condition, string what)
         {
             var clock = Stopwatch.StartNew();
             while (!condition())
@@ -42,7 +42,7 @@ namespace WelraNia.Tests
         }
 
         /// <summary>The main form as the program makes it, its scanner dialog taking the first scanner of the folder's.</summary>
-        private static MainForm Open(string scanFolder)
+        internal static MainForm Open(string scanFolder)
         {
             Environment.SetEnvironmentVariable(FolderScan.FolderVariable, scanFolder);
             File.Delete(Path.Combine(VscApplicationSettings.GetInstance().ApplicationDataPath, "ScanSettings.ssp"));
@@ -60,7 +60,7 @@ namespace WelraNia.Tests
         }
 
         /// <summary>Closing deletes the images folder, which the program makes again at its next start.</summary>
-        private static void Close(MainForm form)
+        internal static void Close(MainForm form)
         {
             form.Close();
             form.Dispose();

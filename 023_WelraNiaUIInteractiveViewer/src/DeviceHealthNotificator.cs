@@ -90,7 +90,11 @@ namespace WelraNia.UI.InteractiveViewer
             {
                 Commons.SetVrsLanguage();
 
-                m_pipeDeviceHealthAgent.EndRead(result);
+                if (m_pipeDeviceHealthAgent.EndRead(result) == 0)
+                {
+                    // The agent has gone: its pipe gives nothing more.
+                    m_running = false;
+                }
                 var ar = result as AsyncResult;
 
                 if (m_running)

@@ -1,0 +1,99 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.IO.Pipes;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using Galtarix.Eclipse.Toolkit;
+using WelraNia.Common;
+using WelraNia.UI.CommandsManagerFS;
+using WelraNia.UI.InteractiveViewer;
+using WelraNia.UI.InteractiveViewer.Utils;
+using WelraNia.UI.MainForm.Forms;
+using Xunit;
+using DocumentManager = WelraNia.UI.DocumentManager.DocumentManager;
+using static WelraNia.Tests.ScanConsoleTests;
+
+namespace WelraNia.Tests
+{
+    /// <summary>The interactive viewer (023) as the scan console opens it: Home > VRS Settings.</summary>
+    public class InteractiveViewerTests
+    {
+        private static Size ImageSize(string file)
+        {
+            using (var image = System.Drawing.Image.FromFile(file))
+            {
+                return image.Size;
+            }
+        }
+
+        /// <summary>The console with two scanned pages, and the viewer it opened on the current one.</summary>
+        private static Form OpenViewer(MainForm form)
+        {
+            var commands = Field<Commands>(form, "_commandsManager");
+            var documents = Field<DocumentManager>(form, "_documentManager");
+            BarButtonItem scanAll = Field<BarButtonItem>(form, "barButtonItem_Home_Scan_ScanAll");
+            Field<BarButtonItem>(form, "barButtonItem_Home_Scanner_Select").PerformClick();
+            WaitFor(() => scanAll.Enabled, "a scanner");
+            scanAll.PerformClick();
+            WaitFor(() => documents.PageCount == 2 && commands.GetCurrentApplicationState() == ApplicationState.Normal, "two scanned pages");
+
+            Field<BarButtonItem>(form, "barButtonItem_Home_ImageQuality_VRSSettings").PerformClick();
+            Form viewer = VIVFacade.GetInstance().MainForm;
+            WaitFor(() => viewer.Visible, "the viewer");
+            return viewer;
+        }
+
+        [Fact]
+        public void VrsSettingsOpensTheViewerOnTheCurrentPageWhoseRotationAndUndoShowInTheConsole()
+        {
+            MainForm form = Open(ScanningTests.Paper(2));
+            try
+            {
+                Form viewer = OpenViewer(form);
+                string page = Field<DocumentManager>(form, "_documentManager").CurrentPage.OutputFileName;
+                Size before = ImageSize(page);
+
+                viewer.GetType().GetMethod("Rotate", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(viewer, new object[] { Rotation.RotateCCW90 });
+                WaitFor(() => ImageSize(page) == new Size(before.Height, before.Width), "the page turned");
+
+                Field<BarButtonItem>(viewer, "btnUndo").PerformClick();
+                WaitFor(() => ImageSize(page) == before, "the page turned back");
+
+                // A status message on the tray pipe becomes the tray's tooltip.
+                using (var pipe = new NamedPipeClientStream(".", BalloonTipServer.PIPE_NAME, PipeDirection.Out))
+                {
+                    pipe.Connect(10000);
+                    byte[] message = new NotificationData { TipType = 0, TipTitle = "Scanner", TipText = "Scanner idle", TipIcon = 1 }.Encode();
+                    pipe.Write(message, 0, message.Length);
+                }
+                var tray = Field<NotifyIcon>(WelraNia.UI.Tray.VrsTrayManager.GetInstance(), "m_oNotifyIcon");
+                WaitFor(() => tray.Text == "Scanner idle", "the tray's tooltip");
+
+                // Closing hides the viewer; VRS Settings shows it again.
+                viewer.Close();
+                Assert.False(viewer.Visible || viewer.IsDisposed);
+                Field<BarButtonItem>(form, "barButtonItem_Home_ImageQuality_VRSSettings").PerformClick();
+                WaitFor(() => viewer.Visible, "the viewer again");
+            }
+            finally
+            {
+                Close(form);
+            }
+        }
+
+        [Fact]
+        public void ADeviceHealthTrapReadsAsItsIndicatorsValueAndOtherTextAsNothing()
+        {
+            string trap = DeviceHealthUtils.ByteArrayToString(Encoding.ASCII.GetBytes("`A,T,C,0100,0250~"));
+
+            Assert.Equal("`A,T,C,0100,0250", trap);
+            string text = DeviceHealthUtils.ParseMessage(trap, false);
+            Assert.True(text.IndexOf("250") < text.IndexOf("100"), text);
+            Assert.Empty(DeviceHealthUtils.ParseMessage("hello", false));
+            Assert.Empty(DeviceHealthUtils.ByteArrayToString(Encoding.ASCII.GetBytes("`A,T,C")));
+        }
+    }
+}
