@@ -103,7 +103,8 @@ namespace WelraNia.Tests
         private static void ScanAndSave()
         {
             var fileType = (string)Value;
-            MainForm form = WaitForForm<MainForm>(f => f.Visible && !Application.OpenForms.OfType<OEMSplashScreen>().Any());
+            // The window is shown in taskbar once its load ends with a fade-in: it is used once it is opaque.
+            MainForm form = WaitForForm<MainForm>(f => f.ShowInTaskbar && f.Opacity >= 1 && !Application.OpenForms.OfType<OEMSplashScreen>().Any());
             var gallery = Field<GalleryDropDown>(form, "galleryDropDown_Home_File_Type");
             GalleryItemCollection items = gallery.Gallery.Groups[0].Items;
             Value = items.Select(item => (item.Checked ? "*" : "") + item.Caption).ToArray();

@@ -168,9 +168,6 @@ namespace WelraNia.UI.FastScanApplication
                     m_oTimer.Elapsed -= Timer_Elapsed;
                 }
 
-                // Mono posts the loop's quit message to the context's main form, whose window is going
-                // away now: without a main form it goes to the loop itself.
-                MainForm = null;
                 ExitThread();
             }            
         }
