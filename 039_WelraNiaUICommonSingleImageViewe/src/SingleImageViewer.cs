@@ -217,7 +217,7 @@ namespace WelraNia.UI.Common.SingleImageViewer
             _toolTip = toolTip ?? string.Empty;
             _titleManager.CreateTitleControl(this, viewMode, captions);
             ViewMode = viewMode;
-            if (string.IsNullOrEmpty(imageFile))
+            if (imageFile == string.Empty)
             {
                 _imageViewer.ClearImage();
                 _imageViewer.SetImageFileName(string.Empty);
