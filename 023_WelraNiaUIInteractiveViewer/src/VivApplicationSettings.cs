@@ -128,6 +128,7 @@ namespace WelraNia.UI.InteractiveViewer
             m_strAppProfile = Path.Combine(m_strApplicationDataPath, "App.AppProfile");
             m_oVRSControlGroupInfoList = new List<VRSControlGroupInfo>();
             IsDefaultSettings = true;
+            m_bDisplayColorSwitchingWarning = true;
 
 
             CreateDirectory(m_strApplicationDataPath);
