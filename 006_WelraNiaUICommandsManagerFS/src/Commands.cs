@@ -9,6 +9,8 @@ using Galtarix.Eclipse.Toolkit.Storage;
 using WelraNia.FSC.Shared;
 using WelraNia.UI.Common.Utilities;
 using WelraNia.UI.ScanManagerFS;
+using WelraNia.UI.InteractiveViewer;
+using WelraNia.UI.Common.JobBaseManager;
 using Galtarix.Vrs.Ocr;
 using WelraNia.Common;
 using WelraNia.Common.Exceptions;
@@ -45,6 +47,7 @@ namespace WelraNia.UI.CommandsManagerFS
         private OpenFileDialog m_openDocumentDialog = null;
 
         private Form m_mainForm = null;
+        private VrsImageManager m_vrsImageManager = null;
 
         public Commands(VscScanManager scanManager, WelraNia.UI.DocumentManager.DocumentManager documentManager,
                             GaltarixRibbonStatusBar galtarixRibbonStatusBar, PerformancePanelManager performancePanelManager,
@@ -284,6 +287,10 @@ namespace WelraNia.UI.CommandsManagerFS
             ScanMgr.ScanCompleted -= new EventHandler(ScanMgr_ScanCompleted);
             ScanMgr.ScanPerformanceChanged -= new EventHandler<WelraNia.UI.ScanManagerFS.EventArguments.ScanPerformanceChangedEventArgs>(ScanMgr_ScanPerformanceChanged);
             m_printManager.PrintCompleted -= m_printManager_PrintCompleted;
+            if (m_vrsImageManager != null)
+            {
+                VIVFacade.GetInstance().Terminate();
+            }
         }
 
         #region Scanning
@@ -885,6 +892,25 @@ namespace WelraNia.UI.CommandsManagerFS
                 if (CanShowVIV())
                 {
                     ScanMgr.ShowVIV();
+                    if (m_vrsImageManager == null)
+                    {
+                        // The viewer loads its shortcut keys into the shared table: the console's actors stay, the viewer's others join them.
+                        var consoleKeys = ShortcutKeysManager.GetInstance().ShortcutKeyMappings;
+                        m_vrsImageManager = new VrsImageManager();
+                        m_vrsImageManager.ImageUpdated += VrsImageManager_ImageUpdated;
+                        m_vrsImageManager.TargetPage.Value = DocumentManager.CurrentPage == null ? null : DocumentManager.CurrentPage.Page;
+                        VIVFacade.GetInstance().Initialize(m_vrsImageManager);
+                        foreach (var actor in ShortcutKeysManager.GetInstance().ShortcutKeyMappings)
+                        {
+                            if (!consoleKeys.ContainsKey(actor.Key))
+                            {
+                                consoleKeys.Add(actor.Key, actor.Value);
+                            }
+                        }
+                        ShortcutKeysManager.GetInstance().ShortcutKeyMappings = consoleKeys;
+                    }
+                    m_vrsImageManager.TargetPage.Value = DocumentManager.CurrentPage == null ? null : DocumentManager.CurrentPage.Page;
+                    VIVFacade.GetInstance().Show(m_mainForm);
                 }
             }
             catch (Exception ex)
@@ -892,6 +918,31 @@ namespace WelraNia.UI.CommandsManagerFS
                 LogManager.GetInstance().Log(this, ex, LogLevel.Error);
                 MsgBox.ShowError(m_mainForm, UtilityHelper.BuildMessageBasedOnRule(ex.Message));
             }
+        }
+
+        /// <summary>
+        /// The viewer changed its page (the toolkit rewrote its output image and thumbnail files) or
+        /// deleted it: the document deletes the page, or makes it the current page and shows it again
+        /// (the view modes read the current page's thumbnail and image when they are switched to).
+        /// </summary>
+        private void VrsImageManager_ImageUpdated(object sender, EventArgs e)
+        {
+            Page page = m_vrsImageManager.TargetPage.Value;
+            PageBase pageBase = page == null ? null : page.Tag as PageBase;
+            if (pageBase == null || !DocumentManager.Contains(pageBase))
+            {
+                return;
+            }
+            if (m_vrsImageManager.PageDeleted.Value)
+            {
+                DocumentManager.DeletePages(new List<int> { pageBase.Number });
+                return;
+            }
+            pageBase.RefreshThumbnail();
+            DocumentManager.SetCurrentPage(pageBase.Number);
+            ViewModeEnum viewMode = StatusBar.ViewMode;
+            StatusBar.ViewMode = viewMode == ViewModeEnum.Image ? ViewModeEnum.Thumbnails : ViewModeEnum.Image;
+            StatusBar.ViewMode = viewMode;
         }
         #endregion
 

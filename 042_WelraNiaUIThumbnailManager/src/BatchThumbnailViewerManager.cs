@@ -185,6 +185,13 @@ namespace WelraNia.UI.ThumbnailManager
             if (IsThumbnailViewActive())
             {
                 var current_page = m_documentMan.CurrentPage;
+                Item item;
+                if (current_page != null && m_items.TryGetValue(current_page, out item))
+                {
+                    // The current page's thumbnail is read again (see Commands.SwitchToThumbnail).
+                    item.ImageSizeRatio = ImageSizeRatio(current_page);
+                    m_thumbnailUI.SetItemProperties(m_groupId, item);
+                }
                 m_thumbnailUI.SetActiveItem(current_page != null ? new ItemId(current_page.Number, 0) : null, true);
                 m_thumbnailUI.Show();
                 m_thumbnailUI.Focus();
