@@ -894,20 +894,24 @@ namespace WelraNia.UI.CommandsManagerFS
                     ScanMgr.ShowVIV();
                     if (m_vrsImageManager == null)
                     {
-                        // The viewer loads its shortcut keys into the shared table: the console's actors stay, the viewer's others join them.
-                        var consoleKeys = ShortcutKeysManager.GetInstance().ShortcutKeyMappings;
+                        // The viewer loads its shortcut keys into the shared table: the console's keys stay, the viewer's others join them.
+                        ShortcutKeysManager skManager = ShortcutKeysManager.GetInstance();
+                        var consoleKeys = skManager.ShortcutKeyMappings;
                         m_vrsImageManager = new VrsImageManager();
                         m_vrsImageManager.ImageUpdated += VrsImageManager_ImageUpdated;
-                        m_vrsImageManager.TargetPage.Value = DocumentManager.CurrentPage == null ? null : DocumentManager.CurrentPage.Page;
                         VIVFacade.GetInstance().Initialize(m_vrsImageManager);
-                        foreach (var actor in ShortcutKeysManager.GetInstance().ShortcutKeyMappings)
+                        var viewerKeys = skManager.ShortcutKeyMappings;
+                        skManager.ShortcutKeyMappings = consoleKeys;
+                        foreach (var actor in viewerKeys)
                         {
-                            if (!consoleKeys.ContainsKey(actor.Key))
+                            foreach (var mapping in actor.Value)
                             {
-                                consoleKeys.Add(actor.Key, actor.Value);
+                                if (!skManager.ContainActor(actor.Key) || !skManager.GetMappingListOf(actor.Key).Contains(mapping.Keys))
+                                {
+                                    skManager.Assign(actor.Key, mapping.Keys, mapping.Action);
+                                }
                             }
                         }
-                        ShortcutKeysManager.GetInstance().ShortcutKeyMappings = consoleKeys;
                     }
                     m_vrsImageManager.TargetPage.Value = DocumentManager.CurrentPage == null ? null : DocumentManager.CurrentPage.Page;
                     VIVFacade.GetInstance().Show(m_mainForm);
