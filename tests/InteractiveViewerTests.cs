@@ -7,11 +7,13 @@ using System.Text;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using Galtarix.Eclipse.Toolkit;
+using Galtarix.Eclipse.Toolkit.Storage;
 using WelraNia.Common;
 using WelraNia.UI.CommandsManagerFS;
 using WelraNia.UI.InteractiveViewer;
 using WelraNia.UI.InteractiveViewer.Utils;
 using WelraNia.UI.MainForm.Forms;
+using WelraNia.VSC.Shared;
 using Xunit;
 using DocumentManager = WelraNia.UI.DocumentManager.DocumentManager;
 using static WelraNia.Tests.ScanConsoleTests;
@@ -80,6 +82,11 @@ namespace WelraNia.Tests
             }
             finally
             {
+                // Saved, the document closes without the save question.
+                VscApplicationSettings settings = VscApplicationSettings.GetInstance();
+                settings.OutputScannedImagePath = TestImages.NewFolder();
+                settings.OutputScannedImageName = "scan.pdf";
+                Field<Commands>(form, "_commandsManager").Save(OutputType.PDF, CompressionFormat.Default, true, true);
                 Close(form);
             }
         }
