@@ -183,6 +183,43 @@ namespace DevExpress.XtraEditors.Repository
         public event EventHandler Popup;
 
         public event CloseUpEventHandler CloseUp;
+
+        internal void RaisePopup(object editor)
+        {
+            Popup?.Invoke(editor, EventArgs.Empty);
+        }
+
+        internal void RaiseCloseUp(object editor, object value)
+        {
+            CloseUp?.Invoke(editor, new CloseUpEventArgs(value));
+        }
+    }
+}
+
+namespace DevExpress.XtraEditors
+{
+    /// <summary>The drop-down as its Popup and CloseUp handlers see it: a list box form, where a pick
+    /// is a click on the picked entry, before the close-up.</summary>
+    public partial class ComboBoxEdit : DevExpress.Utils.Win.IPopupControl
+    {
+        private readonly DevExpress.XtraEditors.Popup.PopupListBoxForm m_PopupWindow = new DevExpress.XtraEditors.Popup.PopupListBoxForm();
+
+        public Form PopupWindow
+        {
+            get { return m_PopupWindow; }
+        }
+
+        protected override void OnSelectionChangeCommitted(EventArgs e)
+        {
+            base.OnSelectionChangeCommitted(e);
+            m_PopupWindow.ListBox.ClickItem(Items, SelectedIndex);
+        }
+
+        protected override void OnDropDownClosed(EventArgs e)
+        {
+            base.OnDropDownClosed(e);
+            BeginInvoke(new MethodInvoker(() => Properties.RaiseCloseUp(this, EditValue)));
+        }
     }
 }
 
@@ -193,6 +230,18 @@ namespace DevExpress.XtraEditors.Popup
         public object GetViewInfo()
         {
             return new DevExpress.XtraEditors.ViewInfo.BaseListBoxViewInfo(this);
+        }
+
+        /// <summary>Lists the entries and clicks the one at the index, which is then the selected one.</summary>
+        internal void ClickItem(ComboBox.ObjectCollection items, int index)
+        {
+            Items.Clear();
+            foreach (object item in items)
+            {
+                Items.Add(item);
+            }
+            SelectedIndex = index;
+            OnMouseClick(new MouseEventArgs(MouseButtons.Left, 1, 1, index * ItemHeight + 1, 0));
         }
     }
 

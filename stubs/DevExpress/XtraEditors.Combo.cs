@@ -12,7 +12,7 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
 {
-    public class ComboBoxEdit : ComboBox
+    public partial class ComboBoxEdit : ComboBox
     {
         private RepositoryItemComboBox m_Properties;
 
@@ -148,6 +148,7 @@ namespace DevExpress.XtraEditors
         {
             ReloadItems();
             base.OnDropDown(e);
+            m_Properties?.RaisePopup(this);
         }
 
         protected override void OnKeyUp(KeyEventArgs e)
