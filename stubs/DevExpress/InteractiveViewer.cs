@@ -232,9 +232,14 @@ namespace DevExpress.XtraEditors.Popup
             return new DevExpress.XtraEditors.ViewInfo.BaseListBoxViewInfo(this);
         }
 
-        /// <summary>Lists the entries and clicks the one at the index, which is then the selected one.</summary>
+        /// <summary>Lists the entries and clicks the one at the index, which is then the selected one (the
+        /// handle is made first, as the items are placed only then).</summary>
         internal void ClickItem(ComboBox.ObjectCollection items, int index)
         {
+            if (!IsHandleCreated)
+            {
+                CreateHandle();
+            }
             Items.Clear();
             foreach (object item in items)
             {
