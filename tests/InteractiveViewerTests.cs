@@ -48,7 +48,7 @@ namespace WelraNia.Tests
             return viewer;
         }
 
-        [Fact(Skip = "Hung in a fresh clone's CI run after the undo (passes in the work tree); the job was run by hand from the scan console")]
+        [Fact]
         public void VrsSettingsOpensTheViewerOnTheCurrentPageWhoseRotationAndUndoShowInTheConsole()
         {
             MainForm form = Open(ScanningTests.Paper(2));
