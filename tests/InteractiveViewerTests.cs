@@ -9,6 +9,7 @@ using DevExpress.XtraBars;
 using Galtarix.Eclipse.Toolkit;
 using Galtarix.Eclipse.Toolkit.Storage;
 using WelraNia.Common;
+using WelraNia.Common.UI.UndoRedo;
 using WelraNia.UI.CommandsManagerFS;
 using WelraNia.UI.InteractiveViewer;
 using WelraNia.UI.InteractiveViewer.Utils;
@@ -20,7 +21,10 @@ using static WelraNia.Tests.ScanConsoleTests;
 
 namespace WelraNia.Tests
 {
-    /// <summary>The interactive viewer (023) as the scan console opens it: Home > VRS Settings.</summary>
+    /// <summary>
+    /// The interactive viewer (023) as the scan console opens it: Home > VRS Settings. The console's
+    /// exit ends the viewer for the whole process (Terminate), so one test opens it.
+    /// </summary>
     public class InteractiveViewerTests
     {
         private static Size ImageSize(string file)
@@ -49,7 +53,7 @@ namespace WelraNia.Tests
         }
 
         [Fact]
-        public void VrsSettingsOpensTheViewerOnTheCurrentPageWhoseRotationAndUndoShowInTheConsole()
+        public void VrsSettingsOpensTheViewerOnTheCurrentPageWhoseChangesUndoAndRedoShowInTheConsole()
         {
             MainForm form = Open(ScanningTests.Paper(2));
             try
@@ -59,10 +63,26 @@ namespace WelraNia.Tests
                 Size before = ImageSize(page);
 
                 viewer.GetType().GetMethod("Rotate", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(viewer, new object[] { Rotation.RotateCCW90 });
-                WaitFor(() => ImageSize(page) == new Size(before.Height, before.Width), "the page turned");
+                Size turned = new Size(before.Height, before.Width);
+                WaitFor(() => ImageSize(page) == turned, "the page turned");
+
+                // Two ribbon settings, then the undo menu's second entry takes both back.
+                var autoCrop = Field<BarCheckItem>(viewer, "chkAutoCrop");
+                var edgeCleanup = Field<BarCheckItem>(viewer, "chkEdgeCleanup");
+                bool crop = autoCrop.Down, edges = edgeCleanup.Checked;
+                autoCrop.PerformClick();
+                edgeCleanup.PerformClick();
+                var menu = Field<UndoRedoMenu>(viewer, "UndoMenu");
+                menu.CurrentIndex = 1;
+                typeof(UndoRedoMenu).GetMethod("UndoRedoActionList_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(menu, new object[] { menu, new KeyEventArgs(Keys.Enter) });
+                WaitFor(() => autoCrop.Down == crop && edgeCleanup.Checked == edges, "both settings back on the ribbon");
 
                 Field<BarButtonItem>(viewer, "btnUndo").PerformClick();
                 WaitFor(() => ImageSize(page) == before, "the page turned back");
+                Field<BarButtonItem>(viewer, "btnRedo").PerformClick();
+                WaitFor(() => ImageSize(page) == turned, "the turn redone");
+                Assert.Equal(crop, autoCrop.Down);
 
                 // A status message on the tray pipe becomes the tray's tooltip.
                 using (var pipe = new NamedPipeClientStream(".", BalloonTipServer.PIPE_NAME, PipeDirection.Out))
