@@ -124,8 +124,8 @@ namespace WelraNia.Administration.Console.ProfileManager {
 
     // user pressed Ok button
     private void simpleButtonOK_Click(object sender, EventArgs e) {
-      // The OK button sets the form's result to OK before this handler runs; assigning result at
-      // the end overrides that, so None keeps the modal dialog open for correction.
+      // The handler alone sets the form's result (the OK button sets none, as setting OK on a modal
+      // form closes it at once under Mono): OK closes the dialog, None keeps it open for correction.
       DialogResult result = System.Windows.Forms.DialogResult.OK;
 
       // check if empty
@@ -185,7 +185,6 @@ namespace WelraNia.Administration.Console.ProfileManager {
       // 
       // simpleButtonOK
       // 
-      this.simpleButtonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
       resources.ApplyResources(this.simpleButtonOK, "simpleButtonOK");
       this.simpleButtonOK.Name = "simpleButtonOK";
       this.simpleButtonOK.Click += new System.EventHandler(this.simpleButtonOK_Click);

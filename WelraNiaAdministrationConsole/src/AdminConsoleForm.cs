@@ -91,7 +91,9 @@ namespace WelraNia.Administration.Console
             {
                 m_List.Items.Add(panel.Title);
             }
-            m_List.SelectedIndex = 0;
+            // The viewer opens the console on the panel of what it hands in: its exceptions, else its profiles.
+            string start = options.Source != StartupSource.InteractiveViewer ? null : options.VRSExceptions ? "Exceptions" : "Profiles";
+            m_List.SelectedIndex = Math.Max(0, m_Panels.FindIndex(p => p.Title == start));
         }
 
         /// <summary>The result of the console: 0, or in activate mode 0 once the licence is active and 1 if not.</summary>
