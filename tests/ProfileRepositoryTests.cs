@@ -194,16 +194,21 @@ namespace WelraNia.Tests
                 Select(panel, "Bad");
                 Click(panel, "simpleButtonSave");
                 Click(panel, "simpleButtonLoad");
-                // an empty name and one with a dot are refused, and the dialog stays
+                // an empty name and one with a dot are refused, and the modal dialog stays
                 using (var dialog = new NewProfile(panel.ProfileList))
+                using (var look = new Timer { Interval = 300 })
                 {
-                    dialog.Show(console);
-                    foreach (string name in new[] { "", "Bad.Name" })
+                    look.Tick += (s, e) => { look.Stop(); refusedStays = dialog.Visible && dialog.DialogResult == DialogResult.None; dialog.Close(); };
+                    dialog.Shown += (s, e) =>
                     {
-                        dialog.Controls.Find("textProfileName", true)[0].Text = name;
-                        Click(dialog, "simpleButtonOK");
-                    }
-                    refusedStays = dialog.Visible && dialog.DialogResult == DialogResult.None;
+                        foreach (string name in new[] { "", "Bad.Name" })
+                        {
+                            dialog.Controls.Find("textProfileName", true)[0].Text = name;
+                            Click(dialog, "simpleButtonOK");
+                        }
+                        look.Start();
+                    };
+                    dialog.ShowDialog(console);
                 }
                 ((Button)console.CancelButton).PerformClick();
             }, new[] { "Bad", "Letters", "Receipts", "letters" }, DialogResult.No, DialogResult.Yes);
