@@ -197,6 +197,21 @@ namespace WelraNia.Tests
         }
 
         [Fact]
+        public void OrganizeProfilesOpensTheConsoleOnItsProfilesPanelWhereTheScanConsoleOpensItOnAbout()
+        {
+            // The options of the interactive viewer's Organize profiles, then those of the scan console's app menu.
+            var viewer = new AppStartupOptions((Galtarix.CondorCentral.ICondorAll)null, null, "Office 2010 Blue", null);
+            foreach (var start in new[] { Tuple.Create(viewer, "Profiles"), Tuple.Create(FromScanConsole(), "About") })
+            {
+                using (var console = new AdminConsoleForm(start.Item1))
+                {
+                    Assert.Equal(8, console.Panels.Count);
+                    Assert.Equal(start.Item2, console.Panels.Single(p => p.Control != null).Title);
+                }
+            }
+        }
+
+        [Fact]
         public void CommandLineModesEndWithThePanelsResult()
         {
             Func<string[], int> run = args => VACInvoker.GetInstance().Run(new AppStartupOptions(new[] { "WelraNia.Administration.Console.exe" }.Concat(args).ToArray()));
