@@ -943,6 +943,11 @@ namespace WelraNia.UI.CommandsManagerFS
                 return;
             }
             pageBase.RefreshThumbnail();
+            if (DocumentManager.CurrentPage == pageBase)
+            {
+                // Only a change of the current page makes the console read it again (its image information)
+                DocumentManager.SetCurrentPage(-1);
+            }
             DocumentManager.SetCurrentPage(pageBase.Number);
             ViewModeEnum viewMode = StatusBar.ViewMode;
             StatusBar.ViewMode = viewMode == ViewModeEnum.Image ? ViewModeEnum.Thumbnails : ViewModeEnum.Image;

@@ -418,9 +418,16 @@ namespace DevExpress.Skins
                 element.Color.BackColor2 = panel.Color.BackColor2;
                 element.Color.ForeColor = panel.Color.ForeColor;
                 element.Border.All = panel.Border.All;
+                if (name == SkinFormButtonClose || name == SkinFormButtonMinimize || name == SkinFormButtonRestore)
+                {
+                    ButtonGlyphs[element] = name == SkinFormButtonClose ? "x" : name == SkinFormButtonMinimize ? "_" : "+";
+                }
             }
             return skin;
         }
+
+        /// <summary>The sign the painter draws on a caption button, in place of the skin's button images.</summary>
+        internal static readonly Dictionary<SkinElement, string> ButtonGlyphs = new Dictionary<SkinElement, string>();
     }
 
     public static class NavPaneSkins
@@ -449,6 +456,19 @@ namespace DevExpress.Skins
             using (var brush = new System.Drawing.Drawing2D.LinearGradientBrush(e.Bounds, info.Element.Color.BackColor2, info.Element.Color.BackColor, 90f))
             {
                 graphics.FillRectangle(brush, e.Bounds);
+            }
+            string glyph;
+            if (FormSkins.ButtonGlyphs.TryGetValue(info.Element, out glyph))
+            {
+                Rectangle box = new Rectangle(e.Bounds.X, e.Bounds.Y, e.Bounds.Width - 1, e.Bounds.Height - 1);
+                Color color = info.Element.Color.ForeColor.IsEmpty ? SystemColors.ControlText : info.Element.Color.ForeColor;
+                using (var pen = new Pen(color))
+                using (var format = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center })
+                using (var brush = new SolidBrush(color))
+                {
+                    graphics.DrawRectangle(pen, box);
+                    graphics.DrawString(glyph, SystemFonts.DefaultFont, brush, box, format);
+                }
             }
         }
     }

@@ -131,6 +131,20 @@ namespace DevExpress.XtraEditors
 
         private BorderStyles m_BorderStyle;
 
+        /// <summary>An ellipsis shows only on a label whose width the code sets: such a label does not size itself.</summary>
+        public new bool AutoEllipsis
+        {
+            get { return base.AutoEllipsis; }
+            set
+            {
+                base.AutoEllipsis = value;
+                if (value)
+                {
+                    AutoSize = false;
+                }
+            }
+        }
+
     }
 
     public partial class SimpleButton : Button
