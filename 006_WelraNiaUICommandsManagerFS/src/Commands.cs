@@ -945,8 +945,7 @@ namespace WelraNia.UI.CommandsManagerFS
             pageBase.RefreshThumbnail();
             if (DocumentManager.CurrentPage == pageBase)
             {
-                // Only a change of the current page makes the console read it again (its image information)
-                DocumentManager.SetCurrentPage(-1);
+                DocumentManager.RefreshCurrentPage();
             }
             DocumentManager.SetCurrentPage(pageBase.Number);
             ViewModeEnum viewMode = StatusBar.ViewMode;

@@ -236,6 +236,15 @@ namespace WelraNia.UI.DocumentManager
             }
         }
 
+        /// <summary>The current page's image changed (in the interactive viewer): its views and panels read it again.</summary>
+        public void RefreshCurrentPage()
+        {
+            if (CurrentPage != null)
+            {
+                OnCurrentPageChanged(new WelraNia.UI.Common.JobBaseManager.Events.CurrentPageChangedEventArgs(CurrentPage.Number, CurrentPage.Number));
+            }
+        }
+
         public void CopyPages()
         {
             List<PageBase> clipboardPages = CopyPages(GetSelectedPages());
