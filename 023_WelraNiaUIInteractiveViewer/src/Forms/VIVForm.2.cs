@@ -60,6 +60,7 @@ namespace WelraNia.UI.InteractiveViewer.Forms
             this.DorvolinStatusBar.FitModeChanged += new EventHandler<FitModeChangedEventArgs>(StatusBar_FitModeChanged);
             this.DorvolinStatusBar.ZoomScaleChanging += new EventHandler<ChangingEventArgs>(StatusBar_ZoomScaleChanging);
             this.DorvolinStatusBar.EndZoomingByMouse += new EventHandler(StatusBar_EndZoomingByMouse);
+            this.DorvolinStatusBar.ZoomButtonClicked += new EventHandler<ZoomButtonClickedEventArgs>(StatusBar_ZoomButtonClicked);
         }
 
         private void StatusBar_FitModeChanged(object sender, FitModeChangedEventArgs e)

@@ -164,7 +164,7 @@ namespace WelraNia.UI.InteractiveViewer.Forms
             if (!Terminating)
             {
                 e.Cancel = true;
-                Visible = false;
+                // Saved while shown: a hidden form's panels all read as hidden
                 OnBeforeHide();
                 Hide();
             }
