@@ -27,6 +27,40 @@ namespace DevExpress.XtraBars
         {
             GalleryItemClick?.Invoke(this, new GalleryItemClickEventArgs(Gallery, item));
         }
+
+        /// <summary>The gallery starts with every skin, each item tagged with the skin's name.</summary>
+        public SkinRibbonGalleryBarItem()
+        {
+            var group = new GalleryItemGroup();
+            foreach (DevExpress.Skins.SkinContainer skin in DevExpress.Skins.SkinManager.Default.Skins)
+            {
+                group.Items.Add(new GalleryItem { Caption = skin.SkinName, Hint = skin.SkinName, Tag = skin.SkinName });
+            }
+            Gallery.Groups.Add(group);
+        }
+
+        /// <summary>A click drops the gallery down as a checked menu; a pick makes its skin the default look and feel's.</summary>
+        protected override void OnClick(BarItemLink link)
+        {
+            base.OnClick(link);
+            if (!Enabled || link == null || link.Control == null)
+            {
+                return;
+            }
+            var menu = new ContextMenuStrip();
+            foreach (GalleryItem item in Gallery.GetAllItems())
+            {
+                GalleryItem picked = item;
+                var menuItem = new ToolStripMenuItem(item.Caption) { Checked = (string)item.Tag == DevExpress.LookAndFeel.UserLookAndFeel.Default.SkinName };
+                menuItem.Click += (s, e) =>
+                {
+                    DevExpress.LookAndFeel.UserLookAndFeel.Default.SetSkinStyle((string)picked.Tag);
+                    PerformItemClick(picked);
+                };
+                menu.Items.Add(menuItem);
+            }
+            menu.Show(link.Control, new Point(0, link.Control.Height));
+        }
     }
 }
 
