@@ -943,6 +943,10 @@ namespace WelraNia.UI.CommandsManagerFS
                 return;
             }
             pageBase.RefreshThumbnail();
+            if (DocumentManager.CurrentPage == pageBase)
+            {
+                DocumentManager.RefreshCurrentPage();
+            }
             DocumentManager.SetCurrentPage(pageBase.Number);
             ViewModeEnum viewMode = StatusBar.ViewMode;
             StatusBar.ViewMode = viewMode == ViewModeEnum.Image ? ViewModeEnum.Thumbnails : ViewModeEnum.Image;
