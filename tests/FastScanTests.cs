@@ -181,6 +181,18 @@ namespace WelraNia.Tests
         }
 
         [Fact]
+        public void TheOfficeAddinsFormatIsOfferedCheckedAndSaved()
+        {
+            string output = TestImages.NewFolder();
+
+            string[] captions = ScanAndSave(new[] { "1", output, "Untitled", "png", "5", "1033" }, null);
+
+            Assert.Equal(new[] { "*PNG" }, captions.Where(c => c.StartsWith("*")));
+            Assert.Equal(11, captions.Length);
+            Assert.Equal(2, Directory.GetFiles(output, "Untitled*.png").Length);
+        }
+
+        [Fact]
         public void OtherArgumentCountsEndAtOnceWithNothingSaved()
         {
             string output = Path.Combine(TestImages.NewFolder(), "out");

@@ -134,7 +134,8 @@ namespace WelraNia.UI.FastScanApplication
                     // The three PDF-oriented app types each get Pdf as the default plus one extra
                     // format (XPdfa, XPdf or Xps respectively). Any other value, including one
                     // outside the enum, gets the same ten-entry list as the three-argument form,
-                    // with Jpeg as the default.
+                    // with the caller's format as the default (added to the list when it is not in
+                    // it, as png for the Office add-in), or Jpeg when the caller names none.
                     if (m_oApplicationSettings.ScanOutputAppType == WelraNia.FSC.Shared.FastScanOutputAppType.DocumentConversion)
                     {
                         m_oApplicationSettings.OutputFileType = OutputType.Pdf;
@@ -161,7 +162,10 @@ namespace WelraNia.UI.FastScanApplication
                     }
                     else
                     {
-                        m_oApplicationSettings.OutputFileType = OutputType.Jpeg;
+                        if (m_oApplicationSettings.OutputFileType == OutputType.eUNKNOWN)
+                        {
+                            m_oApplicationSettings.OutputFileType = OutputType.Jpeg;
+                        }
                         m_oApplicationSettings.FileTypes.Clear();
 
                         m_oApplicationSettings.FileTypes.Add(new FileTypeInformation(OutputType.Jpeg, CompressionFormat.CCOMP_JPEG_USERDEFINED, true));
@@ -174,6 +178,10 @@ namespace WelraNia.UI.FastScanApplication
                         m_oApplicationSettings.FileTypes.Add(new FileTypeInformation(OutputType.Xps, CompressionFormat.CCOMP_NONE, true));
                         m_oApplicationSettings.FileTypes.Add(new FileTypeInformation(OutputType.XPdf, CompressionFormat.CCOMP_NONE, true));
                         m_oApplicationSettings.FileTypes.Add(new FileTypeInformation(OutputType.XPdfa, CompressionFormat.CCOMP_NONE, true));
+                        if (!m_oApplicationSettings.FileTypes.Exists(f => f.FileType == m_oApplicationSettings.OutputFileType))
+                        {
+                            m_oApplicationSettings.FileTypes.Add(new FileTypeInformation(m_oApplicationSettings.OutputFileType, CompressionFormat.CCOMP_NONE, false));
+                        }
                     }
                     break;
 
