@@ -26,6 +26,9 @@ namespace WelraNia.Tests
         private const string InstallKey = @"SOFTWARE\Wow6432Node\Galtarix\VirtualReScan";
         private const string AddinKey = @"Software\Galtarix\Condor\1.0\Settings\VrsProductivity.Addin";
 
+        // The pages the scan programs put into the folder: more than two, so that the folder's own order is not name order.
+        private static readonly string[] Pages = { "Untitled.png", "Untitled_0002.png", "Untitled_0003.png", "Untitled_0004.png", "Untitled_0005.png" };
+
         private readonly string m_Dir = TestImages.NewFolder();
         private readonly string m_Ini = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Galtarix", "Vrs", "galtarix200.ini");
         private readonly object m_OldInstall;
@@ -52,8 +55,8 @@ namespace WelraNia.Tests
             string bin = Path.Combine(m_Dir, "bin");
             Directory.CreateDirectory(Path.Combine(m_Dir, "pages"));
             Directory.CreateDirectory(bin);
-            TestImages.Write(Path.Combine(m_Dir, "pages"), "Untitled.png", 40, 60, Color.Red);
-            TestImages.Write(Path.Combine(m_Dir, "pages"), "Untitled_0002.png", 40, 60, Color.Blue);
+            foreach (string page in Pages)
+                TestImages.Write(Path.Combine(m_Dir, "pages"), page, 40, 60, Color.Red);
             File.WriteAllText(Path.Combine(m_Dir, "pages", "Untitled.pdf"), "%PDF-1.4");
             File.WriteAllText(Path.Combine(m_Dir, "exitcode"), "0");
             foreach (string name in new[] { "FastScan.exe", "VRSFastScanUI.exe" })
@@ -164,9 +167,8 @@ namespace WelraNia.Tests
             Click(Connected(word, "Microsoft.Word.Document"), "ButtonFscn");
 
             Assert.Equal(new[] { "FastScan.exe|3|" + Path.Combine(Path.GetTempPath(), "Microsoft.Word.Document") + "|Untitled|png|5|1033" }, Log());
-            Assert.Equal(new[] { "Untitled.png", "Untitled_0002.png" },
-                word.ActiveDocument.Sections.SelectMany(s => s.Content).Cast<Microsoft.Office.Interop.EmbeddedPicture>().Select(p => p.Name));
-            Assert.Equal(2, word.ActiveDocument.Sections.Count);
+            Assert.Equal(Pages, word.ActiveDocument.Sections.SelectMany(s => s.Content).Cast<Microsoft.Office.Interop.EmbeddedPicture>().Select(p => p.Name));
+            Assert.Equal(5, word.ActiveDocument.Sections.Count);
             Assert.False(Directory.Exists(Path.Combine(Path.GetTempPath(), "Microsoft.Word.Document")));
         }
 
@@ -179,7 +181,7 @@ namespace WelraNia.Tests
 
             Assert.Equal("VRSFastScanUI.exe|3|" + Path.Combine(Path.GetTempPath(), "Microsoft.Excel.Workbook") + "|Untitled|png|2|1033", Log().Single());
             var shapes = ((Excel.Worksheet)excel.ActiveSheet).Shapes.ToList();
-            Assert.Equal(new[] { "Untitled.png", "Untitled_0002.png" }, shapes.Select(s => s.Picture.Name));
+            Assert.Equal(Pages, shapes.Select(s => s.Picture.Name));
             Assert.Equal(0, shapes[0].Top);
             Assert.Equal(shapes[0].BottomRightCell.Row * 15, shapes[1].Top);
         }
@@ -193,7 +195,7 @@ namespace WelraNia.Tests
 
             Assert.EndsWith("|png|4|1033", Log().Single());
             PowerPoint.Slides slides = powerPoint.ActivePresentation.Slides;
-            Assert.Equal(2, slides.Count);
+            Assert.Equal(5, slides.Count);
             // The first page goes on the blank title slide, the second on a new one; 40x60 fits unscaled, centred.
             PowerPoint.Shape picture = slides[2].Shapes[1];
             Assert.Equal("Untitled_0002.png", picture.Picture.Name);

@@ -164,10 +164,12 @@ namespace Galtarix.Productivity.Office.Integrations
             }
 
             // Only exit code 0 counts as success; a failed start, an exception or any other exit
-            // code gives an empty array.
+            // code gives an empty array. The files come in name order, the order of the pages.
             if (nResult == 0)
             {
-                return Directory.GetFiles(m_strTempWorkingDir, "*.*");
+                string[] strFiles = Directory.GetFiles(m_strTempWorkingDir, "*.*");
+                Array.Sort(strFiles, StringComparer.OrdinalIgnoreCase);
+                return strFiles;
             }
             else
             {
