@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.IO.Packaging;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -116,6 +117,27 @@ namespace WelraNia.Tests
             Assert.True(documents.SaveAll(Path.Combine(dir, "multi.pdf"), OutputType.PDF, CompressionFormat.Default, true));
             Assert.Equal(3, PdfPages(Path.Combine(dir, "multi.pdf")));
             Assert.Empty(documents.UnsavedPages);
+            scanManager.Exit();
+        }
+
+        [Fact]
+        public void TheFastScanSaveWritesGroupFourTiffAndXpsWithEveryPage()
+        {
+            var (scanManager, documents) = Open(3);
+            ScanAll(scanManager, scanManager.ScanAll);
+            string dir = TestImages.NewFolder();
+
+            Assert.True(documents.SaveAll(Path.Combine(dir, "g4.tif"), OutputType.Tiff_Group4, CompressionFormat.None, true, null, CancellationToken.None));
+            Assert.Equal(3, TiffPages(Path.Combine(dir, "g4.tif")));
+            using (var image = System.Drawing.Image.FromFile(Path.Combine(dir, "g4.tif")))
+            {
+                Assert.Equal(4, BitConverter.ToInt16(image.GetPropertyItem(259).Value, 0));
+            }
+            Assert.True(documents.SaveAll(Path.Combine(dir, "all.xps"), OutputType.Xps, CompressionFormat.None, true, null, CancellationToken.None));
+            using (Package xps = Package.Open(Path.Combine(dir, "all.xps"), FileMode.Open, FileAccess.Read))
+            {
+                Assert.Equal(3, xps.GetParts().Count(p => p.ContentType == "application/vnd.ms-package.xps-fixedpage+xml"));
+            }
             scanManager.Exit();
         }
 

@@ -564,7 +564,7 @@ namespace WelraNia.UI.DocumentManagerFS
             EnsureOutput(strOutputFilePath);
 
             int scannedImagesWritten = 0;
-            if (outputType == OutputType.TIF_MULTI || outputType == OutputType.PDF)
+            if (outputType == OutputType.TIF_MULTI || outputType == OutputType.Tiff_Group4 || outputType == OutputType.Xps || outputType == OutputType.PDF)
             {
                 List<string> filesList = new List<string>();
                 foreach (PageBase oPageBase in m_oPageBases)
@@ -577,8 +577,11 @@ namespace WelraNia.UI.DocumentManagerFS
                 ReportProgress(worker, 0, nTotalPage);
                 if (outputType == OutputType.PDF)
                     SaveAsPDF(files, strOutputFilePath, compressionFormat);
-                else
+                else if (outputType == OutputType.TIF_MULTI)
                     SaveAsMultiTIF(files, strOutputFilePath, compressionFormat);
+                else
+                    // Group 4 TIFF and XPS: one file of all pages, as the image storage writes it.
+                    SaveAsTIF(strOutputFilePath, files, outputType, compressionFormat);
                 ReportProgress(worker, nTotalPage, nTotalPage);
             }
 

@@ -40,6 +40,8 @@ namespace WelraNia.UI.DocumentManagerFS
                         worker);
                 }
                 else if (m_oSaveWithCompressionData.OutputType == OutputType.TIF_MULTI
+                    || m_oSaveWithCompressionData.OutputType == OutputType.Tiff_Group4
+                    || m_oSaveWithCompressionData.OutputType == OutputType.Xps
                     || m_oSaveWithCompressionData.OutputType == OutputType.PDF)
                 {
                     return new MultiPagesDocumentArchiver(m_oSaveWithCompressionData.Pages).Convert(m_oSaveWithCompressionData.OutputFileName,

@@ -378,6 +378,8 @@ namespace WelraNia.UI.DocumentManager
                 case OutputType.PNG:
                 case OutputType.SingleTIF:
                 case OutputType.MultiTIF:
+                case OutputType.Tiff_Group4:
+                case OutputType.Xps:
                 case OutputType.PDF:
                     work = new SaveDocumentWithCompressionWorker(new SaveWithCompressionData
                     {

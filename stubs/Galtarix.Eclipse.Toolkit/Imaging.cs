@@ -2,7 +2,8 @@
  * Stand-in for the imaging toolkit's image engine (internal): reads image files into pages
  * (System.Drawing; PDF through PDFsharp, pages whose content is one image), turns pages into a
  * colour mode and a resolution, and writes TIFF itself (this System.Drawing writes no 1- or 8-bit
- * and no multi-page TIFF): uncompressed, PackBits or Deflate, one page or many.
+ * and no multi-page TIFF): uncompressed, PackBits, Deflate or CCITT Group 4 (bitonal pages, coded by
+ * Storage.cs), one page or many.
  */
 using System;
 using System.Collections.Generic;
@@ -230,7 +231,7 @@ namespace Galtarix.Eclipse.Toolkit
             }
         }
 
-        /// <summary>Writes 1-bit, 8-bit gray and 24-bit pages; 32773 is PackBits, 8 Deflate, 1 none.</summary>
+        /// <summary>Writes 1-bit, 8-bit gray and 24-bit pages; 32773 is PackBits, 8 Deflate, 4 Group 4 (1-bit only), 1 none.</summary>
         public static void Write(string path, IEnumerable<Bitmap> pages, int compression)
         {
             using (var w = new BinaryWriter(File.Create(path)))
@@ -242,7 +243,7 @@ namespace Galtarix.Eclipse.Toolkit
                 foreach (Bitmap page in pages)
                 {
                     int bits = Math.Min(24, System.Drawing.Image.GetPixelFormatSize(page.PixelFormat));
-                    byte[] data = Encode(Rows(page, bits), compression);
+                    byte[] data = compression == Group4.Compression ? Group4.Encode(page) : Encode(Rows(page, bits), compression);
                     uint stripAt = (uint)w.BaseStream.Position;
                     w.Write(data);
                     if ((w.BaseStream.Position & 1) != 0)
@@ -261,7 +262,7 @@ namespace Galtarix.Eclipse.Toolkit
                     {
                         new uint[] { 256, Long, 1, (uint)page.Width }, new uint[] { 257, Long, 1, (uint)page.Height },
                         bits == 24 ? new uint[] { 258, Short, 3, extraAt } : new uint[] { 258, Short, 1, (uint)bits },
-                        new uint[] { 259, Short, 1, (uint)compression }, new uint[] { 262, Short, 1, bits == 24 ? 2u : 1u },
+                        new uint[] { 259, Short, 1, (uint)compression }, new uint[] { 262, Short, 1, bits == 24 ? 2u : compression == Group4.Compression ? 0u : 1u },
                         new uint[] { 273, Long, 1, stripAt }, new uint[] { 277, Short, 1, bits == 24 ? 3u : 1u },
                         new uint[] { 278, Long, 1, (uint)page.Height }, new uint[] { 279, Long, 1, (uint)data.Length },
                         new uint[] { 282, Rational, 1, extraAt + 6 }, new uint[] { 283, Rational, 1, extraAt + 14 },
