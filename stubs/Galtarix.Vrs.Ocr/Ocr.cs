@@ -1,14 +1,15 @@
 /*
- * Stand-in for the maker's OCR engine (Galtarix.Vrs.Ocr). No text recognition is available here:
- * the engine writes each output file it is asked for from the queued page images -- a text file
- * holds no recognised text, and a searchable PDF holds the page images only.
+ * Stand-in for the maker's OCR engine (Galtarix.Vrs.Ocr). It hands each output on to Debian's
+ * tesseract program (packages tesseract-ocr and tesseract-ocr-eng), with the queued page images as
+ * its list of images, in order: a text output is tesseract's text of every page (a form feed after
+ * each), a searchable PDF (and a PDF/A, the same PDF) tesseract's PDF of the page images with their
+ * text layer.
  */
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Diagnostics;
 using System.IO;
-using Galtarix.Eclipse.Toolkit;
-using Galtarix.Eclipse.Toolkit.Storage;
 
 namespace Galtarix.Vrs.Ocr
 {
@@ -60,43 +61,42 @@ namespace Galtarix.Vrs.Ocr
 
         public int Ocr_Execute(string outputFilePath, OcrType ocrType, bool finalSubTask, BackgroundWorker worker)
         {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             try
             {
-                if (ocrType == OcrType.Text)
-                {
-                    // No text is recognised; each page that isn't there is an error.
-                    File.WriteAllText(outputFilePath, string.Empty);
-                    return m_Queue.FindAll(f => !File.Exists(f)).Count;
-                }
-                string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+                // Each page that isn't there is an error; when tesseract fails, every page is.
+                List<string> pages = m_Queue.FindAll(File.Exists);
                 Directory.CreateDirectory(folder);
-                try
+                File.WriteAllLines(Path.Combine(folder, "pages.txt"), pages);
+                string format = ocrType == OcrType.Text ? "txt" : "pdf";
+                var start = new ProcessStartInfo("tesseract", string.Format("\"{0}\" \"{1}\" {2}", Path.Combine(folder, "pages.txt"), Path.Combine(folder, "out"), format))
                 {
-                    int pages;
-                    string name;
-                    int status = ImageStorage.ConvertToOutput(m_Queue.ToArray(), folder, OutputType.PDF, 0, Rotation.None, out pages, out name);
-                    if (status != 0)
-                    {
-                        return 1;
-                    }
-                    if (File.Exists(outputFilePath))
-                    {
-                        File.Delete(outputFilePath);
-                    }
-                    File.Move(Path.Combine(folder, name), outputFilePath);
-                    return 0;
-                }
-                finally
+                    UseShellExecute = false,
+                    CreateNoWindow = true,
+                    RedirectStandardError = true,
+                };
+                using (Process tesseract = Process.Start(start))
                 {
-                    Directory.Delete(folder, true);
+                    tesseract.StandardError.ReadToEnd();
+                    tesseract.WaitForExit();
+                    if (tesseract.ExitCode != 0)
+                    {
+                        return m_Queue.Count;
+                    }
                 }
+                File.Copy(Path.Combine(folder, "out." + format), outputFilePath, true);
+                return m_Queue.Count - pages.Count;
             }
-            catch (IOException)
+            catch (Exception e) when (e is IOException || e is Win32Exception)
             {
-                return 1;
+                return m_Queue.Count;
             }
             finally
             {
+                if (Directory.Exists(folder))
+                {
+                    Directory.Delete(folder, true);
+                }
                 if (finalSubTask)
                 {
                     m_Queue.Clear();
