@@ -229,20 +229,6 @@ namespace WelraNia.Tests
         }
 
         [Fact]
-        public void PanelsThatNeedALicenseOpenWithTheEliteDemoMode()
-        {
-            using (var console = new AdminConsoleForm(new AppStartupOptions(new[] { "exe" })))
-            {
-                var panel = new AdminConsoleForm.Panel { NeedsLicense = true };
-                Commons.VRSEliteDemoMode = false;
-                Assert.False(console.HasAccess(panel));
-                Assert.True(console.HasAccess(new AdminConsoleForm.Panel()));
-                Commons.VRSEliteDemoMode = true;
-                Assert.True(console.HasAccess(panel));
-            }
-        }
-
-        [Fact]
         public void StartupOptionsParseTheCommandLine()
         {
             var activate = new AppStartupOptions(new[] { "exe", "/Activate" });

@@ -248,7 +248,7 @@ namespace WelraNia.Tests
                     Click(panel, "simpleButtonPublish");
                     ((Button)console.CancelButton).PerformClick();
                 }, new[] { "Invoices" });
-                Assert.Equal(new[] { "Profile successfully published on the server.", "{0} successfully published on the server." }, shown);
+                Assert.Equal(new[] { "Profile successfully published on the server.", "Training data successfully published on the server." }, shown);
                 string published = Path.Combine(repository.Folder, "Profiles", c_Scanner);
                 Assert.True(File.Exists(Path.Combine(published, "Invoices.cps")));
                 Assert.Equal("training", File.ReadAllText(Path.Combine(published, "APC", "form.dat")));
@@ -263,10 +263,22 @@ namespace WelraNia.Tests
                     items = Profiles(ShowProfiles(console)).Items.Cast<object>().ToArray();
                     ((Button)console.CancelButton).PerformClick();
                 }, new string[0]);
+                Assert.Equal(new[] { "Profiles successfully downloaded from the server.\nPlease set a publish profile in the local machine using profile manager." }, shown);
                 Assert.True(File.Exists(Path.Combine(profiles, "Invoices.cps")));
+                Assert.Equal("training", File.ReadAllText(Path.Combine(profiles, "APC", "form.dat")));
                 Assert.Equal(new object[] { "Default settings", "Invoices <S>" }, items);
                 Assert.Contains("FileUploaded Profiles/" + c_Scanner + "/Invoices.cps", repository.Events);
                 Assert.Contains("FileRequested Profiles/" + c_Scanner + "/Invoices.cps", repository.Events);
+
+                // published again after the download, the profile replaces the server's
+                File.WriteAllText(Path.Combine(Workstation("ws1"), "Invoices.cps"), "changed");
+                shown = RunConsole(console =>
+                {
+                    Click(ShowProfiles(console), "simpleButtonPublish");
+                    ((Button)console.CancelButton).PerformClick();
+                }, new string[0]);
+                Assert.Equal("Profile successfully published on the server.", shown[0]);
+                Assert.Equal("changed", File.ReadAllText(Path.Combine(published, "Invoices.cps")));
             }
         }
 

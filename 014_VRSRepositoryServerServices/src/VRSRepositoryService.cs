@@ -37,7 +37,8 @@ namespace VRSRepositoryServer.Services
 
         /// <summary>
         /// A listed file: a profile by its name in Profiles\&lt;ScannerName&gt;, other files by their
-        /// path below Profiles\&lt;ScannerName&gt;\APC.
+        /// path below Profiles\&lt;ScannerName&gt;\APC. It is handed back as a copy in memory: WCF under
+        /// Mono never disposes the stream, and the file left open could not be published again.
         /// </summary>
         public Stream GetFile(StorageFileInfo getFileInfo)
         {
@@ -46,7 +47,7 @@ namespace VRSRepositoryServer.Services
                 : Path.Combine(Path.Combine(ScannerFolder(getFileInfo.ScannerName), c_APC), getFileInfo.VirtualPath);
             string fileName = FullPath(path);
             Raise(FileRequested, path);
-            return File.Exists(fileName) ? File.OpenRead(fileName) : null;
+            return File.Exists(fileName) ? new MemoryStream(File.ReadAllBytes(fileName)) : null;
         }
 
         /// <summary>Stores the file at its virtual path; a profile put again is no longer deleted.</summary>

@@ -20,8 +20,8 @@ namespace WelraNia.Administration.Console
 {
     /// <summary>
     /// The console window: the list of panels, the panel chosen, and OK and Cancel. Each panel is
-    /// made when it is first chosen, with the properties and delegates it expects, and loads its
-    /// settings then; OK saves the settings of every panel made.
+    /// made when it is first chosen (the Profiles panel also by Update Now), with the properties and
+    /// delegates it expects, and loads its settings then; OK saves the settings of every panel made.
     /// </summary>
     public class AdminConsoleForm : XtraForm
     {
@@ -32,7 +32,6 @@ namespace WelraNia.Administration.Console
             public Func<Control> Create;
             public Action<Control> Load;
             public Action<Control> Save;
-            public bool NeedsLicense;
             public Control Control;
         }
 
@@ -59,7 +58,7 @@ namespace WelraNia.Administration.Console
             Add("Licensing", () => Licensing, p => p.LoadSettings(), p => p.SaveSettings());
             Add("Preferences", CreatePreferences, p => p.LoadSettings(), p => p.SaveSettings());
             Add("Registration", CreateRegistration, p => p.LoadSettings(), p => p.SaveSettings());
-            Add("Profiles", CreateProfileManager, p => p.LoadSettings(), p => p.SaveSettings());
+            Add("Profiles", () => new UserControlProfileManager(), LoadProfileManager, p => p.SaveSettings());
             Add("Exceptions", () => new UserControlVrsExceptions { TrapSettings = options.TrapSettings, OEMInstallation = Licensing.CurrentLicenseState.OEMInstalled, InitExceptionData = true }, p => p.LoadSettings(), p => p.SaveSettings());
             Add("Scanner Configuration", CreateScannerConfiguration, p => p.LoadScannerInformation(), p => p.SaveSettings());
             Add("Device Health", CreateDeviceHealth, p => { p.LoadSettings(); if (p.Initialize()) p.RefreshData(); }, p => p.SaveSettings());
@@ -121,17 +120,9 @@ namespace WelraNia.Administration.Console
             }
         }
 
-        public void Add<T>(string title, Func<T> create, Action<T> load, Action<T> save, bool needsLicense = false) where T : Control
+        public void Add<T>(string title, Func<T> create, Action<T> load, Action<T> save) where T : Control
         {
-            m_Panels.Add(new Panel { Title = title, Create = () => create(), Load = c => load((T)c), Save = c => save((T)c), NeedsLicense = needsLicense });
-        }
-
-        /// <summary>
-        /// A panel that needs a licence is open while a licence is in use or the Elite demo mode is on.
-        /// </summary>
-        public bool HasAccess(Panel panel)
-        {
-            return !panel.NeedsLicense || Licensing.CurrentLicenseState.LicenseInUse || Utilities.VRSEliteDemoMode;
+            m_Panels.Add(new Panel { Title = title, Create = () => create(), Load = c => load((T)c), Save = c => save((T)c) });
         }
 
         /// <summary>Shows the panel at the index, made and loaded on first use.</summary>
@@ -146,6 +137,13 @@ namespace WelraNia.Administration.Console
             {
                 m_Current.Control.Visible = false;
             }
+            m_Current = panel;
+            Made(panel).Visible = true;
+        }
+
+        /// <summary>The panel's control, made and loaded if it isn't yet.</summary>
+        private Control Made(Panel panel)
+        {
             if (panel.Control == null)
             {
                 panel.Control = panel.Create();
@@ -154,9 +152,7 @@ namespace WelraNia.Administration.Console
                 panel.Load(panel.Control);
                 m_Host.Controls.Add(panel.Control);
             }
-            m_Current = panel;
-            panel.Control.Enabled = HasAccess(panel);
-            panel.Control.Visible = true;
+            return panel.Control;
         }
 
         /// <summary>
@@ -178,10 +174,6 @@ namespace WelraNia.Administration.Console
                 if (preferences != null)
                 {
                     SetLicenseData(preferences);
-                }
-                if (panel.Control != null)
-                {
-                    panel.Control.Enabled = HasAccess(panel);
                 }
             }
         }
@@ -228,12 +220,11 @@ namespace WelraNia.Administration.Console
             return registration;
         }
 
-        /// <summary>The profile manager over the caller's settings object, or its own when there is none.</summary>
-        private UserControlProfileManager CreateProfileManager()
+        /// <summary>The profile manager reads the profiles, over the caller's settings object or its own when there is none.</summary>
+        private void LoadProfileManager(UserControlProfileManager profiles)
         {
-            var profiles = new UserControlProfileManager();
             profiles.Initialize(m_Options.CondorSettings, m_Options.SettingsUpdateMethod, Utilities.GetInstallationType(), false, Licensing.CurrentLicenseState.OEMInstalled);
-            return profiles;
+            profiles.LoadSettings();
         }
 
         /// <summary>
@@ -261,19 +252,18 @@ namespace WelraNia.Administration.Console
             return deviceHealth;
         }
 
-        /// <summary>Downloads the shared profiles of the selected scanner from the repository.</summary>
+        /// <summary>
+        /// Downloads the shared elements of the scanner from the repository, the training data and
+        /// then the profiles through the Profiles panel, which shows the result and reads its list again.
+        /// </summary>
         private void UpdateNow()
         {
+            Panel panel = m_Panels.Find(p => p.Title == "Profiles");
+            var profiles = (UserControlProfileManager)Made(panel);
             string message;
-            RepositoryActionResult result = VRSRepositoryServiceProxy.GetInstance().DownloadProfiles(Utilities.GetScannerID(), out message);
-            if (result == RepositoryActionResult.SuccessServer || result == RepositoryActionResult.SuccessLocal)
-            {
-                Utilities.ShowInformation(this, result.ToString(), Text);
-            }
-            else
-            {
-                Utilities.ShowError(this, string.IsNullOrEmpty(message) ? result.ToString() : message, Text);
-            }
+            VRSRepositoryServiceProxy.GetInstance().DownloadTrainingData(profiles.CurrentDefaultScanner, out message);
+            profiles.DownloadProfiles();
+            panel.Load(profiles);
         }
 
         private void OK_Click(object sender, EventArgs e)
