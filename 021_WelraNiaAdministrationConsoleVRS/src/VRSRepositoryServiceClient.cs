@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.ServiceModel;
+using System.Threading;
 using VRSRepositoryServer.Services;
 
 namespace WelraNia.Administration.Console.VRSRepository
@@ -21,17 +22,17 @@ namespace WelraNia.Administration.Console.VRSRepository
 
         public Stream GetFile(StorageFileInfo getFileInfo)
         {
-            return Channel.GetFile(getFileInfo);
+            return WithoutContext(() => Channel.GetFile(getFileInfo));
         }
 
         public void PutFile(FileUploadMessage msg)
         {
-            Channel.PutFile(msg);
+            WithoutContext(() => { Channel.PutFile(msg); return true; });
         }
 
         public void DeleteFile(StorageFileInfo deleteFileInfo)
         {
-            Channel.DeleteFile(deleteFileInfo);
+            WithoutContext(() => { Channel.DeleteFile(deleteFileInfo); return true; });
         }
 
         public StorageFileInfo[] List()
@@ -41,7 +42,7 @@ namespace WelraNia.Administration.Console.VRSRepository
 
         public StorageFileInfo[] List(string virtualPath)
         {
-            return Channel.List(virtualPath);
+            return WithoutContext(() => Channel.List(virtualPath));
         }
 
         public bool IsPasswordProtected()
@@ -61,7 +62,7 @@ namespace WelraNia.Administration.Console.VRSRepository
 
         public DateTime LastPublish(string scannerName)
         {
-            return Channel.LastPublish(scannerName);
+            return WithoutContext(() => Channel.LastPublish(scannerName));
         }
 
         /// <summary>
@@ -70,6 +71,25 @@ namespace WelraNia.Administration.Console.VRSRepository
         void IDisposable.Dispose()
         {
             if (State == CommunicationState.Opened) Close();
+        }
+
+        /// <summary>
+        /// Makes a call of the service with no synchronization context on the thread: from a
+        /// Windows Forms thread, Mono's HTTP channel may post the reply's completion to that thread,
+        /// which is waiting for the reply, and the call then times out.
+        /// </summary>
+        private static T WithoutContext<T>(Func<T> call)
+        {
+            SynchronizationContext context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            try
+            {
+                return call();
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
+            }
         }
 
         #endregion // VRSRepositoryServiceClient Implementation
