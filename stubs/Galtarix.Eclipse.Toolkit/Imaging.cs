@@ -1,9 +1,9 @@
 /*
  * Stand-in for the imaging toolkit's image engine (internal): reads image files into pages
  * (System.Drawing; PDF through PDFsharp, pages whose content is one image), turns pages into a
- * colour mode and a resolution, and writes TIFF itself (this System.Drawing writes no 1- or 8-bit
- * and no multi-page TIFF): uncompressed, PackBits, Deflate or CCITT Group 4 (bitonal pages, coded by
- * Storage.cs), one page or many.
+ * colour mode and a resolution, and writes TIFF through LibTiff.Net (this System.Drawing writes no
+ * 1- or 8-bit and no multi-page TIFF): uncompressed, PackBits, LZW, Deflate or CCITT Group 4
+ * (bitonal pages), one page or many.
  */
 using System;
 using System.Collections.Generic;
@@ -11,10 +11,10 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.IO;
-using System.IO.Compression;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
+using BitMiracle.LibTiff.Classic;
 using Galtarix.Eclipse.Toolkit.Storage;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
@@ -231,53 +231,31 @@ namespace Galtarix.Eclipse.Toolkit
             }
         }
 
-        /// <summary>Writes 1-bit, 8-bit gray and 24-bit pages; 32773 is PackBits, 8 Deflate, 4 Group 4 (1-bit only), 1 none.</summary>
+        /// <summary>Writes 1-bit, 8-bit gray and 24-bit pages through LibTiff.Net; 32773 is PackBits, 5 LZW, 8 Deflate, 4 Group 4 (1-bit only), 1 none.</summary>
         public static void Write(string path, IEnumerable<Bitmap> pages, int compression)
         {
-            using (var w = new BinaryWriter(File.Create(path)))
+            using (Tiff tiff = Tiff.Open(path, "w"))
             {
-                w.Write((ushort)0x4949);
-                w.Write((ushort)42);
-                w.Write(0u);
-                long linkAt = 4;
                 foreach (Bitmap page in pages)
                 {
                     int bits = Math.Min(24, System.Drawing.Image.GetPixelFormatSize(page.PixelFormat));
-                    byte[] data = compression == Group4.Compression ? Group4.Encode(page) : Encode(Rows(page, bits), compression);
-                    uint stripAt = (uint)w.BaseStream.Position;
-                    w.Write(data);
-                    if ((w.BaseStream.Position & 1) != 0)
+                    tiff.SetField(TiffTag.IMAGEWIDTH, page.Width);
+                    tiff.SetField(TiffTag.IMAGELENGTH, page.Height);
+                    tiff.SetField(TiffTag.BITSPERSAMPLE, bits == 24 ? 8 : bits);
+                    tiff.SetField(TiffTag.SAMPLESPERPIXEL, bits == 24 ? 3 : 1);
+                    tiff.SetField(TiffTag.PLANARCONFIG, PlanarConfig.CONTIG);
+                    tiff.SetField(TiffTag.COMPRESSION, (Compression)compression);
+                    tiff.SetField(TiffTag.PHOTOMETRIC, bits == 24 ? Photometric.RGB : Photometric.MINISBLACK);
+                    tiff.SetField(TiffTag.ROWSPERSTRIP, page.Height);
+                    tiff.SetField(TiffTag.XRESOLUTION, page.HorizontalResolution);
+                    tiff.SetField(TiffTag.YRESOLUTION, page.VerticalResolution);
+                    tiff.SetField(TiffTag.RESOLUTIONUNIT, ResUnit.INCH);
+                    List<byte[]> rows = Rows(page, bits);
+                    for (int y = 0; y < rows.Count; y++)
                     {
-                        w.Write((byte)0);
+                        tiff.WriteScanline(rows[y], y);
                     }
-                    uint extraAt = (uint)w.BaseStream.Position;
-                    w.Write((ushort)8); w.Write((ushort)8); w.Write((ushort)8);
-                    w.Write((uint)Math.Round(page.HorizontalResolution * 100)); w.Write(100u);
-                    w.Write((uint)Math.Round(page.VerticalResolution * 100)); w.Write(100u);
-                    uint ifdAt = (uint)w.BaseStream.Position;
-                    w.Seek((int)linkAt, SeekOrigin.Begin);
-                    w.Write(ifdAt);
-                    w.Seek((int)ifdAt, SeekOrigin.Begin);
-                    var tags = new List<uint[]>
-                    {
-                        new uint[] { 256, Long, 1, (uint)page.Width }, new uint[] { 257, Long, 1, (uint)page.Height },
-                        bits == 24 ? new uint[] { 258, Short, 3, extraAt } : new uint[] { 258, Short, 1, (uint)bits },
-                        new uint[] { 259, Short, 1, (uint)compression }, new uint[] { 262, Short, 1, bits == 24 ? 2u : compression == Group4.Compression ? 0u : 1u },
-                        new uint[] { 273, Long, 1, stripAt }, new uint[] { 277, Short, 1, bits == 24 ? 3u : 1u },
-                        new uint[] { 278, Long, 1, (uint)page.Height }, new uint[] { 279, Long, 1, (uint)data.Length },
-                        new uint[] { 282, Rational, 1, extraAt + 6 }, new uint[] { 283, Rational, 1, extraAt + 14 },
-                        new uint[] { 296, Short, 1, 2 },
-                    };
-                    w.Write((ushort)tags.Count);
-                    foreach (uint[] t in tags)
-                    {
-                        w.Write((ushort)t[0]);
-                        w.Write((ushort)t[1]);
-                        w.Write(t[2]);
-                        w.Write(t[1] == Short && t[2] == 1 ? t[3] & 0xFFFF : t[3]);
-                    }
-                    linkAt = w.BaseStream.Position;
-                    w.Write(0u);
+                    tiff.WriteDirectory();
                 }
             }
         }
@@ -307,77 +285,6 @@ namespace Galtarix.Eclipse.Toolkit
                 page.UnlockBits(d);
             }
             return rows;
-        }
-
-        private static byte[] Encode(List<byte[]> rows, int compression)
-        {
-            var ms = new MemoryStream();
-            if (compression == 8)
-            {
-                // zlib: header, deflate data, Adler-32 of the raw bytes.
-                ms.WriteByte(0x78);
-                ms.WriteByte(0x9C);
-                uint a = 1, b = 0;
-                using (var z = new DeflateStream(ms, CompressionLevel.Optimal, true))
-                {
-                    foreach (byte[] row in rows)
-                    {
-                        z.Write(row, 0, row.Length);
-                        foreach (byte c in row)
-                        {
-                            a = (a + c) % 65521;
-                            b = (b + a) % 65521;
-                        }
-                    }
-                }
-                foreach (int shift in new[] { 24, 16, 8, 0 })
-                {
-                    ms.WriteByte((byte)((((b << 16) | a) >> shift) & 0xFF));
-                }
-            }
-            else
-            {
-                foreach (byte[] row in rows)
-                {
-                    if (compression == 32773)
-                    {
-                        PackBits(row, ms);
-                    }
-                    else
-                    {
-                        ms.Write(row, 0, row.Length);
-                    }
-                }
-            }
-            return ms.ToArray();
-        }
-
-        private static void PackBits(byte[] row, Stream output)
-        {
-            int i = 0;
-            while (i < row.Length)
-            {
-                int run = 1;
-                while (i + run < row.Length && run < 128 && row[i + run] == row[i])
-                {
-                    run++;
-                }
-                if (run > 1)
-                {
-                    output.WriteByte((byte)(1 - run));
-                    output.WriteByte(row[i]);
-                    i += run;
-                    continue;
-                }
-                int literal = 1;
-                while (i + literal < row.Length && literal < 128 && (i + literal + 1 >= row.Length || row[i + literal] != row[i + literal + 1]))
-                {
-                    literal++;
-                }
-                output.WriteByte((byte)(literal - 1));
-                output.Write(row, i, literal);
-                i += literal;
-            }
         }
     }
 
