@@ -2,7 +2,7 @@
  * Stand-in for the imaging toolkit's image engine (internal): reads image files into pages
  * (System.Drawing; PDF through PDFsharp, pages whose content is one image), turns pages into a
  * colour mode and a resolution, and writes TIFF itself (this System.Drawing writes no 1- or 8-bit
- * and no multi-page TIFF): uncompressed, PackBits or Deflate, one page or many.
+ * and no multi-page TIFF): uncompressed, PackBits, LZW or Deflate, one page or many.
  */
 using System;
 using System.Collections.Generic;
@@ -230,7 +230,7 @@ namespace Galtarix.Eclipse.Toolkit
             }
         }
 
-        /// <summary>Writes 1-bit, 8-bit gray and 24-bit pages; 32773 is PackBits, 8 Deflate, 1 none.</summary>
+        /// <summary>Writes 1-bit, 8-bit gray and 24-bit pages; 32773 is PackBits, 5 LZW, 8 Deflate, 1 none.</summary>
         public static void Write(string path, IEnumerable<Bitmap> pages, int compression)
         {
             using (var w = new BinaryWriter(File.Create(path)))
@@ -334,6 +334,10 @@ namespace Galtarix.Eclipse.Toolkit
                     ms.WriteByte((byte)((((b << 16) | a) >> shift) & 0xFF));
                 }
             }
+            else if (compression == 5)
+            {
+                Lzw(rows, ms);
+            }
             else
             {
                 foreach (byte[] row in rows)
@@ -349,6 +353,62 @@ namespace Galtarix.Eclipse.Toolkit
                 }
             }
             return ms.ToArray();
+        }
+
+        /// <summary>TIFF's LZW as libtiff writes it: 9- to 12-bit codes, most significant bit first.</summary>
+        private static void Lzw(List<byte[]> rows, Stream output)
+        {
+            var table = new Dictionary<int, int>();
+            int next = 258, width = 9, prefix = -1, bits = 0;
+            long buffer = 0;
+            Action<int> put = code =>
+            {
+                buffer = (buffer << width) | (uint)code;
+                for (bits += width; bits >= 8; bits -= 8)
+                {
+                    output.WriteByte((byte)(buffer >> (bits - 8)));
+                }
+            };
+            put(256);
+            foreach (byte c in rows.SelectMany(row => row))
+            {
+                int code;
+                if (prefix < 0)
+                {
+                    prefix = c;
+                }
+                else if (table.TryGetValue(prefix << 8 | c, out code))
+                {
+                    prefix = code;
+                }
+                else
+                {
+                    put(prefix);
+                    table[prefix << 8 | c] = next++;
+                    prefix = c;
+                    if (next == 4094)
+                    {
+                        put(256);
+                        table.Clear();
+                        next = 258;
+                        width = 9;
+                    }
+                    else if (next > (1 << width) - 1)
+                    {
+                        width++;
+                    }
+                }
+            }
+            if (prefix >= 0)
+            {
+                put(prefix);
+                width += ++next > (1 << width) - 1 ? 1 : 0;
+            }
+            put(257);
+            if (bits > 0)
+            {
+                output.WriteByte((byte)(buffer << (8 - bits)));
+            }
         }
 
         private static void PackBits(byte[] row, Stream output)

@@ -61,7 +61,7 @@ namespace Galtarix.Eclipse.Toolkit.Storage
         /// Writes the pages of the input files, in order, into outputFolder: one file for a multi-page
         /// type (multi-page TIFF, PDF), else one file a page (name_0002.ext from the second page on).
         /// outputName is the (first) file's name; quality 1-100 sets JPEG quality (0: the default).
-        /// TIFF takes no, PackBits or Deflate compression; any other TIFF compression is written Deflate.
+        /// TIFF takes no, PackBits, LZW or Deflate compression; any other TIFF compression is written Deflate.
         /// </summary>
         public static int ConvertToOutputWithCompr(string[] inputFiles, string outputFolder, OutputType outputType, int quality,
             Rotation rotation, out int totalPages, out string outputName, CompressionFormat compression)
@@ -145,7 +145,7 @@ namespace Galtarix.Eclipse.Toolkit.Storage
 
         internal static int TiffCompression(CompressionFormat compression)
         {
-            return compression == CompressionFormat.None ? 1 : compression == CompressionFormat.PackBytes ? 32773 : 8;
+            return compression == CompressionFormat.None ? 1 : compression == CompressionFormat.PackBytes ? 32773 : compression == CompressionFormat.LZW ? 5 : 8;
         }
 
         private static string Extension(OutputType type)
