@@ -122,7 +122,8 @@ namespace WelraNia.Tests
                 var documents = DocumentManager.CreateInstance(scanManager, mainForm, new OEMResourceManager());
                 var printManager = new PrintManager();
                 printManager.Initialize(documents);
-                new Commands(scanManager, documents, new GaltarixRibbonStatusBar(), new PerformancePanelManager(new PerformanceUI()), mainForm, printManager).ShowAdminConsole();
+                new Commands(scanManager, documents, new GaltarixRibbonStatusBar(), new PerformancePanelManager(new PerformanceUI()), mainForm, printManager,
+                    WelraNia.VSC.Shared.VscApplicationSettings.GetInstance()).ShowAdminConsole();
                 // Update Now reaches the console's update, not the panel's "no update" error.
                 Assert.Single(operate.Shown);
                 Assert.NotEqual("Shared elements cannot be updated from here.", operate.Shown[0]);

@@ -150,7 +150,7 @@ namespace WelraNia.Tests
             var printManager = new PrintManager();
             printManager.Initialize(documents);
             var commands = new Commands(scanManager, documents, statusBar ?? new GaltarixRibbonStatusBar(),
-                new PerformancePanelManager(new PerformanceUI()), form, printManager);
+                new PerformancePanelManager(new PerformanceUI()), form, printManager, VscApplicationSettings.GetInstance());
             commands.ApplicationStateChanged += (s, e) => { };
             return commands;
         }

@@ -1,9 +1,11 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
+using DevExpress.XtraBars.Ribbon;
 using Galtarix.Eclipse.Toolkit;
 using Galtarix.Eclipse.Toolkit.Storage;
 using WelraNia.Common;
@@ -94,6 +96,43 @@ namespace WelraNia.Tests
                 settings.OutputScannedImageName = "scan.pdf";
                 Assert.True(commands.Save(OutputType.PDF, CompressionFormat.Default, true, true));
                 Assert.True(File.Exists(Path.Combine(folder, "scan.pdf")));
+            }
+            finally
+            {
+                Close(form);
+            }
+        }
+
+        [Fact]
+        public void TheFileTypeChoicesAreTheConsolesAndTheSaveTakesThem()
+        {
+            MainForm form = Open(ScanningTests.Paper(1));
+            var commands = Field<Commands>(form, "_commandsManager");
+            BarButtonItem scanAll = Field<BarButtonItem>(form, "barButtonItem_Home_Scan_ScanAll");
+            try
+            {
+                Field<BarButtonItem>(form, "barButtonItem_Home_Scanner_Select").PerformClick();
+                WaitFor(() => scanAll.Enabled, "a scanner");
+                scanAll.PerformClick();
+                WaitFor(() => Field<DocumentManager>(form, "_documentManager").PageCount == 1 && commands.GetCurrentApplicationState() == ApplicationState.Normal, "a scanned page");
+
+                // TIF in the File Type gallery (no choice kept from an earlier run), then LZW in the Compression menu.
+                VscApplicationSettings settings = VscApplicationSettings.GetInstance();
+                settings.FileTypes.Clear();
+                var gallery = Field<GalleryDropDown>(form, "galleryDropDown_Home_File_Type");
+                gallery.PerformItemClick(gallery.Gallery.Groups[0].Items.Single(item => (string)item.Tag == "TIF"));
+                Field<BarButtonItem>(form, "barButtonItem_Home_File_Type_LZW").PerformClick();
+
+                // The save the form runs after its save dialog, with the console's settings: the TIFF is LZW-compressed.
+                string folder = TestImages.NewFolder();
+                settings.OutputScannedImagePath = folder;
+                settings.OutputScannedImageName = "scan.tif";
+                Assert.True(commands.Save(OutputType.SingleTIF, settings.OutputFileCompression, false, true));
+                Assert.Equal(CompressionFormat.LZW, settings.OutputFileCompression);
+                using (var image = System.Drawing.Image.FromFile(Directory.GetFiles(folder).Single()))
+                {
+                    Assert.Equal(5, BitConverter.ToUInt16(image.GetPropertyItem(259).Value, 0));
+                }
             }
             finally
             {

@@ -42,7 +42,8 @@ namespace WelraNia.Tests
                 form.Show();
                 var printManager = new PrintManager();
                 printManager.Initialize(documents);
-                var commands = new Commands(scanManager, documents, statusBar, new PerformancePanelManager(new PerformanceUI()), form, printManager);
+                var commands = new Commands(scanManager, documents, statusBar, new PerformancePanelManager(new PerformanceUI()), form, printManager,
+                    WelraNia.VSC.Shared.VscApplicationSettings.GetInstance());
                 var manager = BatchThumbnailViewerManager.CreateInstance();
                 manager.Initialize(commands, documents, ui, form, statusBar);
                 manager.RequestUpdateZoomScaleUI += (s, e) => statusBar.ZoomScaleValue = manager.ThumbnailDisplaySize;

@@ -47,13 +47,16 @@ namespace WelraNia.UI.CommandsManagerFS
         private OpenFileDialog m_openDocumentDialog = null;
 
         private Form m_mainForm = null;
+        // The settings of the program's main form: the scan console's or the fast-scan app's.
+        private BaseApplicationSettings m_applicationSettings = null;
         private VrsImageManager m_vrsImageManager = null;
 
         public Commands(VscScanManager scanManager, WelraNia.UI.DocumentManager.DocumentManager documentManager,
                             GaltarixRibbonStatusBar galtarixRibbonStatusBar, PerformancePanelManager performancePanelManager,
-                            Form mainForm, PrintManager printManager)
+                            Form mainForm, PrintManager printManager, BaseApplicationSettings applicationSettings)
         {
             m_mainForm = mainForm;
+            m_applicationSettings = applicationSettings;
 
             DocumentManager = documentManager;
             ScanMgr = scanManager;
@@ -509,8 +512,8 @@ namespace WelraNia.UI.CommandsManagerFS
 
         public void SetOutFileType(OutputType imageFileType, CompressionFormat compression)
         {
-            FscApplicationSettings.GetInstance().OutputFileType = imageFileType;
-            FscApplicationSettings.GetInstance().OutputFileCompression = compression;
+            m_applicationSettings.OutputFileType = imageFileType;
+            m_applicationSettings.OutputFileCompression = compression;
         }
         #endregion
 
@@ -872,7 +875,7 @@ namespace WelraNia.UI.CommandsManagerFS
             try
             {
                 AppStartupOptions startupOptions = new AppStartupOptions(ToolkitManager.CondorSettings, ToolkitManager.TrapSettings,
-                                                                         m_mainForm, FscApplicationSettings.GetInstance().Theme);
+                                                                         m_mainForm, m_applicationSettings.Theme);
 
                 WelraNia.Administration.Console.VACInvoker.GetInstance().Run(startupOptions);
             }
@@ -1228,7 +1231,7 @@ namespace WelraNia.UI.CommandsManagerFS
         {
             if (CanSwitchTheme())
             {
-                FscApplicationSettings.GetInstance().Theme = themeName;
+                m_applicationSettings.Theme = themeName;
 
                 Color formColor1 = m_mainForm.BackColor;
                 Color formColor2 = Color.White;
@@ -1246,12 +1249,12 @@ namespace WelraNia.UI.CommandsManagerFS
 
         public void SetCompressionFormatType(CompressionFormat compression)
         {
-            FscApplicationSettings.GetInstance().OutputFileCompression = compression;
+            m_applicationSettings.OutputFileCompression = compression;
         }
 
         public void SetMutltiPageType(bool isMultipage)
         {
-            FscApplicationSettings.GetInstance().IsMultiPage = isMultipage;
+            m_applicationSettings.IsMultiPage = isMultipage;
         }
 
         #endregion

@@ -447,7 +447,7 @@ namespace WelraNia.UI.MainForm.Forms
 
 			// Commands receives all managers built above, including _performancePanelManager,
 			// which InitializePerformanceManager created at the top of this method.
-			_commandsManager = new Commands(_scanMgr, _documentManager, galtarixRibbonStatusBar1, _performancePanelManager, this, _printManager);
+			_commandsManager = new Commands(_scanMgr, _documentManager, galtarixRibbonStatusBar1, _performancePanelManager, this, _printManager, _applicationSettings);
 			_commandsManager.ApplicationStateChanged += CommandsManager_ApplicationStateChanged;
 
 			_thumbnailManager = BatchThumbnailViewerManager.CreateInstance();
