@@ -13,6 +13,7 @@ namespace WelraNia.Common
         PrintDialog dlgPrint;
         PageSetupDialog dlgPageSettings;
         private ImagePrintDocument _printDocument;
+        private PrintControllerWithStatusBar _printController;
         private DocumentBase _documentBase;
         private string _tempDir = string.Empty;
         private const string m_cstrVRSKey = @"SOFTWARE\Galtarix\VirtualReScan\VTC";
@@ -47,8 +48,8 @@ namespace WelraNia.Common
             dlgPageSettings.LoadSettings(m_cstrVRSKey);
             dlgPrint.Document = _printDocument;
 
-            PrintControllerWithStatusBar spc = new PrintControllerWithStatusBar();
-            _printDocument.PrintController = spc; 
+            _printController = new PrintControllerWithStatusBar();
+            _printDocument.PrintController = _printController;
         }
 
         private void backgroundWorkerPrinting_DoWork(object sender, DoWorkEventArgs e)
@@ -147,6 +148,9 @@ namespace WelraNia.Common
             Application.DoEvents();
             if (dlgPrint.ShowDialog(mainForm) == DialogResult.OK)
             {
+                // Mono's print dialog wraps the document's controller in its status dialog on OK,
+                // whose form the printing thread can't show: the status bar's controller prints.
+                _printDocument.PrintController = _printController;
                 this.backgroundWorkerPrinting.RunWorkerAsync();
             }
             else if (PrintCompleted != null)
