@@ -147,7 +147,18 @@ namespace WelraNia.Tests
         {
             string dir = TestImages.NewFolder();
             string png = TestImages.Write(dir, "one.png", 50, 70, Color.Green);
-            string second = TestImages.Write(dir, "two.png", 60, 70, Color.White);
+            // The second page is gray (a gray palette): each page of the multi-page TIFF keeps its colour mode.
+            string second = Path.Combine(dir, "two.png");
+            using (var gray = new Bitmap(60, 70, System.Drawing.Imaging.PixelFormat.Format8bppIndexed))
+            {
+                var palette = gray.Palette;
+                for (int i = 0; i < palette.Entries.Length; i++)
+                {
+                    palette.Entries[i] = Color.FromArgb(i, i, i);
+                }
+                gray.Palette = palette;
+                gray.Save(second, System.Drawing.Imaging.ImageFormat.Png);
+            }
             string tif, pdf;
             int pages;
             ImageStorage.ConvertToOutput(new[] { png, second }, dir, OutputType.MultiTIF, 0, Rotation.None, out pages, out tif);
@@ -160,6 +171,7 @@ namespace WelraNia.Tests
             Assert.Empty(seen.Errors);
             Assert.Equal(new[] { "one.png", "one.tif", "one.tif", "two.pdf" }, seen.Inputs);
             Assert.Equal(new[] { new Size(50, 70), new Size(50, 70), new Size(60, 70), new Size(60, 70) }, seen.FrontSizes);
+            Assert.Equal(new List<ColorMode> { ColorMode.Color, ColorMode.Grayscale }, seen.Modes.GetRange(1, 2));
             Assert.Equal(ScanStatusEnum.None, manager.Status);
             manager.Exit();
         }

@@ -25,13 +25,13 @@ namespace Galtarix.Eclipse.Toolkit
     internal static class Imaging
     {
         /// <summary>Bitonal for 1 bit a pixel, grayscale for one 8-bit sample (or a gray palette), else colour.</summary>
-        public static ColorMode ColorModeOf(string path)
+        public static ColorMode ColorModeOf(string path, int page = 0)
         {
             if (!File.Exists(path))
             {
                 return ColorMode.Color;
             }
-            int[] tiff = TiffFile.BitsAndSamples(path);
+            int[] tiff = TiffFile.BitsAndSamples(path, page);
             if (tiff != null)
             {
                 return tiff[0] == 1 ? ColorMode.Bitonal : tiff[1] == 1 ? ColorMode.Grayscale : ColorMode.Color;
@@ -68,7 +68,6 @@ namespace Galtarix.Eclipse.Toolkit
             int[] tiff = TiffFile.BitsAndSamples(path);
             using (var image = System.Drawing.Image.FromFile(path))
             {
-                ColorMode mode = tiff == null ? ColorModeOf(image) : ColorModeOf(path);
                 bool multiPage = image.RawFormat.Equals(ImageFormat.Tiff);
                 int count = multiPage ? image.GetFrameCount(FrameDimension.Page) : 1;
                 for (int i = 0; i < count; i++)
@@ -77,6 +76,7 @@ namespace Galtarix.Eclipse.Toolkit
                     {
                         image.SelectActiveFrame(FrameDimension.Page, i);
                     }
+                    ColorMode mode = tiff == null ? ColorModeOf(image) : ColorModeOf(path, i);
                     pages.Add(new KeyValuePair<Bitmap, ColorMode>(Copy24(image, image.Width, image.Height, Dpi(image)), mode));
                 }
             }
@@ -197,8 +197,8 @@ namespace Galtarix.Eclipse.Toolkit
     {
         private const ushort Short = 3, Long = 4, Rational = 5;
 
-        /// <summary>BitsPerSample and SamplesPerPixel of the first page, or null for a file that is no TIFF.</summary>
-        public static int[] BitsAndSamples(string path)
+        /// <summary>BitsPerSample and SamplesPerPixel of a page (the first by default), or null for a file that is no TIFF.</summary>
+        public static int[] BitsAndSamples(string path, int page = 0)
         {
             using (var reader = new BinaryReader(File.OpenRead(path)))
             {
@@ -207,6 +207,11 @@ namespace Galtarix.Eclipse.Toolkit
                     return null;
                 }
                 reader.BaseStream.Position = reader.ReadUInt32();
+                for (; page > 0; page--)
+                {
+                    reader.BaseStream.Seek(reader.ReadUInt16() * 12, SeekOrigin.Current);
+                    reader.BaseStream.Position = reader.ReadUInt32();
+                }
                 int bits = 1, samples = 1;
                 for (int count = reader.ReadUInt16(); count > 0; count--)
                 {
