@@ -3,7 +3,8 @@
  * pages as tabs, each group as a labelled strip of buttons, and its quick access toolbar above;
  * a RibbonStatusBar shows its links in a strip at the bottom. Clicking a shown link raises the
  * item's ItemClick and the ribbon's ItemClick; clicking the minus or plus button beside a zoom
- * track bar raises its repository item's ButtonClick.
+ * track bar raises its repository item's ButtonClick. A drop-down button's arrow opens its
+ * drop-down control; an item's shortcut, pressed in its RibbonForm, clicks the item.
  */
 using System;
 using System.Collections;
@@ -37,14 +38,29 @@ namespace DevExpress.XtraBars.Ribbon
             else if (item is BarButtonItem && ((BarButtonItem)item).CanDown)
             {
                 var check = new CheckBox { Appearance = Appearance.Button, AutoSize = true, AutoCheck = false };
-                check.Click += (s, e) => ClickOrDropDown(check, item, link, onClick);
+                check.Click += (s, e) => ClickOrDropDown(check, item, link, onClick, false);
                 control = check;
             }
             else
             {
                 var button = new Button { AutoSize = true, FlatStyle = FlatStyle.Flat };
                 button.FlatAppearance.BorderSize = 0;
-                button.Click += (s, e) => ClickOrDropDown(button, item, link, onClick);
+                int pressedX = -1;
+                button.MouseDown += (s, e) => pressedX = e.X;
+                button.Click += (s, e) =>
+                {
+                    bool onArrow = HasArrow(item) && pressedX >= button.Width - ArrowWidth;
+                    pressedX = -1;
+                    ClickOrDropDown(button, item, link, onClick, onArrow);
+                };
+                button.Paint += (s, e) =>
+                {
+                    if (HasArrow(item))
+                    {
+                        int x = button.Width - ArrowWidth / 2, y = button.Height / 2;
+                        e.Graphics.FillPolygon(Brushes.Black, new[] { new Point(x - 3, y - 1), new Point(x + 4, y - 1), new Point(x, y + 3) });
+                    }
+                };
                 button.DoubleClick += (s, e) => item.DoubleClick(link);
                 control = button;
             }
@@ -67,9 +83,18 @@ namespace DevExpress.XtraBars.Ribbon
             return control;
         }
 
-        /// <summary>A click on an item: a sub menu or a drop-down button opens its menu below the control, other items
-        /// raise ItemClick; a check drop-down button that is now down opens its menu too.</summary>
-        private static void ClickOrDropDown(Control control, BarItem item, BarItemLink link, Action<BarItem, BarItemLink> onClick)
+        private const int ArrowWidth = 14;
+
+        /// <summary>A drop-down button that is not all drop-down: its arrow, at its right, opens the drop-down.</summary>
+        private static bool HasArrow(BarItem item)
+        {
+            var button = item as BarButtonItem;
+            return button != null && button.ButtonStyle == BarButtonStyle.DropDown && !button.ActAsDropDown && button.DropDownControl != null;
+        }
+
+        /// <summary>A click on an item: a sub menu, a drop-down button or a drop-down button's arrow opens its menu below
+        /// the control, other items raise ItemClick; a check drop-down button that is now down opens its menu too.</summary>
+        private static void ClickOrDropDown(Control control, BarItem item, BarItemLink link, Action<BarItem, BarItemLink> onClick, bool onArrow)
         {
             Point below = control.PointToScreen(new Point(0, control.Height));
             var subItem = item as BarSubItem;
@@ -78,7 +103,7 @@ namespace DevExpress.XtraBars.Ribbon
             {
                 PopupMenu.Show(subItem.ItemLinks, below, null);
             }
-            else if (button != null && button.DropDownControl != null && item.Enabled && button.ActAsDropDown)
+            else if (button != null && button.DropDownControl != null && item.Enabled && (button.ActAsDropDown || onArrow))
             {
                 button.DropDownControl.ShowPopup(below);
             }
@@ -126,6 +151,7 @@ namespace DevExpress.XtraBars.Ribbon
             {
                 buttonBase.Image = item.Glyph;
                 buttonBase.TextImageRelation = TextImageRelation.ImageBeforeText;
+                buttonBase.Padding = new Padding(0, 0, HasArrow(item) ? ArrowWidth : 0, 0);
             }
             var check = control as CheckBox;
             if (check != null)
@@ -807,6 +833,24 @@ namespace DevExpress.XtraBars.Ribbon
         public RibbonControl Ribbon { get; set; }
 
         public RibbonStatusBar StatusBar { get; set; }
+
+        /// <summary>A key pressed in the form clicks the ribbon item whose shortcut it is, when the item is enabled and
+        /// visible; a text, combo or spin editor with the focus keeps its keys.</summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            Control focused = Control.FromHandle(msg.HWnd);
+            bool editing = focused is TextBoxBase || focused is ComboBox || focused is UpDownBase;
+            foreach (BarItem item in Ribbon != null && !editing ? (IEnumerable)Ribbon.Items : new BarItem[0])
+            {
+                if (item.ItemShortcut != null && item.ItemShortcut.IsExist && item.ItemShortcut.Key == keyData
+                    && item.Enabled && item.Visibility == BarItemVisibility.Always)
+                {
+                    item.PerformClick();
+                    return true;
+                }
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
     }
 
 }

@@ -448,8 +448,15 @@ namespace DevExpress.XtraEditors
         }
     }
 
+    /// <summary>A list box with a thin border whose height is not rounded down to whole items, as the suite's.</summary>
     public class ListBoxControl : ListBox, ISupportInitialize
     {
+        public ListBoxControl()
+        {
+            BorderStyle = BorderStyle.FixedSingle;
+            IntegralHeight = false;
+        }
+
         public int ItemCount
         {
             get { return Items.Count; }
