@@ -948,9 +948,12 @@ namespace WelraNia.UI.CommandsManagerFS
                 DocumentManager.RefreshCurrentPage();
             }
             DocumentManager.SetCurrentPage(pageBase.Number);
+            // Switching the view focuses the console's view: the viewer's focused control gets the focus back
+            Control focused = Form.ActiveForm != null && Form.ActiveForm != m_mainForm ? Form.ActiveForm.ActiveControl : null;
             ViewModeEnum viewMode = StatusBar.ViewMode;
             StatusBar.ViewMode = viewMode == ViewModeEnum.Image ? ViewModeEnum.Thumbnails : ViewModeEnum.Image;
             StatusBar.ViewMode = viewMode;
+            focused?.Focus();
         }
         #endregion
 
