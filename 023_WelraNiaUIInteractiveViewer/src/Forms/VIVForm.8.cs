@@ -170,6 +170,11 @@ namespace WelraNia.UI.InteractiveViewer.Forms
             }
             else
             {
+                if (Visible)
+                {
+                    // Ending while shown: the settings are saved as on a hide
+                    OnBeforeHide();
+                }
                 Application.RemoveMessageFilter(m_oKeyDownFilter);
             }
         }
