@@ -1,7 +1,8 @@
 /*
  * Stand-in for the DevExpress editors and containers of the administration console's panels, on
  * System.Windows.Forms: a text editor that shows an editable text box, group boxes, the radio group
- * and check editors, and the tool tip controller's hint for a given object.
+ * and check editors (a click raises Click; one with Click handlers leaves its check to them), and the
+ * tool tip controller's hint for a given object.
  */
 using System;
 using System.Collections.Generic;
@@ -228,7 +229,8 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    /// <summary>A check box with the repository item's caption.</summary>
+    /// <summary>A check box with the repository item's caption. A click raises Click; an editor that has Click
+    /// handlers leaves its check to them (they set Checked), as its click comes before the box would change.</summary>
     public class CheckEdit : BaseEdit
     {
         private readonly CheckBox m_Box = new CheckBox { Dock = DockStyle.Fill };
@@ -241,12 +243,19 @@ namespace DevExpress.XtraEditors
 
         public ToolTipController ToolTipController { get; set; }
 
+        public new event EventHandler Click
+        {
+            add { base.Click += value; m_Box.AutoCheck = false; }
+            remove { base.Click -= value; }
+        }
+
         public CheckEdit()
         {
             Height = 20;
             Controls.Add(m_Box);
             m_Box.CheckedChanged += (s, e) => CheckedChanged?.Invoke(this, EventArgs.Empty);
             m_Box.CheckStateChanged += (s, e) => CheckStateChanged?.Invoke(this, EventArgs.Empty);
+            m_Box.Click += (s, e) => OnClick(e);
         }
 
         public override string EditorTypeName
