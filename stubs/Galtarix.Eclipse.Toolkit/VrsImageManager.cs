@@ -2,12 +2,13 @@
  * Stand-in for the imaging toolkit's VRS image manager, which an interactive viewer binds its
  * controls to: one controller a VRS setting, the page it works on (TargetPage), its profiles, and
  * the mode it runs in. Of the settings, only the manual adjustments are applied to the page:
- * rotation (any angle, in hundredths of a degree, clockwise), crop, and the output colour. Each
- * change draws the page again from its original image with the current adjustments (so undo,
- * which sets values back, gives the page back), rewrites the page's output image and thumbnail,
- * and raises ImageUpdated. A deleted page keeps its files; whoever shows it reads PageDeleted.
- * The clean-up settings (deskew, crop, blank page, clarity, speckle, background, ...) are held,
- * kept in profiles and reported, but the stand-in engine applies none of them.
+ * rotation (any angle, in hundredths of a degree, clockwise), crop (a rectangle in pixels of the
+ * page as it was turned when the crop was set; later turns turn the cropped area), and the output
+ * colour. Each change draws the page again from its original image with the current adjustments
+ * (so undo, which sets values back, gives the page back), rewrites the page's output image and
+ * thumbnail, and raises ImageUpdated. A deleted page keeps its files; whoever shows it reads
+ * PageDeleted. The clean-up settings (deskew, crop, blank page, clarity, speckle, background,
+ * ...) are held, kept in profiles and reported, but the stand-in engine applies none of them.
  */
 using System;
 using System.Collections.Generic;
@@ -68,6 +69,7 @@ namespace Galtarix.Eclipse.Toolkit
         private Bitmap m_PageOriginal;
         private int m_TransactionDepth;
         private bool m_ApplyPending;
+        private int m_CropAngle;
         private bool m_Quiet;
         private bool m_Initialized;
 
@@ -249,6 +251,11 @@ namespace Galtarix.Eclipse.Toolkit
             }
             else if (m_PageAdjustments.Contains(controller as Setting))
             {
+                if (controller == CropRectangle)
+                {
+                    // The rectangle is in pixels of the page as it is turned now
+                    m_CropAngle = RelativeRotateAngle.Value;
+                }
                 if (m_TransactionDepth > 0)
                 {
                     m_ApplyPending = true;
@@ -329,7 +336,8 @@ namespace Galtarix.Eclipse.Toolkit
             m_Original = m_ProfileSettings.Concat(m_PageAdjustments).ToDictionary(s => s, s => s.ValueObject);
         }
 
-        /// <summary>Draws the page again from its original with the current adjustments, and writes its output image and thumbnail.</summary>
+        /// <summary>Draws the page again from its original with the current adjustments (the crop on the page turned as
+        /// it was when the crop was set, then the turns since), and writes its output image and thumbnail.</summary>
         private void Apply()
         {
             m_ApplyPending = false;
@@ -341,9 +349,11 @@ namespace Galtarix.Eclipse.Toolkit
             if (!PageDeleted.Value)
             {
                 ColorMode mode = ActualOutputColor.Value;
-                using (Bitmap rotated = Rotate(m_PageOriginal, RelativeRotateAngle.Value / 100f))
+                int cropAngle = CropRectangle.Value == Rectangle.Empty ? RelativeRotateAngle.Value : m_CropAngle;
+                using (Bitmap rotated = Rotate(m_PageOriginal, cropAngle / 100f))
                 using (Bitmap cropped = Crop(rotated, CropRectangle.Value))
-                using (Bitmap output = Imaging.ToColorMode(cropped, mode))
+                using (Bitmap turned = Rotate(cropped, (RelativeRotateAngle.Value - cropAngle) / 100f))
+                using (Bitmap output = Imaging.ToColorMode(turned, mode))
                 {
                     TiffFile.Write(page.OutputImage.Filename, new[] { output }, 8);
                     page.OutputImage.ColorMode = mode;
