@@ -134,7 +134,7 @@ namespace WelraNia.Tests
                     Raise(bar, "OnDoubleClick");
                     paperJams = (string[])bar.Tag;
                     cleared = panel.ClearHistoryFiles();
-                    Raise(Find<CheckEdit>(panel, "checkEditEnableTargetSheet"), "OnClick");
+                    Raise(Find<CheckEdit>(panel, "checkEditEnableTargetSheet").Controls.OfType<CheckBox>().Single(), "OnClick");
                     panel.RefreshData();
                     All(console).OfType<SimpleButton>().First(b => b.Text == "OK").PerformClick();
                 },

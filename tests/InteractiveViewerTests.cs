@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.IO.Pipes;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
@@ -10,6 +11,7 @@ using Galtarix.Eclipse.Toolkit;
 using Galtarix.Eclipse.Toolkit.Storage;
 using WelraNia.Common;
 using WelraNia.Common.UI.UndoRedo;
+using WelraNia.UI.Common.SingleImageViewer.ImageViewer;
 using WelraNia.UI.CommandsManagerFS;
 using WelraNia.UI.InteractiveViewer;
 using WelraNia.UI.InteractiveViewer.Utils;
@@ -56,32 +58,47 @@ namespace WelraNia.Tests
         public void VrsSettingsOpensTheViewerOnTheCurrentPageWhoseChangesUndoAndRedoShowInTheConsole()
         {
             MainForm form = Open(ScanningTests.Paper(2));
+            bool? messageBarShown = null;
             try
             {
                 Form viewer = OpenViewer(form);
                 string page = Field<DocumentManager>(form, "_documentManager").CurrentPage.OutputFileName;
                 Size before = ImageSize(page);
 
-                viewer.GetType().GetMethod("Rotate", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(viewer, new object[] { Rotation.RotateCCW90 });
+                MethodInfo rotate = viewer.GetType().GetMethod("Rotate", BindingFlags.Instance | BindingFlags.NonPublic);
+                rotate.Invoke(viewer, new object[] { Rotation.RotateCCW90 });
                 Size turned = new Size(before.Height, before.Width);
                 WaitFor(() => ImageSize(page) == turned, "the page turned");
 
-                // Two ribbon settings, then the undo menu's second entry takes both back.
+                // A crop, then a turn: the cropped area turned.
+                var area = new Rectangle(0, 0, turned.Width / 2, turned.Height);
+                viewer.GetType().GetMethod("ImageViewer_RequestCropping", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(viewer, new object[] { null, new RequestCroppingEventArgs(area) });
+                WaitFor(() => ImageSize(page) == area.Size, "the page cropped");
+                rotate.Invoke(viewer, new object[] { Rotation.RotateCCW270 });
+                WaitFor(() => ImageSize(page) == new Size(area.Height, area.Width), "the cropped area turned");
+
+                // Two ribbon settings, then the third entry of the undo list, opened from the Undo button's arrow, takes them and the turn back.
                 var autoCrop = Field<BarCheckItem>(viewer, "chkAutoCrop");
                 var edgeCleanup = Field<BarCheckItem>(viewer, "chkEdgeCleanup");
                 bool crop = autoCrop.Down, edges = edgeCleanup.Checked;
                 autoCrop.PerformClick();
                 edgeCleanup.PerformClick();
-                var menu = Field<UndoRedoMenu>(viewer, "UndoMenu");
-                menu.CurrentIndex = 1;
-                typeof(UndoRedoMenu).GetMethod("UndoRedoActionList_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(menu, new object[] { menu, new KeyEventArgs(Keys.Enter) });
-                WaitFor(() => autoCrop.Down == crop && edgeCleanup.Checked == edges, "both settings back on the ribbon");
+                Control undo = viewer.Controls.Find("btnUndo", true).First();
+                Mouse(undo, "OnMouseDown", undo.Width - 2, 2);
+                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(undo, new object[] { EventArgs.Empty });
+                var list = Field<UndoRedoMenu>(viewer, "UndoMenu").UndoRedoActionList;
+                WaitFor(() => list.Visible, "the undo list");
+                Rectangle third = list.GetItemRectangle(2);
+                Mouse(list, "OnMouseMove", third.X + 5, third.Y + 5);
+                Mouse(list, "OnMouseDown", third.X + 5, third.Y + 5);
+                WaitFor(() => autoCrop.Down == crop && edgeCleanup.Checked == edges && ImageSize(page) == area.Size, "both settings and the turn back");
 
-                Field<BarButtonItem>(viewer, "btnUndo").PerformClick();
-                WaitFor(() => ImageSize(page) == before, "the page turned back");
-                Field<BarButtonItem>(viewer, "btnRedo").PerformClick();
-                WaitFor(() => ImageSize(page) == turned, "the turn redone");
+                // Ctrl+Z and Ctrl+Y in the viewer undo and redo.
+                MethodInfo processCmdKey = typeof(Control).GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic);
+                processCmdKey.Invoke(viewer, new object[] { Message.Create(viewer.Handle, 0x100, IntPtr.Zero, IntPtr.Zero), Keys.Control | Keys.Z });
+                WaitFor(() => ImageSize(page) == turned, "the crop undone");
+                processCmdKey.Invoke(viewer, new object[] { Message.Create(viewer.Handle, 0x100, IntPtr.Zero, IntPtr.Zero), Keys.Control | Keys.Y });
+                WaitFor(() => ImageSize(page) == area.Size, "the crop redone");
                 Assert.Equal(crop, autoCrop.Down);
 
                 // A status message on the tray pipe becomes the tray's tooltip.
@@ -99,6 +116,10 @@ namespace WelraNia.Tests
                 Assert.False(viewer.Visible || viewer.IsDisposed);
                 Field<BarButtonItem>(form, "barButtonItem_Home_ImageQuality_VRSSettings").PerformClick();
                 WaitFor(() => viewer.Visible, "the viewer again");
+                // The message bar switched while shown is kept when the console's exit ends the viewer.
+                var messageBar = Field<BarButtonItem>(viewer, "barItem_MsgBar");
+                messageBar.PerformClick();
+                messageBarShown = messageBar.Down;
             }
             finally
             {
@@ -109,6 +130,14 @@ namespace WelraNia.Tests
                 Field<Commands>(form, "_commandsManager").Save(OutputType.PDF, CompressionFormat.Default, true, true);
                 Close(form);
             }
+            var saved = new VivApplicationSettings();
+            saved.LoadSettings();
+            Assert.Equal(messageBarShown, saved.MessageBarVisible);
+        }
+
+        private static void Mouse(Control control, string method, int x, int y)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
         }
 
         [Fact]
