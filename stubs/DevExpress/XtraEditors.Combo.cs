@@ -2,6 +2,7 @@
  * Stand-in for the combo box editors of DevExpress.XtraEditors: a WinForms ComboBox that lists its
  * repository item's entries. Its key, focus and validation events are raised on the repository
  * item too, with the editor as the sender; Enter in an editable box validates the typed text.
+ * Listing the entries again (on a drop-down or a new value) raises no SelectedIndexChanged.
  */
 using System;
 using System.ComponentModel;
@@ -15,6 +16,7 @@ namespace DevExpress.XtraEditors
     public partial class ComboBoxEdit : ComboBox
     {
         private RepositoryItemComboBox m_Properties;
+        private bool m_Reloading;
 
         /// <summary>Raised when typed text passes validation, so the owner can take it as the value.</summary>
         internal event EventHandler TextCommitted;
@@ -123,13 +125,15 @@ namespace DevExpress.XtraEditors
             return !args.Cancel;
         }
 
-        /// <summary>Lists the repository item's entries again, keeping the selection where it still stands.</summary>
+        /// <summary>Lists the repository item's entries again, keeping the selection where it still stands; putting
+        /// the old selection back is no change of it, so it raises no SelectedIndexChanged.</summary>
         private void ReloadItems()
         {
             if (m_Properties == null)
             {
                 return;
             }
+            m_Reloading = true;
             object selected = SelectedItem;
             BeginUpdate();
             Items.Clear();
@@ -141,6 +145,15 @@ namespace DevExpress.XtraEditors
             if (selected != null && Items.Contains(selected))
             {
                 SelectedItem = selected;
+            }
+            m_Reloading = false;
+        }
+
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            if (!m_Reloading)
+            {
+                base.OnSelectedIndexChanged(e);
             }
         }
 
