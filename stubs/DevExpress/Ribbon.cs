@@ -2,8 +2,9 @@
  * Stand-in for DevExpress.XtraBars.Ribbon on System.Windows.Forms. A RibbonControl shows its
  * pages as tabs, each group as a labelled strip of buttons, and its quick access toolbar above;
  * a RibbonStatusBar shows its links in a strip at the bottom. Clicking a shown link raises the
- * item's ItemClick and the ribbon's ItemClick; clicking the minus or plus button beside a zoom
- * track bar raises its repository item's ButtonClick.
+ * item's ItemClick and the ribbon's ItemClick (double-clicking a button or static item its
+ * ItemDoubleClick); clicking the minus or plus button beside a zoom track bar raises its
+ * repository item's ButtonClick. A bar editor does not take part in the form's ValidateChildren.
  */
 using System;
 using System.Collections;
@@ -29,10 +30,13 @@ namespace DevExpress.XtraBars.Ribbon
             if (edit != null)
             {
                 control = CreateEditor(edit);
+                // A bar item's editor is no child of the form: the form's ValidateChildren (Mono's close) passes it by.
+                control.CausesValidation = false;
             }
             else if (item is BarStaticItem)
             {
                 control = new Label { AutoSize = true, Padding = new Padding(2, 6, 2, 0) };
+                control.DoubleClick += (s, e) => item.DoubleClick(link);
             }
             else if (item is BarButtonItem && ((BarButtonItem)item).CanDown)
             {
