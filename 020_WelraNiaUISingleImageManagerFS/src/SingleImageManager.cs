@@ -57,6 +57,7 @@ namespace WelraNia.UI.SingleImageManagerFS
             m_ribbonStatusBar.ZoomModeChanged += RibbonStatusBar_ZoomModeChanged;
             m_ribbonStatusBar.ZoomScaleChanged += RibbonStatusBar_ZoomScaleChanged;
             m_ribbonStatusBar.ZoomScaleChanging += m_ribbonStatusBar_ZoomScaleChanging;
+            m_ribbonStatusBar.ZoomButtonClicked += m_ribbonStatusBar_ZoomButtonClicked;
 
             Application.Idle += Application_Idle;
         }
@@ -306,6 +307,7 @@ namespace WelraNia.UI.SingleImageManagerFS
                 case FitModeEnum.FitVertical:
                     ApplyVerticalFit();
                     break;
+                case FitModeEnum.OriginalSize:
                 case FitModeEnum.None:
                     ApplyOriginalSize();
                     break;
