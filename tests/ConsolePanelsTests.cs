@@ -75,13 +75,13 @@ namespace WelraNia.Tests
             return (T)parent.Controls.Find(name, true).Single();
         }
 
-        private static IEnumerable<Control> All(Control parent)
+        internal static IEnumerable<Control> All(Control parent)
         {
             return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
         }
 
         /// <summary>What a user's click or double click raises on the control.</summary>
-        private static void Raise(Control control, string method)
+        internal static void Raise(Control control, string method)
         {
             typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
         }

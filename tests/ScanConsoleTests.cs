@@ -1,14 +1,19 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Repository;
 using Galtarix.Eclipse.Toolkit;
 using Galtarix.Eclipse.Toolkit.Storage;
 using WelraNia.Common;
+using WelraNia.Common.UI;
 using WelraNia.UI.CommandsManagerFS;
 using WelraNia.UI.MainForm.Forms;
+using WelraNia.UI.SingleImageManagerFS;
 using WelraNia.VSC.Shared;
 using Xunit;
 using DocumentManager = WelraNia.UI.DocumentManager.DocumentManager;
@@ -80,12 +85,18 @@ namespace WelraNia.Tests
                 Field<BarButtonItem>(form, "barButtonItem_Home_Scanner_Select").PerformClick();
                 WaitFor(() => scanAll.Enabled, "a scanner");
                 Assert.Equal("Folder Scanner", Field<BarStaticItem>(form, "barStaticItem_Statusbar_ScannerName").Caption);
+                // 300 dpi picked on the ribbon (the default is 200).
+                var resolution = (ComboBoxEdit)form.Controls.Find("barEditItem_ScanSettings_Resolution_DPI", true)[0];
+                int edits = 0;
+                Field<RepositoryItemComboBox>(form, "repoItem_ScanSettings_Resolution_DPI").EditValueChanging += (s, e) => Assert.True(++edits < 10, "the pick went back and forth");
+                resolution.SelectedItem = 300;
+                Assert.Equal(300, resolution.EditValue);
 
                 scanAll.PerformClick();
                 WaitFor(() => documents.PageCount == 2 && commands.GetCurrentApplicationState() == ApplicationState.Normal, "two scanned pages");
-                // The image information panel shows the current page.
+                // The image information panel shows the current page, the second sheet: 1.25 inches wide.
                 var info = Field<ImageInformationPanelManager>(form, "_imageInformationPanelManager").Info;
-                Assert.EndsWith("pixels", info.ImageInfo.Width.Value);
+                Assert.Equal("375 pixels", info.ImageInfo.Width.Value);
 
                 // The save dialog's choice, then the save the form runs after it.
                 string folder = TestImages.NewFolder();
@@ -94,6 +105,17 @@ namespace WelraNia.Tests
                 settings.OutputScannedImageName = "scan.pdf";
                 Assert.True(commands.Save(OutputType.PDF, CompressionFormat.Default, true, true));
                 Assert.True(File.Exists(Path.Combine(folder, "scan.pdf")));
+
+                // The single view's status bar: zoom in, fit the page, then back to the original size.
+                var statusBar = Field<GaltarixRibbonStatusBar>(form, "galtarixRibbonStatusBar1");
+                Field<BarButtonItem>(statusBar, "barItem_ViewMode_SIV").PerformClick();
+                var viewer = Field<GaltarixVSFSSIV>(form, "viewer_singleImageViewer").SingleImageViewer;
+                int scale = viewer.ZoomScale;
+                ((Button)form.Controls.Find("barItem_ZoomSlider", true)[0].Controls[2]).PerformClick();
+                Assert.True(viewer.ZoomScale > scale);
+                Field<BarButtonItem>(statusBar, "barItem_FitMode_FitAll").PerformClick();
+                Field<BarButtonItem>(statusBar, "barItem_FitMode_OriginalSize").PerformClick();
+                Assert.Equal(100, viewer.ZoomScale);
             }
             finally
             {
@@ -116,9 +138,41 @@ namespace WelraNia.Tests
                 WaitFor(() => commands.GetCurrentApplicationState() == ApplicationState.Normal, "the end of the scan");
                 Assert.True(scanOne.Enabled);
                 Assert.Equal(0, Field<DocumentManager>(form, "_documentManager").PageCount);
+                // With no pages, the status bar's empty page window does not keep File > Exit from closing the form.
+                Field<BarButtonItem>(form, "barButtonItem_ApplicationMenu_Exit").PerformClick();
+                WaitFor(() => !form.Visible, "the console to close");
             }
             finally
             {
+                Close(form);
+            }
+        }
+
+        [Fact]
+        public void DoubleClickingTheScannerNameAsksForTheFolderToScan()
+        {
+            MainForm form = Open(TestImages.NewFolder());
+            string asked = null;
+            EventHandler answer = (s, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form && f.Visible);
+                if (dialog != null)
+                {
+                    asked = string.Join("|", ConsolePanelsTests.All(dialog).Select(c => c.Text));
+                    dialog.Close();
+                }
+            };
+            try
+            {
+                Field<BarButtonItem>(form, "barButtonItem_Home_Scanner_Select").PerformClick();
+                WaitFor(() => Field<BarButtonItem>(form, "barButtonItem_Home_Scan_ScanOne").Enabled, "a scanner");
+                Application.Idle += answer;
+                ConsolePanelsTests.Raise(form.Controls.Find("barStaticItem_Statusbar_ScannerName", true)[0], "OnDoubleClick");
+                Assert.Contains("Folder of image files to scan", asked);
+            }
+            finally
+            {
+                Application.Idle -= answer;
                 Close(form);
             }
         }
