@@ -112,6 +112,9 @@ namespace WelraNia.Tests
         private static Tuple<int, string> RunMain(params string[] args)
         {
             int result = -1;
+            // Mono's Windows Forms sends every BackgroundWorker completion to one control, made on the thread
+            // that first touches its synchronization context: made here, on the tests' thread, not on Main's.
+            bool unused = WindowsFormsSynchronizationContext.AutoInstall;
             var main = new Thread(() => result = (int)Server.EntryPoint.Invoke(null, new object[] { args }));
             main.SetApartmentState(ApartmentState.STA);
             main.Start();
