@@ -97,12 +97,13 @@ namespace WelraNia.Tests
 
         /// <summary>
         /// In the program: scans the stand-in scanner's sheets, picks the file type of the caption
-        /// given (if any), clicks Save All and closes the window; gives back the captions of the file
-        /// type gallery as the window opened, the checked one starred.
+        /// given (if any) and the compression item named after a '|', clicks Save All and closes the
+        /// window; gives back the captions of the file type gallery as the window opened, the checked
+        /// one starred.
         /// </summary>
         private static void ScanAndSave()
         {
-            var fileType = (string)Value;
+            string[] fileType = ((string)Value)?.Split('|');
             // The window is shown in taskbar once its load ends with a fade-in: it is used once it is opaque.
             MainForm form = WaitForForm<MainForm>(f => f.ShowInTaskbar && f.Opacity >= 1 && !Application.OpenForms.OfType<OEMSplashScreen>().Any());
             var gallery = Field<GalleryDropDown>(form, "galleryDropDown_Home_File_Type");
@@ -129,7 +130,11 @@ namespace WelraNia.Tests
             {
                 if (fileType != null)
                 {
-                    gallery.PerformItemClick(items.Single(item => item.Caption == fileType));
+                    gallery.PerformItemClick(items.Single(item => item.Caption == fileType[0]));
+                }
+                if (fileType?.Length > 1)
+                {
+                    Field<BarButtonItem>(form, fileType[1]).PerformClick();
                 }
                 saveAll.PerformClick();
             }));
@@ -177,6 +182,20 @@ namespace WelraNia.Tests
             using (var pdf = PdfSharp.Pdf.IO.PdfReader.Open(Path.Combine(output, "Report.pdf"), PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import))
             {
                 Assert.Equal(2, pdf.PageCount);
+            }
+        }
+
+        [Fact]
+        public void TheTiffItemTakesATiffCompressionAndSavesOneMultiPageTiff()
+        {
+            string output = TestImages.NewFolder();
+
+            ScanAndSave(new[] { "1", output, "5" }, "TIFF|barButtonItem_Home_File_Type_LZW");
+
+            using (var image = System.Drawing.Image.FromFile(Directory.GetFiles(output).Single()))
+            {
+                Assert.Equal(2, image.GetFrameCount(System.Drawing.Imaging.FrameDimension.Page));
+                Assert.Equal(5, BitConverter.ToUInt16(image.GetPropertyItem(259).Value, 0));
             }
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -12,6 +13,7 @@ using Galtarix.Eclipse.Toolkit;
 using Galtarix.Eclipse.Toolkit.Storage;
 using WelraNia.Common;
 using WelraNia.Common.UI;
+using WelraNia.UI.Common.BatchViewer;
 using WelraNia.UI.CommandsManagerFS;
 using WelraNia.UI.MainForm.Forms;
 using WelraNia.UI.SingleImageManagerFS;
@@ -120,6 +122,63 @@ namespace WelraNia.Tests
             }
             finally
             {
+                Close(form);
+            }
+        }
+
+        /// <summary>Gives the X server's mouse and keys the xdotool command, as a user's hands.</summary>
+        private static void Xdotool(string command)
+        {
+            Process.Start("xdotool", command).WaitForExit();
+        }
+
+        /// <summary>Clicks the page's thumbnail with the X server's mouse.</summary>
+        private static void ClickThumbnail(BatchThumbnailViewerUI ui, int page)
+        {
+            EclipseImageBrowser browser = ui.eclipseImageBrowser1;
+            Rectangle bounds = ui.GetGroups()[0].Items[page - 1].Bounds;
+            bounds.Offset(browser.AutoScrollPosition);
+            Point point = browser.PointToScreen(new Point(bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2));
+            Xdotool("mousemove " + point.X + " " + point.Y + " click 1");
+        }
+
+        [Fact]
+        public void ACtrlClickOnAThumbnailAddsThePageToTheSelectionOrTakesItOut()
+        {
+            MainForm form = Open(ScanningTests.Paper(3));
+            var commands = Field<Commands>(form, "_commandsManager");
+            var documents = Field<DocumentManager>(form, "_documentManager");
+            BarButtonItem scanAll = Field<BarButtonItem>(form, "barButtonItem_Home_Scan_ScanAll");
+            try
+            {
+                Field<BarButtonItem>(form, "barButtonItem_Home_Scanner_Select").PerformClick();
+                WaitFor(() => scanAll.Enabled, "a scanner");
+                scanAll.PerformClick();
+                WaitFor(() => documents.PageCount == 3 && commands.GetCurrentApplicationState() == ApplicationState.Normal, "three scanned pages");
+                Field<BarButtonItem>(Field<GaltarixRibbonStatusBar>(form, "galtarixRibbonStatusBar1"), "barItem_ViewMode_Thumbnail").PerformClick();
+                var thumbnails = Field<BatchThumbnailViewerUI>(form, "viewer_batchThumbnailViewerUI");
+
+                ClickThumbnail(thumbnails, 1);
+                WaitFor(() => documents.CurrentPage.Number == 1 && documents.GetSelectedPages().SequenceEqual(new[] { 1 }), "page 1 alone");
+                // Ctrl goes down before the clicks and up after them.
+                Xdotool("keydown ctrl");
+                try
+                {
+                    WaitFor(() => Control.ModifierKeys == Keys.Control, "Ctrl");
+                    ClickThumbnail(thumbnails, 3);
+                    WaitFor(() => documents.GetSelectedPages().OrderBy(p => p).SequenceEqual(new[] { 1, 3 }), "pages 1 and 3");
+                    ClickThumbnail(thumbnails, 1);
+                    WaitFor(() => documents.GetSelectedPages().SequenceEqual(new[] { 3 }), "page 3 alone");
+                }
+                finally
+                {
+                    Xdotool("keyup ctrl");
+                }
+            }
+            finally
+            {
+                // Closing with pages unsaved would ask to save them.
+                documents.DeletePages(documents.PageNumbers);
                 Close(form);
             }
         }

@@ -359,9 +359,13 @@ namespace WelraNia.UI.ThumbnailManager
             m_commandsMan.UnselectPages(PageNumbers(e));
         }
 
+        /// <summary>
+        /// A click goes to the page; a Ctrl+click only adds the page to the selection or takes it
+        /// out, since going to a page selects it alone.
+        /// </summary>
         private void Browser_FocusChangeRequested(object sender, ItemEventArgs e)
         {
-            if (e.ItemId != null)
+            if (e.ItemId != null && (Control.ModifierKeys & Keys.Control) == 0)
             {
                 m_commandsMan.SetCurrentPage(e.ItemId.PageNumber);
             }

@@ -1,5 +1,6 @@
 using System.Threading;
 using System.Windows.Forms;
+using Galtarix.Eclipse.Toolkit.Storage;
 using Galtarix.Vrs.Ocr;
 using WelraNia.FSC.Shared;
 using WelraNia.VSC.Shared;
@@ -40,13 +41,15 @@ namespace WelraNia.UI.MainForm.Forms
             _applicationSettings = FscApplicationSettings.GetInstance();
             Initialize();
 
-            // The file type gallery offers the file types the caller asked for.
+            // The file type gallery offers the file types the caller asked for. The multi-page TIFF
+            // item is "TIFF": its tag names that output type and matches the TIFF compressions' tags.
             GalleryItemCollection fileTypeItems = galleryDropDown_Home_File_Type.Gallery.Groups[0].Items;
             fileTypeItems.Clear();
             foreach (FileTypeInformation fileType in _applicationSettings.FileTypes)
             {
                 string strExtension = UtilityHelper.GetFileTypeExtension(fileType.FileType).ToUpper();
-                string strName = UtilityHelper.GetOutputType(strExtension) == fileType.FileType ? strExtension : fileType.FileType.ToString();
+                string strName = fileType.FileType == OutputType.MultiTIF ? "TIFF"
+                                 : UtilityHelper.GetOutputType(strExtension) == fileType.FileType ? strExtension : fileType.FileType.ToString();
                 fileTypeItems.Add(new GalleryItem { Caption = strName, Tag = strName });
             }
         }
