@@ -184,6 +184,10 @@ namespace WelraNia.Administration.Console.Exceptions
 			{
 				return eCondor_TrapAction.COR_TRAP_ACTION_RESET_LAUNCHER;
 			}
+			if (actionString.Equals(Resources.Action_DeleteBlankPage))
+			{
+				return eCondor_TrapAction.COR_TRAP_ACTION_DELETE_BLANK_PAGE;
+			}
 
 			// If we got a bum action pass back the default.
 			return 0;
