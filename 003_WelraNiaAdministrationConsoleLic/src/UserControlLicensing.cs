@@ -942,6 +942,7 @@ namespace WelraNia.Administration.Console.Licensing
                 }
                 Utilities.WriteToEventLog("Galtarix VRS Device Health", sError, EventLogEntryType.Error);
               }
+              process.Close();
               break;
             }
             // The wait cursor is restored before the question, so the prompt is not shown with a
