@@ -127,6 +127,9 @@ namespace WelraNia.Administration.Console.ProfileManager {
       }
       set {
         bool found = false;
+        if (value != null) {
+          value = RemoveSharedTag(value);
+        }
         foreach (var profile in m_Profiles) {
           // Matched ignoring case, but the stored spelling is what gets loaded; a name not in the
           // list throws.
