@@ -295,7 +295,7 @@ namespace WelraNia.Tests
             Assert.Equal(2, shown.Count);
             Assert.StartsWith("Could not publish the ", shown[0]);
             Assert.EndsWith("Please run the WelraNia Administration console with the required server URL.", shown[0]);
-            Assert.Equal("Could not download profiles from the specified server.", shown[1]);
+            Assert.StartsWith("Could not publish the ", shown[1]);
         }
 
         /// <summary>

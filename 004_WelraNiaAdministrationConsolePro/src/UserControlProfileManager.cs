@@ -324,7 +324,7 @@ namespace WelraNia.Administration.Console.ProfileManager
                     Utilities.WriteToEventLog(@"Galtarix VRS Repository", Resources.Error_PublishFailed, EventLogEntryType.Error);
                     break;
                 case RepositoryActionResult.FAILURE_SYSTEMEXCEPTION:
-                    strMsg = string.Format(Resources.Error_ServerDownloadException, strEx);
+                    strMsg = string.Format(Resources.Error_ServerPublishException, strEx, Utilities.c_WelraNiaName);
                     Utilities.ShowError(this, strMsg, Resources.Caption_PublishAutoProfile);
                     Utilities.WriteToEventLog(@"Galtarix VRS Repository", strMsg, EventLogEntryType.Error);
                     break;
