@@ -276,7 +276,7 @@ namespace WelraNia.Administration.Console.ScannerConfiguration
 
                // The tooltip text comes from the type table, keyed by the node's numeric type
                // converted to a string.
-               tipText = m_SourceTypeDictionary[ tag.m_SourceTypeInt.ToString()];
+               tipText = SourceTypeInt2String( tag.m_SourceTypeInt );
                e.Info = new ToolTipControlInfo( currInfo, tipText );
             }
          }
@@ -367,6 +367,7 @@ namespace WelraNia.Administration.Console.ScannerConfiguration
                DoButtons();
             }
          }
+         srcProperties.Dispose();
       }
 
       private void simpleButtonDelete_Click(object sender, EventArgs e)
@@ -458,6 +459,7 @@ namespace WelraNia.Administration.Console.ScannerConfiguration
          SourceProperties srcProperties = new SourceProperties( this, tag.m_SourceName );
 
          srcProperties.ShowDialog( this );
+         srcProperties.Dispose();
       }
 
       private void simpleButtonCreate_Click(object sender, EventArgs e)
