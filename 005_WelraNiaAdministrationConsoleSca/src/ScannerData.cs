@@ -171,6 +171,7 @@ namespace WelraNia.Administration.Console.ScannerConfiguration
             result = ScannerConfigUtils.ScannerConfig_UpdateScannerList();
             if ( result != 0 )
             {
+                ScannerConfigUtils.ScannerConfig_Close();
                 return result;
             }
 
