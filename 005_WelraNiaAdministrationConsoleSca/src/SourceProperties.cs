@@ -231,7 +231,7 @@ namespace WelraNia.Administration.Console.ScannerConfiguration
 				// This is a problem because the user could change something and not realize that the
 				// changes were not saved.
                 string ErrorString = String.Format(Resources.Error_RetrieveSourceProperties, nRetValue.ToString());
-				GaltarixMessageBox.ShowMessage( ErrorString, Resources.DialogTitle_DeleteSource, MessageBoxButtons.OK, MessageBoxIcon.Error );
+				GaltarixMessageBox.ShowMessage( ErrorString, Resources.DialogTitle_ConfigurationError, MessageBoxButtons.OK, MessageBoxIcon.Error );
 			}
 
 			string sType = m_ConfigureSources.SourceTypeInt2String( nSourceType );
@@ -408,7 +408,13 @@ namespace WelraNia.Administration.Console.ScannerConfiguration
                 var nTIFFJpegStyle = GetTiffJpegStyleFromUI();
 
 				// store the non-default settings
-				ScannerConfigUtils.ScannerConfig_SetSourceProperties( scannerInfo.Name, this.textSourceName.Text, widthAlignment, widthAlignmentType, quality, nTIFFJpegStyle );
+				var nSetRetValue = ScannerConfigUtils.ScannerConfig_SetSourceProperties( scannerInfo.Name, this.textSourceName.Text, widthAlignment, widthAlignmentType, quality, nTIFFJpegStyle );
+				if( 0 != nSetRetValue )
+				{
+					// user has to know they won't get their new settings
+					string SetErrorString = String.Format( Resources.Error_SaveSourceProperties, nSetRetValue.ToString() );
+					GaltarixMessageBox.ShowMessage( SetErrorString, Resources.DialogTitle_ConfigurationError, MessageBoxButtons.OK, MessageBoxIcon.Error );
+				}
 			}
 
             if (0 == nRetValue)
