@@ -879,9 +879,9 @@ namespace WelraNia.Administration.Console.ScannerConfiguration
 			if ( m_ScannerData.ScannerExists( this.m_CurrentDefaultScanner ) ) // default scanner found, nothing to clear
 				return;
 
-			// The busy form is the owner because this runs during LoadScannerInformation while it
-			// is shown.
-			DialogResult result = Tools.Utilities.AskQuestion( m_BusyForm, string.Format(Resources.Warning_SystemClearDefaultScanner, m_CurrentDefaultScanner),
+			// The busy form is the owner while LoadScannerInformation shows it; otherwise this
+			// control is.
+			DialogResult result = Tools.Utilities.AskQuestion( (m_BusyForm != null && !m_BusyForm.IsDisposed) ? (Control)m_BusyForm : this, string.Format(Resources.Warning_SystemClearDefaultScanner, m_CurrentDefaultScanner),
 													Resources.DialogTitle_ConfigurationError, MessageBoxDefaultButton.Button2);
 			
 			// clear default scanner -- the entry in scanners.ini will be cleared in VRSCapture 
@@ -1017,11 +1017,12 @@ namespace WelraNia.Administration.Console.ScannerConfiguration
 			}
 
 			StringBuilder		strSource = new StringBuilder(100, 100);
-			// On failure or an empty result m_CurrentDefaultSource keeps its previous value
-			// instead of being cleared.
+			// On failure or an empty result m_CurrentDefaultSource is cleared.
 			int rc = ScannerConfigUtils.ScannerConfig_GetScannerDefaultSource(m_CurrentDefaultScanner, strSource, 99);
 			if (rc == 0 && strSource.Length > 0)
 				m_CurrentDefaultSource = strSource.ToString(0, strSource.Length);
+			else
+				m_CurrentDefaultSource = string.Empty;
 		}
 		
 		private void FiltersChanged()
@@ -1320,6 +1321,7 @@ namespace WelraNia.Administration.Console.ScannerConfiguration
 			ConfigureSources configureSourcesDialog = new ConfigureSources(this, si);
 
 			configureSourcesDialog.ShowDialog(this);
+			configureSourcesDialog.Dispose();
 			// The dialog may have changed the default source, so the labels and buttons are
 			// refreshed after it closes.
 			UpdateDefaults();
