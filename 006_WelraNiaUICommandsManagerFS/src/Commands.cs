@@ -396,6 +396,10 @@ namespace WelraNia.UI.CommandsManagerFS
             catch (Exception ex)
             {
                 LogManager.GetInstance().Log(this, ex, LogLevel.Error);
+                if (m_currentState == ApplicationState.Scanning)
+                {
+                    OnApplicationStateChanged(new ApplicationStateChangedEventArgs(m_currentState, m_previousState));
+                }
                 MsgBox.ShowError(m_mainForm, UtilityHelper.BuildMessageBasedOnRule(ex.Message));
             }
         }
@@ -405,7 +409,7 @@ namespace WelraNia.UI.CommandsManagerFS
         /// </summary>
         public void SwitchToThumbnail()
         {
-            DocumentManager.CurrentPage.RefreshThumbnail();
+            DocumentManager.CurrentPage?.RefreshThumbnail();
 
             StatusBar.ViewMode = ViewModeEnum.Thumbnails;
         }
@@ -492,6 +496,10 @@ namespace WelraNia.UI.CommandsManagerFS
             catch (Exception ex)
             {
                 LogManager.GetInstance().Log(this, ex, LogLevel.Error);
+                if (m_currentState == ApplicationState.Scanning)
+                {
+                    OnApplicationStateChanged(new ApplicationStateChangedEventArgs(m_currentState, m_previousState));
+                }
                 MsgBox.ShowError(m_mainForm, UtilityHelper.BuildMessageBasedOnRule(ex.Message));
             }
         }
@@ -551,6 +559,10 @@ namespace WelraNia.UI.CommandsManagerFS
             catch (Exception ex)
             {
                 LogManager.GetInstance().Log(this, ex, LogLevel.Error);
+                if (m_currentState == ApplicationState.Opening)
+                {
+                    OnApplicationStateChanged(new ApplicationStateChangedEventArgs(m_currentState, m_previousState));
+                }
                 MsgBox.ShowError(m_mainForm, UtilityHelper.BuildMessageBasedOnRule(ex.Message));
             }
         }
@@ -856,6 +868,10 @@ namespace WelraNia.UI.CommandsManagerFS
             catch (Exception ex)
             {
                 LogManager.GetInstance().Log(this, ex, LogLevel.Error);
+                if (m_currentState == ApplicationState.Printing)
+                {
+                    OnApplicationStateChanged(new ApplicationStateChangedEventArgs(m_currentState, m_previousState));
+                }
                 MsgBox.ShowError(m_mainForm, UtilityHelper.BuildMessageBasedOnRule(ex.Message));
             }
         }
@@ -983,6 +999,10 @@ namespace WelraNia.UI.CommandsManagerFS
             catch (Exception ex)
             {
                 LogManager.GetInstance().Log(this, ex, LogLevel.Error);
+                if (m_currentState == ApplicationState.GettingScanner)
+                {
+                    OnApplicationStateChanged(new ApplicationStateChangedEventArgs(m_currentState, m_previousState));
+                }
                 MsgBox.ShowError(m_mainForm, UtilityHelper.BuildMessageBasedOnRule(ex.Message));
             }
         }
