@@ -237,13 +237,15 @@ namespace WelraNia.Administration.Console.Preferences
 
         private void txtLogFilePath_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
-            FolderBrowserDialog dlg = new FolderBrowserDialog();
+            using (FolderBrowserDialog dlg = new FolderBrowserDialog())
+            {
             dlg.SelectedPath = txtLogFilePath.Text;
             dlg.Description = txtLogFilePath.SuperTip.ToString();
 
             if (dlg.ShowDialog(ParentForm) == DialogResult.OK)
             {
                 txtLogFilePath.Text = dlg.SelectedPath;
+            }
             }
         }
 
