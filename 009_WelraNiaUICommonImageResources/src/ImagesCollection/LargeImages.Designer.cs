@@ -1,5 +1,5 @@
 namespace WelraNia.UI.Common.ImageResources.ImagesCollection {
-    public class LargeImages : DevExpress.Utils.ImageCollection {
+    public partial class LargeImages : DevExpress.Utils.ImageCollection {
         /// <summary> 
         /// Required designer variable.
         /// </summary>
