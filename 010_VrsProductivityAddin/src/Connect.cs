@@ -597,6 +597,11 @@ namespace VrsProductivity.Addin
                     iIndex++;
                 }
 
+                if (m_oAvailableProfileItems.Count > 0)
+                {
+                    m_eVrsScanProfile = m_oAvailableProfileItems[0];
+                }
+
                 return 0;
             }
 
