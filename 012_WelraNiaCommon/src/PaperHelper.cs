@@ -160,8 +160,8 @@ namespace WelraNia.Common
                         h = paperSizeHeightInchTemp[5];
                         break;
                     case PaperSize.ISO_B5:
-                        w = paperSizeWidthInchTemp[11];
-                        h = paperSizeHeightInchTemp[11];
+                        w = paperSizeWidthInchTemp2[5];
+                        h = paperSizeHeightInchTemp2[5];
                         break;
                     case PaperSize.Ledger:
                         w = 11;
@@ -244,8 +244,8 @@ namespace WelraNia.Common
                         h = paperSizeHeightMmTemp[5];
                         break;
                     case PaperSize.ISO_B5:
-                        w = paperSizeWidthMmTemp[11];
-                        h = paperSizeHeightMmTemp[11];
+                        w = paperSizeWidthMmTemp2[5];
+                        h = paperSizeHeightMmTemp2[5];
                         break;
                     case PaperSize.Ledger:
                         w = 279;
