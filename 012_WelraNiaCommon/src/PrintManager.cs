@@ -60,6 +60,10 @@ namespace WelraNia.Common
 
         private void backgroundWorkerPrinting_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message);
+            }
             this.TerminatePrint();
             if (PrintCompleted != null)
             {
@@ -153,9 +157,13 @@ namespace WelraNia.Common
                 _printDocument.PrintController = _printController;
                 this.backgroundWorkerPrinting.RunWorkerAsync();
             }
-            else if (PrintCompleted != null)
+            else
             {
-                PrintCompleted(this, new EventArgs());
+                this.TerminatePrint();
+                if (PrintCompleted != null)
+                {
+                    PrintCompleted(this, new EventArgs());
+                }
             }
         }
 
