@@ -88,8 +88,9 @@ namespace WelraNia.Common
             System.Drawing.Bitmap img = new System.Drawing.Bitmap(width, height);
 
             using (Graphics g = Graphics.FromImage(img))
+            using (GraphicsCache cache = new GraphicsCache(g))
             {
-                StyleObjectInfoArgs e = new StyleObjectInfoArgs(new GraphicsCache(g));
+                StyleObjectInfoArgs e = new StyleObjectInfoArgs(cache);
 
                 e.Bounds = new Rectangle(0, 0, width, height);
                 // The group-panel background fills the whole bitmap first, and the outer border is
@@ -103,6 +104,8 @@ namespace WelraNia.Common
                 e.Bounds = new Rectangle(indent, indent, width - indent * 2, height - indent * 2);
                 drawButton.LookAndFeel.Painter.Border.DrawObject(e);
             }
+
+            drawButton.Dispose();
 
             return img;
         }
