@@ -129,10 +129,10 @@ namespace WelraNia.Common
             bool bDisplay = false;    // set to assume theme shouldn't be displayed
             foreach (KeyValuePair<string, bool> oPair in sm_skinNameFilters.KeyValuePairs)
             {
-                // Each key is used as a regular expression, and IsMatch searches anywhere in the
-                // name, so "Blue" matches "Office 2007 Blue" and any other name containing it.
+                // Each key is used as a regular expression anchored to the whole name, so "Blue"
+                // matches only "Blue" and not "Office 2007 Blue" or other names containing it.
                 // Every value is true, so enumeration order does not change the result.
-                if (Regex.IsMatch(strThemeName, oPair.Key))
+                if (Regex.IsMatch(strThemeName, "^(?:" + oPair.Key + ")$"))
                 {
                     bDisplay = oPair.Value;
                     break;
