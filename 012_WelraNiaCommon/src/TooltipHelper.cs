@@ -213,7 +213,7 @@ namespace WelraNia.Common
             // Writes a plain ToolTipItem, not a ToolTipItemEx, so a later SetSupertip or
             // GetSupertip call converts it into a Contents entry. A null or empty tooltip is
             // stored as an empty string; other text is trimmed.
-            if ((button.SuperTip == null) || (button.SuperTip.Items[0] == null))
+            if ((button.SuperTip == null) || (button.SuperTip.Items.Count == 0) || (button.SuperTip.Items[0] == null))
             {
                 // Super tip does not exist so add one to button
                 SuperToolTip superToolTip = new SuperToolTip();
@@ -237,7 +237,7 @@ namespace WelraNia.Common
         public static void SetSuperTip(BarButtonItem button, string tooltip)
         {
             // Same steps as the BaseControl overload, applied to a bar button's supertip.
-            if ((button.SuperTip == null) || (button.SuperTip.Items[0] == null))
+            if ((button.SuperTip == null) || (button.SuperTip.Items.Count == 0) || (button.SuperTip.Items[0] == null))
             {
                 // Super tip does not exist so add one to button
                 SuperToolTip superToolTip = new SuperToolTip();
@@ -338,13 +338,15 @@ namespace WelraNia.Common
                     // Reached only for plain items, which remain when a title or separator stopped
                     // the conversion. Contents returns the first item's text.
                     case SupertipType.Contents:
-                        tooltip = (barItem.SuperTip.Items[0] as DevExpress.Utils.ToolTipItem).Text;
+                        DevExpress.Utils.ToolTipItem first = barItem.SuperTip.Items[0] as DevExpress.Utils.ToolTipItem;
+                        if (first == null) break;
+                        tooltip = first.Text;
                         return true;
                     case SupertipType.Tail:
                         // Tail is read only from a two-item supertip. Otherwise break leaves the
                         // switch, not the loop, and the next item is tried, so a four-item
                         // supertip from CreateSuperTip gives false for Tail.
-                        if (barItem.SuperTip.Items.Count == 2)
+                        if (barItem.SuperTip.Items.Count == 2 && barItem.SuperTip.Items[1] is DevExpress.Utils.ToolTipItem)
                         {
                             tooltip = (barItem.SuperTip.Items[1] as DevExpress.Utils.ToolTipItem).Text;
                             return true;
