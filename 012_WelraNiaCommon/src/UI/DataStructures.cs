@@ -213,8 +213,9 @@ namespace WelraNia.Common.UI
         public bool Remove(KeyboardMapping item)
         {
             // Removes whatever mapping holds the item's Keys, which need not be this instance.
+            bool found = Contains(item.Keys);
             RemoveKeys(item.Keys);
-            return true;
+            return found;
         }
 
         public bool RemoveAt(int index)
@@ -247,7 +248,7 @@ namespace WelraNia.Common.UI
 
         public bool IsReadOnly
         {
-            get { return true; }
+            get { return false; }
         }
     }
 
