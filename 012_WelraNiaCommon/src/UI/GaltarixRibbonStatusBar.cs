@@ -434,7 +434,7 @@ namespace WelraNia.Common.UI
                     double logMax = Math.Log(ViewMode == ViewModeEnum.SIV ? ZoomScalePercentMax : ZoomScalePixelMax);
                     return (int)((Math.Log(zoomScale) - logMin) / (logMax - logMin) * domainExp) + repoItem_ZoomSlider.Minimum;
                 default:
-                    return 0;
+                    return zoomScale;
             }
         }
 
@@ -483,7 +483,7 @@ namespace WelraNia.Common.UI
                     double logMax = Math.Log(ViewMode == ViewModeEnum.SIV ? ZoomScalePercentMax : ZoomScalePixelMax);
                     return (int)Math.Round(Math.Exp((double)nominatorExp / (double)domainExp * (logMax - logMin) + logMin), 0);
                 default:
-                    return 0;
+                    return sliderValue;
             }
         }
 
@@ -981,7 +981,12 @@ namespace WelraNia.Common.UI
         public void SetBarItemPosition(BarItem barItem, DorvolinRibbonStatusBarControlEnum controlBeforeId)
         {
             BarItem refBarItem = GetBarItem(controlBeforeId);
+            int itemIdx = GetBarItemLinkPosition(barItem);
             int itemBehindIdx = GetBarItemLinkPosition(refBarItem) + 1;
+            if (itemIdx != -1 && itemIdx < itemBehindIdx)
+            {
+                itemBehindIdx--;
+            }
 
             SetBarItemPosition(barItem, itemBehindIdx);
         }
