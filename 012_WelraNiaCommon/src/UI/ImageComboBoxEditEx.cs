@@ -14,7 +14,7 @@ namespace WelraNia.Common.UI
     {
         static ImageComboBoxEditEx ()
         {
-            RepositoryItemSpinEditEx.RegisterEditor ();
+            RepositoryItemImageComboBoxEx.RegisterEditor ();
         }
 
         #region Constructors
