@@ -154,7 +154,8 @@ namespace WelraNia.Common.UI
         sb.AppendLine(string.Format("{0}\t{1}", item.Description, item.Value));
       }
 
-      Clipboard.SetText(sb.ToString());
+      if (sb.Length > 0)
+        Clipboard.SetText(sb.ToString());
     }
     #endregion
 
@@ -234,7 +235,7 @@ namespace WelraNia.Common.UI
       }
 
       PropItem item = sender as PropItem;
-      if (item != null && item.Visible)
+      if (item != null)
       {
         item.Node.SetValue(tlColumn_Description, item.Description);
         item.Node.SetValue(tlColumn_Value, item.Value);
@@ -263,10 +264,13 @@ namespace WelraNia.Common.UI
     /// <param name="g">The Graphics object.</param>
     private void DrawTitleBar(Graphics g)
     {
-      StyleObjectInfoArgs Info = new StyleObjectInfoArgs(new GraphicsCache(g));
-      Info.Bounds = new Rectangle(0, 0, panelControl_TitleBar.Width, panelControl_TitleBar.Height);
-      LookAndFeel.Painter.Border.DrawObject(Info);
-      LookAndFeel.Painter.Button.DrawObject(Info);
+      using (GraphicsCache cache = new GraphicsCache(g))
+      {
+        StyleObjectInfoArgs Info = new StyleObjectInfoArgs(cache);
+        Info.Bounds = new Rectangle(0, 0, panelControl_TitleBar.Width, panelControl_TitleBar.Height);
+        LookAndFeel.Painter.Border.DrawObject(Info);
+        LookAndFeel.Painter.Button.DrawObject(Info);
+      }
     } 
     #endregion
 
