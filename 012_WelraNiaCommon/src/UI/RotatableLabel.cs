@@ -108,7 +108,7 @@ namespace WelraNia.Common.UI
     protected override bool ProcessMnemonic(char charCode)
     {
       // focus control
-      if (CanSelect
+      if (Enabled && Visible
           && IsMnemonic(charCode, Text))
       {
         Parent.SelectNextControl(this, true, true, true, true);
@@ -185,9 +185,9 @@ namespace WelraNia.Common.UI
         if (!m_bShortcutAlwaysOn && !m_bShowShortcut)
         {
           int iStartPos = strText.IndexOf('&');					// get &
-          if (iStartPos >= 0 && iStartPos + 1 < strText.Length && strText[iStartPos + 1] == '&')
+          while (iStartPos >= 0 && iStartPos + 1 < strText.Length && strText[iStartPos + 1] == '&')
           {
-            iStartPos = strText.IndexOf('&', iStartPos + 1);
+            iStartPos = strText.IndexOf('&', iStartPos + 2);
           }
 
           if (iStartPos >= 0)
