@@ -209,7 +209,7 @@ namespace WelraNia.Common.UI
 
                     // mqBar.Top is reused as the bottom margin. For example, a Top of 12 and a
                     // Bottom of 50 give a client height of 62.
-                    ClientSize = new Size(Width, mqBar.Bottom + mqBar.Top);
+                    ClientSize = new Size(ClientSize.Width, mqBar.Bottom + mqBar.Top);
 
                     break;
                 case DialogStyle.MarqueePlusButtons:
@@ -227,7 +227,7 @@ namespace WelraNia.Common.UI
                     // below the button.
                     btCancel.Top = mqBar.Bottom + lbDescription1.Top;
 
-                    ClientSize = new Size(Width, btCancel.Bottom + lbDescription1.Top);
+                    ClientSize = new Size(ClientSize.Width, btCancel.Bottom + lbDescription1.Top);
 
                     break;
 
@@ -244,7 +244,7 @@ namespace WelraNia.Common.UI
                     btCancel.Top = pgBar1.Bottom + lbDescription1.Top;
 
 
-                    ClientSize = new Size(Width, btCancel.Bottom + lbDescription1.Top);
+                    ClientSize = new Size(ClientSize.Width, btCancel.Bottom + lbDescription1.Top);
 
 
                     break;
@@ -262,7 +262,7 @@ namespace WelraNia.Common.UI
                     btCancel.Top = pgBar2.Bottom + lbDescription1.Top;
 
 
-                    ClientSize = new Size(Width, btCancel.Bottom + lbDescription1.Top);
+                    ClientSize = new Size(ClientSize.Width, btCancel.Bottom + lbDescription1.Top);
 
 
                     break;
