@@ -72,8 +72,8 @@ namespace WelraNia.UI.Common.Utilities
             }
 
             bool bUse_EN_Doc = false;
-            if (string.IsNullOrEmpty(helpDir) == false
-                && Directory.Exists(helpDir) == false
+            if ((string.IsNullOrEmpty(helpDir) == true
+                || Directory.Exists(helpDir) == false)
                 && Directory.Exists(helpDir_EN) == true)
             {
                 bUse_EN_Doc = true;
@@ -154,18 +154,18 @@ namespace WelraNia.UI.Common.Utilities
 
                     if (UseHelpContextID() == true)
                     {
-                        strHelpFile = String.Format("{0}?cs={1}", uriBuilder.Uri.ToString(), strContextID);
+                        strHelpFile = String.Format("{0}?cs={1}", uriBuilder.Uri.AbsoluteUri, strContextID);
                     }
                     else
                     {
-                        strHelpFile = uriBuilder.Uri.ToString();
+                        strHelpFile = uriBuilder.Uri.AbsoluteUri;
                     }
                     binary = Shlwapi.GetAssocQueryString(Shlwapi.AssocStr.ASSOCSTR_EXECUTABLE, ".html");
 
 
                     System.IntPtr retLong = Shell32.ShellExecute(System.IntPtr.Zero, "open", binary, strHelpFile, String.Empty, WinUser.SW_SHOWNORMAL);
                     // If the function succeeds, it returns a value greater than 32
-                    if (retLong.ToInt32() < 32)
+                    if (retLong.ToInt32() <= 32)
                     {
                         throw new Win32Exception(retLong.ToInt32());
                     }
