@@ -259,11 +259,13 @@ namespace WelraNia.UI.Common.Utilities
 		/// </summary>
 		public static void OpenURL(string strURL)
 		{
-			Process process = new Process();
-			process.StartInfo = new ProcessStartInfo(strURL);
-			process.StartInfo.CreateNoWindow = false;
-			process.StartInfo.UseShellExecute = true;
-			process.Start();
+			using (Process process = new Process())
+			{
+				process.StartInfo = new ProcessStartInfo(strURL);
+				process.StartInfo.CreateNoWindow = false;
+				process.StartInfo.UseShellExecute = true;
+				process.Start();
+			}
 		}
 
 		/// <summary>
