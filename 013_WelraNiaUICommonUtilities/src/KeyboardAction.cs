@@ -282,7 +282,7 @@ namespace WelraNia.UI.Common.Utilities
 			// comparison in which zero means equal. Description plays no part, so an action read
 			// back from XML with the same Id equals the predefined field even if its description
 			// differs.
-			return Id.CompareTo(other.Id) == 0;
+			return Id != null && Id.CompareTo(other.Id) == 0;
 		}
 		#endregion
 
@@ -321,10 +321,9 @@ namespace WelraNia.UI.Common.Utilities
 		{
 			unchecked
 			{
-				// Multiplies the Description hash by 397 and XORs it with the Id hash. unchecked
-				// lets the multiplication wrap on overflow instead of throwing. A null property
-				// contributes 0, so an instance with both unset hashes to 0 ^ 0 = 0.
-				return ((Description != null ? Description.GetHashCode() : 0) * 397) ^ (Id != null ? Id.GetHashCode() : 0);
+				// Uses the Id hash alone, matching Equals, which ignores Description. A null Id
+				// hashes to 0.
+				return (Id != null ? Id.GetHashCode() : 0);
 			}
 		}
 
