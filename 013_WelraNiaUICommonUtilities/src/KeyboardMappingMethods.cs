@@ -397,9 +397,10 @@ namespace WelraNia.UI.Common.Utilities
 		public bool Remove(KeyboardMapping item)
 		{
 			// Removes whatever mapping holds item.Keys, even a different instance, and reports
-			// true whether or not anything was removed.
+			// whether a mapping with those keys was present.
+			bool found = Contains(item.Keys);
 			RemoveKeys(item.Keys);
-			return true;
+			return found;
 		}
 
 		/// <summary>
@@ -459,7 +460,7 @@ namespace WelraNia.UI.Common.Utilities
 		/// <returns>True if the <see cref="T:System.Collections.Generic.ICollection`1"/> is read-only; otherwise, false.</returns>
 		public bool IsReadOnly
 		{
-			get { return true; }
+			get { return false; }
 		}
 		#endregion
 	}
