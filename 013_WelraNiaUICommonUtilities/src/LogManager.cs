@@ -20,7 +20,8 @@ namespace WelraNia.UI.Common.Utilities
         private const string cm_strLogFileName = "log.txt";
         private const string cm_strPrevLogFileName = "logPrev.txt";
 
-        private static LogManager m_logManager = null;
+        private static volatile LogManager m_logManager = null;
+        private static readonly object m_oInstanceLock = new object();
         /// <summary>
         /// Rotation threshold in bytes, 1024 * 1024 = 1,048,576. Rotation happens on the first
         /// write after the length exceeds this, so the file can end up one line larger than the
@@ -81,7 +82,13 @@ namespace WelraNia.UI.Common.Utilities
         {
             if (m_logManager == null)
             {
-                return CreateInstance();
+                lock (m_oInstanceLock)
+                {
+                    if (m_logManager == null)
+                    {
+                        return CreateInstance();
+                    }
+                }
             }
             return m_logManager;
         }
@@ -164,7 +171,7 @@ namespace WelraNia.UI.Common.Utilities
 
         /// <summary>
         /// A null exception writes nothing. Debug, Info, Method and Warning log the stack trace
-        /// only. Fatal logs the whole inner-exception chain. Any other level passes an empty
+        /// only. Error and Fatal log the whole inner-exception chain. Any other level passes an empty
         /// message on.
         /// </summary>
         public void Log(object oSource, Exception exception, LogLevel eLogLevel)
@@ -181,6 +188,7 @@ namespace WelraNia.UI.Common.Utilities
                 case LogLevel.Warning:
                     strLogMessage = exception.StackTrace;
                     break;
+                case LogLevel.Error:
                 case LogLevel.Fatal:
                     strLogMessage = this.GetExceptionMessageChain(exception);
                     break;
@@ -274,20 +282,27 @@ namespace WelraNia.UI.Common.Utilities
                 // Any failure, including a lock timeout, is shown to the user and then written to
                 // the event log with an entry type chosen by level.
                 MessageBox.Show(ex.Message, "Exception Occurred");
-                EventLog eventLog = new EventLog();
-                eventLog.Source = this.m_strAppName + ": " + ex.Message;
-                switch (eLogLevel)
+                try
                 {
-                    case LogLevel.Error:
-                    case LogLevel.Fatal:
-                        eventLog.WriteEntry("Writing to event log.", EventLogEntryType.Error);
-                        break;
-                    case LogLevel.Warning:
-                        eventLog.WriteEntry("Writing to event log.", EventLogEntryType.Warning);
-                        break;
-                    default:
-                        eventLog.WriteEntry("Writing to event log.", EventLogEntryType.Information);
-                        break;
+                    EventLog eventLog = new EventLog();
+                    eventLog.Source = this.m_strAppName + ": " + ex.Message;
+                    switch (eLogLevel)
+                    {
+                        case LogLevel.Error:
+                        case LogLevel.Fatal:
+                            eventLog.WriteEntry("Writing to event log.", EventLogEntryType.Error);
+                            break;
+                        case LogLevel.Warning:
+                            eventLog.WriteEntry("Writing to event log.", EventLogEntryType.Warning);
+                            break;
+                        default:
+                            eventLog.WriteEntry("Writing to event log.", EventLogEntryType.Information);
+                            break;
+                    }
+                }
+                catch (Exception)
+                {
+                    // the event log may be unavailable; nothing more can be done here
                 }
                 MessageBox.Show("Done writing to event log");
             }
