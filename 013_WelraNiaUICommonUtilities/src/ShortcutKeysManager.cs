@@ -129,14 +129,18 @@ namespace WelraNia.UI.Common.Utilities
         }
 
         /// <summary>
-        /// The same collection object moves under the new name because the old entry is removed
-        /// before the new one is added.
+        /// The same collection object moves under the new name; the new entry is added before the
+        /// old one is removed.
         /// </summary>
         public void RenameActor(string oldName, string newName)
         {
             var mappingList = GetMappingListOf(oldName);
-            RemoveActor(oldName);
+            if (mappingList == null || oldName == newName)
+            {
+                return;
+            }
             AddNewActor(newName, mappingList);
+            RemoveActor(oldName);
         }
 
         /// <summary>
@@ -177,6 +181,10 @@ namespace WelraNia.UI.Common.Utilities
         /// </summary>
         public Keys GetRibbonShortcutKey(KeyboardAction action)
         {
+            if (!ContainActor(c_RibbonActorName))
+            {
+                return Keys.None;
+            }
             var keys = ShortcutKeyMappings[c_RibbonActorName][action];
             if (keys == null || keys.Count == 0)
             {
