@@ -394,6 +394,9 @@ namespace WelraNia.UI.CommandsManager
             catch (Exception ex)
             {
                 WelraNia.UI.Common.Utilities.LogManager.GetInstance().Log(this, ex, LogLevel.Error);
+                if (m_currentState == ApplicationState.SCANNING)
+                    OnApplicationStateChanged(new ApplicationStateChangedEventArgs(m_currentState
+                                                                , m_previousState));
                 MsgBox.ShowError(m_mainForm, UtilityHelper.BuildMessageBasedOnRule(ex.Message));
             }
         }
@@ -489,6 +492,9 @@ namespace WelraNia.UI.CommandsManager
             catch (Exception ex)
             {
                 WelraNia.UI.Common.Utilities.LogManager.GetInstance().Log(this, ex, LogLevel.Error);
+                if (m_currentState == ApplicationState.SCANNING)
+                    OnApplicationStateChanged(new ApplicationStateChangedEventArgs(m_currentState
+                                                                , m_previousState));
                 MsgBox.ShowError(m_mainForm, UtilityHelper.BuildMessageBasedOnRule(ex.Message));
             }
         }
@@ -534,6 +540,9 @@ namespace WelraNia.UI.CommandsManager
             catch (Exception ex)
             {
                 WelraNia.UI.Common.Utilities.LogManager.GetInstance().Log(this, ex, LogLevel.Error);
+                if (m_currentState == ApplicationState.IMPORT)
+                    OnApplicationStateChanged(new ApplicationStateChangedEventArgs(m_currentState
+                                                                , m_previousState));
                 MsgBox.ShowError(m_mainForm, UtilityHelper.BuildMessageBasedOnRule(ex.Message));
             }
         }
@@ -656,7 +665,7 @@ namespace WelraNia.UI.CommandsManager
                 {
 
                     OnApplicationStateChanged(new ApplicationStateChangedEventArgs(m_currentState
-                                                                , ApplicationState.EDITION));
+                                                                , m_previousState));
                 }
             }
         }
@@ -748,6 +757,9 @@ namespace WelraNia.UI.CommandsManager
             catch (Exception ex)
             {
                 WelraNia.UI.Common.Utilities.LogManager.GetInstance().Log(this, ex, LogLevel.Error);
+                if (m_currentState == ApplicationState.PRINT)
+                    OnApplicationStateChanged(new ApplicationStateChangedEventArgs(m_currentState
+                                                             , m_previousState));
                 MsgBox.ShowError(m_mainForm, UtilityHelper.BuildMessageBasedOnRule(ex.Message));
             }
         }
@@ -814,6 +826,9 @@ namespace WelraNia.UI.CommandsManager
             catch (Exception ex)
             {
                 WelraNia.UI.Common.Utilities.LogManager.GetInstance().Log(this, ex, LogLevel.Error);
+                if (m_currentState == ApplicationState.SELECT_SCANNER)
+                    OnApplicationStateChanged(new ApplicationStateChangedEventArgs(m_currentState
+                                                             , m_previousState));
                 MsgBox.ShowError(m_mainForm, UtilityHelper.BuildMessageBasedOnRule(ex.Message));
             }
 
