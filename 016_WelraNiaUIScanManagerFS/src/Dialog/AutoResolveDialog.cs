@@ -15,6 +15,7 @@ namespace WelraNia.UI.ScanManagerFS.Dialog
     public partial class AutoResolveDialog : DevExpress.XtraEditors.XtraForm
     {
         private AutoResolveDialogManager m_AutoResolveDialogManager;
+        private bool m_CancelPushed;
 
         public AutoResolveDialog(AutoResolveDialogManager mgr)
         {
@@ -83,18 +84,20 @@ namespace WelraNia.UI.ScanManagerFS.Dialog
 
         private void buttonCancel_Click(object sender, EventArgs e)
         {
+            m_CancelPushed = true;
             m_AutoResolveDialogManager.CancelButton.Push();
         }
 
         private void AutoResolveDialog_FormClosing(object sender, FormClosingEventArgs e)
         {
             // The designer makes buttonCancel both AcceptButton and CancelButton, so Enter and
-            // Escape close the form with a Cancel result, and this handler passes that on to the
-            // toolkit.
-            if (this.DialogResult == System.Windows.Forms.DialogResult.Cancel)
+            // Escape close the form with a Cancel result; the click handler passes that on to the
+            // toolkit, and this handler passes on any other close with a Cancel result.
+            if (this.DialogResult == System.Windows.Forms.DialogResult.Cancel && !m_CancelPushed)
             {
                 m_AutoResolveDialogManager.CancelButton.Push();
             }
+            m_CancelPushed = false;
         }
     }
 }
