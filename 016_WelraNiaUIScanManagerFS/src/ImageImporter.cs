@@ -64,6 +64,7 @@ namespace WelraNia.UI.ScanManagerFS
         private int _importedFile;
         private Queue<string> _importQueue;
         private Thread _workingThread;
+        private readonly object _queueLock = new object();
         private bool _isWorkingThreadRunning;
         private string _temporaryFolder;
 
@@ -131,9 +132,22 @@ namespace WelraNia.UI.ScanManagerFS
 
             try
             {
-                while (_importQueue.Count != 0)
+                while (true)
                 {
-                    var filePath = _importQueue.Dequeue();
+                    string filePath;
+                    lock (_queueLock)
+                    {
+                        if (_importQueue.Count == 0)
+                        {
+                            break;
+                        }
+                        filePath = _importQueue.Dequeue();
+                    }
+
+                    if (!Directory.Exists(TemporaryFolder))
+                    {
+                        Directory.CreateDirectory(TemporaryFolder);
+                    }
 
                     ImportedImages[] importedImages;
                     int status;
@@ -198,7 +212,14 @@ namespace WelraNia.UI.ScanManagerFS
             finally
             {
                 ImageStorage.Terminate();
-                _isWorkingThreadRunning = false;
+                lock (_queueLock)
+                {
+                    _isWorkingThreadRunning = false;
+                    if (_importQueue.Count != 0 && !_stopImport)
+                    {
+                        StartWorkingThread();
+                    }
+                }
             }
         }
 
@@ -261,6 +282,11 @@ namespace WelraNia.UI.ScanManagerFS
             {
                 ImportFile(file);
             }
+
+            if (_totalFilesToImport == 0)
+            {
+                OnCompleted();
+            }
         }
 
         public void Import(string folderPath, Form owner)
@@ -282,20 +308,35 @@ namespace WelraNia.UI.ScanManagerFS
             {
                 ImportFile(fileInfo.FullName);
             }
+
+            if (_totalFilesToImport == 0)
+            {
+                OnCompleted();
+            }
         }
 
         public void ImportFile(string filePath)
         {
-            if (!_importFileList)
+            lock (_queueLock)
             {
-                PrepareToImport();
-                _totalFilesToImport = 1;
-            }
-            _importQueue.Enqueue(filePath);
+                if (!_importFileList)
+                {
+                    if (_isWorkingThreadRunning)
+                    {
+                        _totalFilesToImport++;
+                    }
+                    else
+                    {
+                        PrepareToImport();
+                        _totalFilesToImport = 1;
+                    }
+                }
+                _importQueue.Enqueue(filePath);
 
-            if (!_isWorkingThreadRunning)
-            {
-                StartWorkingThread();
+                if (!_isWorkingThreadRunning)
+                {
+                    StartWorkingThread();
+                }
             }
         }
 
@@ -317,7 +358,7 @@ namespace WelraNia.UI.ScanManagerFS
 
         private Sheet CreateErrorSheet(string srcFilePath, int status)
         {
-            var targetDir = Path.Combine(ToolkitManager.TempImageFolder, Path.GetFileNameWithoutExtension(srcFilePath));
+            var targetDir = Path.Combine(ToolkitManager.TempImageFolder, Path.GetFileNameWithoutExtension(srcFilePath) + "_" + Guid.NewGuid().ToString("N"));
             if (Directory.Exists(targetDir))
             {
                 Directory.Delete(targetDir, true);
