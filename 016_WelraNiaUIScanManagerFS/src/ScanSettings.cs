@@ -624,7 +624,7 @@ namespace WelraNia.UI.ScanManagerFS
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return CurrentState.GetHashCode();
         }
 
         public override bool Equals(object obj)
