@@ -410,7 +410,8 @@ namespace WelraNia.UI.Common.BatchViewer
 			{
 				foreach (var pageNum in docNum_PageNumsList.Value)
 				{
-					var item = eclipseImageBrowser1.GetGroup(new GroupId(docNum_PageNumsList.Key)).GetItem(new ItemId(pageNum, 0));
+					var docGroup = eclipseImageBrowser1.GetGroup(new GroupId(docNum_PageNumsList.Key));
+					var item = docGroup != null ? docGroup.GetItem(new ItemId(pageNum, 0)) : null;
 					if (item != null)
 					{
 						item.Marked = marked;
