@@ -140,7 +140,14 @@ namespace WelraNia.UI.Common.BatchViewer
 		{
 			lock (this.m_readyList)
 			{
-				this.m_readyList.AddLast(fileName, new ThumbData(bmp, size));
+				if (this.m_readyList.ContainsKey(fileName))
+				{
+					this.m_readyList.Replace(fileName, new ThumbData(bmp, size));
+				}
+				else
+				{
+					this.m_readyList.AddLast(fileName, new ThumbData(bmp, size));
+				}
 				if (this.m_readyList.IsFull)
 				{
 					// 上限に達していたら、不要な物を破棄する
@@ -304,7 +311,20 @@ namespace WelraNia.UI.Common.BatchViewer
 			}
 
 			// ビットマップの作成
-			Bitmap bmp = ImageUtility.GetThumbnail(data.Buffer, data.ThumbSize);
+			Bitmap bmp;
+			try
+			{
+				bmp = ImageUtility.GetThumbnail(data.Buffer, data.ThumbSize);
+			}
+			catch (Exception)
+			{
+				lock (self.m_queryingList)
+				{
+					// 処理中リストから外す
+					self.m_queryingList.Remove(data.FileName);
+				}
+				return;
+			}
 
 			lock (self.m_readyList)
 			{
@@ -597,7 +617,7 @@ namespace WelraNia.UI.Common.BatchViewer
 			{
 				get
 				{
-					return m_dict.Count == m_capacity;
+					return m_dict.Count > m_capacity;
 				}
 			}
 		}
