@@ -103,7 +103,7 @@ namespace WelraNia.UI.Common.BatchViewer
 				height = 1;
 			}
 
-			Bitmap tempBmp = new Bitmap(width, height, aBitmap.PixelFormat);
+			Bitmap tempBmp = new Bitmap(width, height, (aBitmap.PixelFormat & PixelFormat.Indexed) != 0 ? PixelFormat.Format32bppArgb : aBitmap.PixelFormat);
 
 			using (Graphics graphics = Graphics.FromImage(tempBmp))
 			{
@@ -194,6 +194,10 @@ namespace WelraNia.UI.Common.BatchViewer
 
 			using (Bitmap thumbnailBitmap = IFCreateThumbnail(fileName))
 			{
+				if (thumbnailBitmap == null)
+				{
+					return null;
+				}
 				using (MemoryStream output = new MemoryStream())
 				{
 					thumbnailBitmap.Save(output, ImageFormat.Jpeg);
