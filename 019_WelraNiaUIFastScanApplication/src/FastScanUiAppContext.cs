@@ -84,6 +84,12 @@ namespace WelraNia.UI.FastScanApplication
             MainForm = m_oMainForm;
         }
 
+        // The message loop ends from Form_FormClosed once both forms are gone, so the main form's
+        // destruction alone does not end it.
+        protected override void OnMainFormClosed(object sender, System.EventArgs e)
+        {
+        }
+
         delegate void SafeCallDelegate();
 
 
