@@ -205,6 +205,8 @@ namespace WelraNia.UI.SingleImageManagerFS
             m_ribbonStatusBar.FitModeChanged -= RibbonStatusBar_FitModeChanged;
             m_ribbonStatusBar.ZoomModeChanged -= RibbonStatusBar_ZoomModeChanged;
             m_ribbonStatusBar.ZoomScaleChanged -= RibbonStatusBar_ZoomScaleChanged;
+            m_ribbonStatusBar.ZoomScaleChanging -= m_ribbonStatusBar_ZoomScaleChanging;
+            m_ribbonStatusBar.ZoomButtonClicked -= m_ribbonStatusBar_ZoomButtonClicked;
             m_ribbonStatusBar = null;
 
             m_singleImageUI.SingleImageViewer.ZoomScaleChanged -= ImageViewer_ZoomScaleChanged;
@@ -219,6 +221,7 @@ namespace WelraNia.UI.SingleImageManagerFS
 
             Application.Idle -= Application_Idle;
 
+            m_commandsMan.ThemeChanged -= m_commandsMan_ThemeChanged;
             m_commandsMan = null;
         }
 
