@@ -70,7 +70,8 @@ namespace WelraNia.Administration.Console.VRSRepository
         /// </summary>
         void IDisposable.Dispose()
         {
-            if (State == CommunicationState.Opened) Close();
+            if (State == CommunicationState.Faulted) Abort();
+            else if (State == CommunicationState.Opened) Close();
         }
 
         /// <summary>
