@@ -46,7 +46,7 @@ namespace WelraNia.Administration.Console.VRSRepository
                     m_ServiceClient.Close();
                 }
             }
-            catch (CommunicationObjectFaultedException e)
+            catch (Exception e)
             {
                 VRSRepositoryUtilities.WriteToEventLog(VRSRepositoryUtilities.c_VRS_REP
                     , string.Format("Terminate(): {0}", e.Message), EventLogEntryType.Error);
@@ -295,7 +295,13 @@ namespace WelraNia.Administration.Console.VRSRepository
             excMessage = string.Empty;
             try
             {
-                DateTime published = m_ServiceClient.LastPublish(scannerName);
+                string serverProfileFolder = VRSRepositoryUtilities.GetConfigParamString(VRSRepositoryUtilities.c_VirtualRescanCategory
+                    , VRSRepositoryUtilities.c_ServerProfileFolder);
+                if (string.IsNullOrEmpty(serverProfileFolder) || serverProfileFolder.Trim().Length == 0)
+                {
+                    serverProfileFolder = VRSRepositoryUtilities.c_Profiles;
+                }
+                DateTime published = m_ServiceClient.LastPublish(Path.Combine(serverProfileFolder, scannerName));
                 string filepath =
                     string.Format(@"{0}\{1}{2}", VRSRepositoryUtilities.ProfilesFolder
                             , scannerName, VRSRepositoryUtilities.c_DownloadExt);
@@ -446,7 +452,10 @@ namespace WelraNia.Administration.Console.VRSRepository
                     }
 
                     Cursor.Current = currentCursor;
-                    result = RepositoryActionResult.SuccessServer;
+                    if (RepositoryActionResult.FilesNotFound != result)
+                    {
+                        result = RepositoryActionResult.SuccessServer;
+                    }
                 }
                 else
                 {
@@ -570,6 +579,7 @@ namespace WelraNia.Administration.Console.VRSRepository
                                 if (null == stream)
                                 {
                                     result = RepositoryActionResult.FilesNotFound;
+                                    continue;
                                 }
                                 else
                                 {
