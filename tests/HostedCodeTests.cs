@@ -110,7 +110,7 @@ namespace WelraNia.Tests
         public void CollectionSkipsNullsAndIndexesOutOfRange()
         {
             var coll = new DorvolinVrsCollection();
-            Assert.Equal(1, coll.Add("b"));
+            Assert.Equal(0, coll.Add("b"));
             Assert.Equal(-1, coll.Add(null));
             coll.Insert(0, null);
             coll.Insert(0, "c");

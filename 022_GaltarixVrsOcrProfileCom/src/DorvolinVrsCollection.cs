@@ -149,13 +149,12 @@ namespace Galtarix.Vrs.OcrProfileCom
 		/// </summary>
 		///
 		/// <param name="objToAdd">Object to add at the end of the collection.</param>
-		/// <returns>Total number of elements in the collection.</returns>
+		/// <returns>Index at which the element was added.</returns>
 		public int Add(Object objToAdd)
 		{
 			if (objToAdd != null)
 			{
-				m_oInnerArray.Add(objToAdd);
-				return m_oInnerArray.Count;
+				return m_oInnerArray.Add(objToAdd);
 			}
 
 			return -1;
