@@ -258,6 +258,8 @@ namespace WelraNia.UI.InteractiveViewer
             {
                 using (m_oCtS)
                 {
+                    if (!m_oCtS.IsCancellationRequested)
+                        m_oCtS.Cancel();
                     Debugger.Instance.Log(this, "m_oCtS object is being disposed.");
                 }
                 m_oCtS = null;
@@ -274,7 +276,7 @@ namespace WelraNia.UI.InteractiveViewer
                 }
                 m_oBackgroundWorker = null;
             }
-            sm_oLock = null;
+            lock (sm_oLock) { if (sm_oInstance == this) sm_oInstance = null; }
 
             m_bDisposed = true;
             Debugger.Instance.Log(this, "<- Dispose(bool)");
