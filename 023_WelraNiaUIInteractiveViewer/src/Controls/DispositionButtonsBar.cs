@@ -185,6 +185,10 @@ namespace WelraNia.UI.InteractiveViewer.Controls
 			btnButton3.Click -= new System.EventHandler(this.button_Click);
 			btnButton2.Click -= new System.EventHandler(this.button_Click);
 			btnButton1.Click -= new System.EventHandler(this.button_Click);
+			if (disposing && (m_oToolTip != null))
+			{
+				m_oToolTip.Dispose();
+			}
 			if (disposing && (components != null))
 			{
 				components.Dispose();
