@@ -40,6 +40,8 @@ namespace WelraNia.UI.InteractiveViewer.Controls.Docking
 		{
 			if (NeedUpdateAnchorLayout || m_Regions.Count == 0)
 			{
+				foreach (RegionAnchorRef oldRegion in m_Regions)
+					oldRegion.Region.Dispose();
 				m_Regions.Clear();
 
 				int wV = m_Container.Width / 3;
