@@ -267,6 +267,7 @@ namespace WelraNia.UI.InteractiveViewer.Controls.Docking
       // Register to listen to parent form's visibility changing.
       if(this.ParentForm != null)
       {
+        this.ParentForm.VisibleChanged -= new EventHandler(ParentForm_VisibleChanged);
         this.ParentForm.VisibleChanged += new EventHandler(ParentForm_VisibleChanged);
       }
 
@@ -290,6 +291,8 @@ namespace WelraNia.UI.InteractiveViewer.Controls.Docking
         System.Threading.Thread.Sleep(80);
       }
 
+      m_bActive = activated;
+      this.Refresh();
       this.Activated = activated;
     }
 
@@ -439,6 +442,7 @@ namespace WelraNia.UI.InteractiveViewer.Controls.Docking
         m_oControlGroup.DisabledMessageChanged -= new EventHandler(ControlGroup_DisabledMessageChanged);
 
         this.Controls.Remove(this.VRSControlGroup);
+        this.VRSControlGroup.Dispose();
       }
 
       m_oControlGroup = CreateVRSGroupControl(type);
@@ -708,6 +712,7 @@ namespace WelraNia.UI.InteractiveViewer.Controls.Docking
         }
         eiBottomBorder.ImageIndex = (this.Activated ? 0 : 1);
         ObjectPainter.DrawObject(cache, SkinElementPainter.Default, eiBottomBorder);
+        cache.Dispose();
       }
     }
 
@@ -727,6 +732,7 @@ namespace WelraNia.UI.InteractiveViewer.Controls.Docking
         // Draw header.
         eiHeader.Bounds = new Rectangle(m_nBorderWidth, top - lineHeight, this.Width - m_nBorderWidth - m_nBorderWidth + 4, lineHeight);
         ObjectPainter.DrawObject(cache, SkinElementPainter.Default, eiHeader);
+        cache.Dispose();
       }
     }
     #endregion
@@ -743,7 +749,7 @@ namespace WelraNia.UI.InteractiveViewer.Controls.Docking
       // key will cause this function to be called.  Returning false prevents 
       // accelerator keys from being processed as mnemonic.
       // Issue IP03575337
-      return !this.Activated || base.ProcessMnemonic(charCode);
+      return this.Activated && base.ProcessMnemonic(charCode);
     }
 
     private void BringPanelToFront()
@@ -813,10 +819,18 @@ namespace WelraNia.UI.InteractiveViewer.Controls.Docking
       m_oControlBox.ButtonStateChanged -= new EventHandler<WelraNia.UI.InteractiveViewer.Utils.ButtonEventArgs>(ControlBox_ButtonStateChanged);
       this.MouseMove -= new System.Windows.Forms.MouseEventHandler(this.VRSControlGroupDockPanel_MouseMove);
       this.MouseLeave -= new System.EventHandler(this.VRSControlGroupDockPanel_MouseLeave);
+      if(this.ParentForm != null)
+      {
+        this.ParentForm.VisibleChanged -= new EventHandler(ParentForm_VisibleChanged);
+      }
 
       if(disposing && (components != null))
       {
         components.Dispose();
+      }
+      if(disposing && m_oToolTip != null)
+      {
+        m_oToolTip.Dispose();
       }
       base.Dispose(disposing);
     }
