@@ -173,6 +173,7 @@ namespace WelraNia.UI.InteractiveViewer.Controls
 			rInfo.ImageIndex = 1;
 
 			ObjectPainter.DrawObject(rCache, SkinElementPainter.Default, rInfo);
+			rCache.Dispose();
 
 			// Label colours are refreshed on every paint so the text follows the current skin.
 			lblDesription.ForeColor = rSkinElement.Color.ForeColor;
