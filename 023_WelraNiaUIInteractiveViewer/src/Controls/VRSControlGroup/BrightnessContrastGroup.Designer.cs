@@ -558,7 +558,7 @@ namespace WelraNia.UI.InteractiveViewer.Controls.VRSControlGroup
                     var gCtlr = (Galtarix.Eclipse.Toolkit.Controllers.RangeSetting)e.Controller;
                     GammaMin = gCtlr.Range.Min;
                     GammaMax = gCtlr.Range.Max;
-                    Gamma = -1;
+                    Gamma = gCtlr.Value;
                 }
                 if (e.Changes.ValueChanged)
                 {
