@@ -279,8 +279,15 @@ namespace WelraNia.UI.InteractiveViewer.Controls.VRSControlGroup
 
         public void SetFocus()
         {
-            // Focus goes to the down step button, not to the slider or the spin box.
-            this.btDown.Focus();
+            // Focus goes to the down step button when it is shown, otherwise to the slider.
+            if (this.ShowUpDownButtons)
+            {
+                this.btDown.Focus();
+            }
+            else
+            {
+                this.sliderRange.Focus();
+            }
         }
 
         public void SetTooltipContent(string tooltip)
