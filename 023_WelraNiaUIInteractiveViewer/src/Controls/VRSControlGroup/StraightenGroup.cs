@@ -424,6 +424,7 @@ namespace WelraNia.UI.InteractiveViewer.Controls.VRSControlGroup
 						break;
 				}
 				angleRangeFigure.Transform(matrix);
+				matrix.Dispose();
 				var pgb = new PathGradientBrush(angleRangeFigure);
 				pgb.CenterPoint = new PointF(r, r);
 				pgb.CenterColor = Color.FromArgb(220, AngleRangeColor);
@@ -537,7 +538,7 @@ namespace WelraNia.UI.InteractiveViewer.Controls.VRSControlGroup
 			var detaY = y - radius;
 			var angle = Math.Round(Math.Atan2(detaY, detaX) / Math.PI * 180 + 90, 2);
 
-			Angle = ((int)angle * 100);
+			Angle = (int)Math.Round(angle * 100);
 		}
 
 		private int GetHoverCode(Point pt)
@@ -723,6 +724,10 @@ namespace WelraNia.UI.InteractiveViewer.Controls.VRSControlGroup
 
 		private void sliderFineAngle_ValueChanged(object sender, EventArgs e)
 		{
+			if (sliderFineAngle.Value == FineAngle / 2)
+			{
+				return;
+			}
 			_bypassChangedFromSpin = true;
 			FineAngle = sliderFineAngle.Value * 2;
 		}
@@ -952,6 +957,13 @@ namespace WelraNia.UI.InteractiveViewer.Controls.VRSControlGroup
 			if (disposing && (components != null))
 			{
 				components.Dispose();
+			}
+			if (disposing)
+			{
+				_rotationPoint0?.Dispose();
+				_rotationPoint90?.Dispose();
+				_rotationPoint180?.Dispose();
+				_rotationPoint270?.Dispose();
 			}
 			base.Dispose(disposing);
 		}
