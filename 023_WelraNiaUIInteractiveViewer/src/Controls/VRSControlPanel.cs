@@ -11,12 +11,17 @@ namespace WelraNia.UI.InteractiveViewer.Controls
     internal partial class VRSControlPanel : DevExpress.XtraEditors.XtraUserControl
     {
         private int m_nDockContainerWidth;
+        private readonly Font m_expandedCaptionFont = new Font("Tahoma", 10F, FontStyle.Bold);
+        private readonly Font m_collapsedCaptionFont = new Font("Tahoma", 9F, FontStyle.Bold);
 
         public VRSControlPanel()
         {
             InitializeComponent();
 
-            m_nDockContainerWidth = new WelraNia.UI.InteractiveViewer.Controls.Docking.VRSControlGroupDockContainer().Width;
+            using (var dockContainer = new WelraNia.UI.InteractiveViewer.Controls.Docking.VRSControlGroupDockContainer())
+            {
+                m_nDockContainerWidth = dockContainer.Width;
+            }
 
             Width = CalcControlWidth();
 
@@ -134,7 +139,7 @@ namespace WelraNia.UI.InteractiveViewer.Controls
                 {
                     VRSControlsGroup.CaptionLocation = DevExpress.Utils.Locations.Top;
                     VRSControlsGroup.AppearanceCaption.Font =
-                                        new Font("Tahoma", 10F, FontStyle.Bold);
+                                        m_expandedCaptionFont;
 
                     tipController.SetToolTip(VRSControlsGroup, null);
                     
@@ -173,7 +178,7 @@ namespace WelraNia.UI.InteractiveViewer.Controls
                     }
 
                     VRSControlsGroup.AppearanceCaption.Font =
-                                        new Font("Tahoma", 9F, FontStyle.Bold);
+                                        m_collapsedCaptionFont;
                     VRSControlsGroup.Text = Res.MoreVRSControls_CollapsedPanel_Title;
                     tipController.SetToolTip(VRSControlsGroup, Res.MoreVRSControls_CollapsedPanel_Tip);
                 }
@@ -298,6 +303,11 @@ namespace WelraNia.UI.InteractiveViewer.Controls
                 components.Dispose();
             }
             base.Dispose(disposing);
+            if (disposing)
+            {
+                m_expandedCaptionFont.Dispose();
+                m_collapsedCaptionFont.Dispose();
+            }
         }
     }
 }
