@@ -95,8 +95,10 @@ namespace WelraNia.UI.InteractiveViewer.Forms
 
         private void simpleButtonLicenseNotices_Click(object sender, EventArgs e)
         {
-            LegalNoticesForm frm = new LegalNoticesForm(m_oOEMResourceManager);
-            frm.ShowDialog(this);
+            using (LegalNoticesForm frm = new LegalNoticesForm(m_oOEMResourceManager))
+            {
+                frm.ShowDialog(this);
+            }
         }
 
         protected override void Dispose(bool disposing)
