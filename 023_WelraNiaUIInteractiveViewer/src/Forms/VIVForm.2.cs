@@ -359,6 +359,7 @@ namespace WelraNia.UI.InteractiveViewer.Forms
             this.barStaticItem_Brightness.Caption = result.DetectedBrightness.ToString();
             this.barStaticItem_Contrast.Caption = result.DetectedContrast.ToString();
             this.barStaticItem_Skew.Caption = string.Format(Resources.StatusBar_Skew_Caption, result.SkewAngleDetected);
+            if (Manager.CurrentPage.OutputImage != null)
             switch (Manager.CurrentPage.OutputImage.ColorMode)
             {
                 case ColorMode.BW:
