@@ -654,7 +654,7 @@ namespace WelraNia.UI.InteractiveViewer.Forms
 						{
 							cboEditProfiles.Items.AddRange(profileNames);
 							int index = m_oVIVMan.VRSImageManager.VrsActiveProfile.Value;
-							if (index >= 0)
+							if (index >= 0 && index < cboEditProfiles.Items.Count)
 							{
 								object item = cboEditProfiles.Items[index];
 								cboProfiles.EditValue = item;
