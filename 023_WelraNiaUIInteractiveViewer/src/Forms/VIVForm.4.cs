@@ -244,7 +244,7 @@ namespace WelraNia.UI.InteractiveViewer.Forms
 
             DevExpress.XtraEditors.ViewInfo.BaseListBoxViewInfo.ItemInfo itemInfo = viewInfo.GetItemInfoByPoint(e.Location);
 
-            if (itemInfo.State == DrawItemState.Selected)
+            if (itemInfo != null && itemInfo.State == DrawItemState.Selected)
             {
                 VRSControlValueChangedEventArgs args = new VRSControlValueChangedEventArgs(
                     VRSControlID.VRSProfileActiveIndex, itemInfo.Index);
