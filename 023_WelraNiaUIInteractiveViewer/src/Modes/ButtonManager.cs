@@ -17,6 +17,7 @@ namespace WelraNia.UI.InteractiveViewer.Modes
     {
 		ButtonType m_oType;
         Controller m_oController;
+        static readonly Font m_oToolTipFont = new Font(System.Drawing.SystemFonts.DefaultFont, System.Drawing.FontStyle.Regular);
 		List<object> m_oButtons = new List<object>();
 
 		// constructors
@@ -196,7 +197,7 @@ namespace WelraNia.UI.InteractiveViewer.Modes
 		private ToolTipTitleItem CreateToolTipTitle(string text, Image image, int leftIndent)
         {
             ToolTipTitleItem _ToolTipTitleItem = new ToolTipTitleItem();
-            _ToolTipTitleItem.Appearance.Font = new Font(System.Drawing.SystemFonts.DefaultFont, System.Drawing.FontStyle.Regular);
+            _ToolTipTitleItem.Appearance.Font = m_oToolTipFont;
             _ToolTipTitleItem.Text = text;
 			if (leftIndent != 0)
 			{
