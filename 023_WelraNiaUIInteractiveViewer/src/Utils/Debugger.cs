@@ -22,7 +22,7 @@ namespace WelraNia.UI.InteractiveViewer.Utils
 		{
 			// Both the Synchronized attribute and the lock serialize callers, so concurrent first
 			// uses create a single instance.
-			lock (sm_oLock)
+			lock (sm_oLock ?? (sm_oLock = new object()))
 			{
 				if (m_oInstance == null)
 				{
