@@ -72,20 +72,23 @@ namespace WelraNia.UI.InteractiveViewer.Utils
 		private void m_oWorker_DoWork(object sender, DoWorkEventArgs e)
 		{
 			Debugger.Instance.Log(this, "Form Refresh Thread started.");
-			// The loop ends only when RequestStop turns true, and each pass swallows any exception
-			// so one failed refresh doesn't end it; with Interval 100 it repaints about ten times
-			// a second.
-			while (!RequestStop)
+			// The loop ends when RequestStop turns true or cancellation is requested, and each pass
+			// swallows any exception so one failed refresh doesn't end it; with Interval 100 it
+			// repaints about ten times a second.
+			while (!RequestStop && !((BackgroundWorker)sender).CancellationPending)
 			{
 				try
 				{
-					TargetForm.Refresh();
-					System.Windows.Forms.Application.DoEvents();
-					Thread.Sleep(Interval);
+					TargetForm.Invoke(new MethodInvoker(delegate
+					{
+						TargetForm.Refresh();
+						System.Windows.Forms.Application.DoEvents();
+					}));
 				}
 				catch
 				{
 				}
+				Thread.Sleep(Interval);
 			}
 			RequestStop = false;
 			Debugger.Instance.Log(this, "Form Refresh Thread stopped.");
