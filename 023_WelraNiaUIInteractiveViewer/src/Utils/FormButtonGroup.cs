@@ -5,7 +5,7 @@
  * with the skin image for its state. Mouse move, down, click, up and leave set each
  * FormButtonInfo's State, and changes to it are relayed as ButtonStateChanged. A click on a
  * hovered or pressed button raises ButtonClicked with that button's index, and tooltips wait on a
- * shared timer before they show.
+ * timer before they show.
  */
 using System;
 using System.Collections.Generic;
@@ -36,11 +36,9 @@ namespace WelraNia.UI.InteractiveViewer.Utils
         private ToolTipController m_oToolTip;
         private Point m_MousePosition;
         /// <summary>
-        /// Static, so all groups share this timer and each group constructed adds another Tick
-        /// handler to it; a handler whose group has no pending button shows nothing but still
-        /// disables the timer.
+        /// Each group has its own timer, which delays that group's tooltip.
         /// </summary>
-        private static Timer m_timerDelayTip = new Timer();
+        private Timer m_timerDelayTip = new Timer();
         private FormButtonInfo m_oToolTipActiveButton = null;
 
         private List<FormButtonInfo> m_oButtons = new List<FormButtonInfo>();
@@ -159,7 +157,7 @@ namespace WelraNia.UI.InteractiveViewer.Utils
                 m_clientRect = new Rectangle(0, 0, m_nPadding, (2 * m_nPadding) + ButtonSize.Height);
             }
             m_clientRect.Width += ButtonSize.Width + Padding;
-            button.ClientRectangle = new Rectangle(m_clientRect.Right - ButtonSize.Width - Padding, Padding, ButtonSize.Width, ButtonSize.Height);
+            button.ClientRectangle = new Rectangle(m_clientRect.Right - ButtonSize.Width - Padding, m_clientRect.Top + Padding, ButtonSize.Width, ButtonSize.Height);
             m_oButtons.Add(button);
         }
 
@@ -178,6 +176,7 @@ namespace WelraNia.UI.InteractiveViewer.Utils
                 info.ImageIndex = button.ImageIndex;
                 ObjectPainter.DrawObject(cache, SkinElementPainter.Default, info);
             }
+            cache.Dispose();
         }
 
         private void owner_MouseMove(object sender, MouseEventArgs e)
@@ -223,8 +222,11 @@ namespace WelraNia.UI.InteractiveViewer.Utils
             }
             else
             {           
-                // Leaving the group rectangle hides the tip but leaves button states as they are,
-                // since only MouseLeave resets them.
+                // Leaving the group rectangle hides the tip and resets button states.
+                foreach (FormButtonInfo button in m_oButtons)
+                {
+                    button.State = FormButtonState.Normal;
+                }
                 HideToolTip();
             }
         }
