@@ -56,6 +56,7 @@ namespace WelraNia.UI.InteractiveViewer.Utils
                 }
             }
 
+            button.Dispose();
             return currentThemeGalleryItem;
         }
 
@@ -71,9 +72,10 @@ namespace WelraNia.UI.InteractiveViewer.Utils
             Bitmap image = new Bitmap(width, height);
 
             using (Graphics graphics = Graphics.FromImage(image))
+            using (GraphicsCache cache = new GraphicsCache(graphics))
             {
                 // Draws a border rectangle.
-                StyleObjectInfoArgs info = new StyleObjectInfoArgs(new GraphicsCache(graphics));
+                StyleObjectInfoArgs info = new StyleObjectInfoArgs(cache);
                 info.Bounds = new Rectangle(0, 0, width, height);
 
                 button.LookAndFeel.Painter.GroupPanel.DrawObject(info);
