@@ -269,7 +269,7 @@ namespace WelraNia.UI.InteractiveViewer
 
                     if (m_oVIVMan.MainForm.InvokeRequired)
                     {
-                        m_oVIVMan.MainForm.Invoke(new ShowDelegate(Show), new object[] { parentWindow });
+                        m_oVIVMan.MainForm.Invoke(new ShowDelegate(ShowMainForm), new object[] { parentWindow });
                     }
                     else
                     {
@@ -304,19 +304,11 @@ namespace WelraNia.UI.InteractiveViewer
                 {
                     if (m_oVIVMan.MainForm.InvokeRequired)
                     {
-                        m_oVIVMan.MainForm.Invoke(new HideDelegate(Hide));
+                        m_oVIVMan.MainForm.Invoke(new HideDelegate(HideMainForm));
                     }
                     else
                     {
-                        m_oVIVMan.MainForm.Visible = false;
-                        m_oVIVMan.MainForm.OnBeforeHide();
-                        m_oVIVMan.MainForm.Hide();
-
-                        if (m_oOwnerHwnd != null)
-                        {
-                            var handleOnShow = m_oOwnerHwnd.Handle;
-                            Commons.SetForegroundWindow(m_oOwnerHwnd.Handle.ToInt32());
-                        }
+                        HideMainForm();
                     }
                 }
             }
@@ -333,6 +325,24 @@ namespace WelraNia.UI.InteractiveViewer
             finally
             {
                 Debugger.Instance.Log(this, "VIV Hide Exit.");
+            }
+        }
+
+        private void ShowMainForm(IWin32Window parentWindow)
+        {
+            m_oVIVMan.MainForm.ShowForm(parentWindow);
+        }
+
+        private void HideMainForm()
+        {
+            m_oVIVMan.MainForm.Visible = false;
+            m_oVIVMan.MainForm.OnBeforeHide();
+            m_oVIVMan.MainForm.Hide();
+
+            if (m_oOwnerHwnd != null)
+            {
+                var handleOnShow = m_oOwnerHwnd.Handle;
+                Commons.SetForegroundWindow(m_oOwnerHwnd.Handle.ToInt32());
             }
         }
         private void ShowTrayIcon()
@@ -383,11 +393,24 @@ namespace WelraNia.UI.InteractiveViewer
             System.Runtime.Remoting.Messaging.AsyncResult result = (System.Runtime.Remoting.Messaging.AsyncResult)iresult;
             InitializeNotificatorDelegate del = (InitializeNotificatorDelegate)result.AsyncDelegate;
 
-            bool ret = del.EndInvoke(result);
-            if (ret == true)
+            try
             {
-                m_oNotificator.ShowNotification = new DeviceHealthNotificator.ShowNotificationDelegate(VRSTray.Instance.ShowAlert);
-                m_oNotificator.Start();
+                bool ret = del.EndInvoke(result);
+                if (ret == true)
+                {
+                    lock (m_oSynchLock)
+                    {
+                        if (m_oNotificator != null)
+                        {
+                            m_oNotificator.ShowNotification = new DeviceHealthNotificator.ShowNotificationDelegate(VRSTray.Instance.ShowAlert);
+                            m_oNotificator.Start();
+                        }
+                    }
+                }
+            }
+            catch (System.Exception x)
+            {
+                Debugger.Instance.Log(this, x);
             }
 
             Debugger.Instance.Log(this, "End Notificator Initialization.");
