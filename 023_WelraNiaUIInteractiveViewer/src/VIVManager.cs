@@ -192,6 +192,7 @@ namespace WelraNia.UI.InteractiveViewer
 				{
 					UpdateMVCAssociation(true);
 					m_oControllers.Clear();
+					m_oDispositionButtons.Clear();
 					m_oVRSImgMan.ImageUpdated -= new EventHandler(m_oVRSImgMan_ImageUpdated);
 				}
 
@@ -409,13 +410,15 @@ namespace WelraNia.UI.InteractiveViewer
                     return;
                 }
 
-                ColorSwitchingWarning warningDialog = new ColorSwitchingWarning();
-                warningDialog.ShowDialog();
-
-                if (warningDialog.DoNotDisplay == true)
+                using (ColorSwitchingWarning warningDialog = new ColorSwitchingWarning())
                 {
-                    VivApplicationSettings.GetInstance().DisplayColorSwitchingWarning = false;
-                    VivApplicationSettings.GetInstance().SaveSettings();
+                    warningDialog.ShowDialog();
+
+                    if (warningDialog.DoNotDisplay == true)
+                    {
+                        VivApplicationSettings.GetInstance().DisplayColorSwitchingWarning = false;
+                        VivApplicationSettings.GetInstance().SaveSettings();
+                    }
                 }
             }
             catch (Exception ex)
@@ -502,7 +505,14 @@ namespace WelraNia.UI.InteractiveViewer
 							SaveAsController = VRSImageManager.VrsProfileSaveAs,
 							ProfileList = VRSImageManager.VrsProfileList
 						};
-					dialog.ShowDialog(m_oMainForm);
+					try
+					{
+						dialog.ShowDialog(m_oMainForm);
+					}
+					finally
+					{
+						dialog.Dispose();
+					}
 				}
 				else
 				{
