@@ -525,6 +525,7 @@ namespace WelraNia.UI.Common.JobBaseManager
             }
 
             string oldName = (this.CurrentDocument != null) ? this.CurrentDocument.Name : null;
+            this.CurrentDocumentName = doc.Name;
             this.CurrentDocument = doc;			
 
             if (oldName != this.CurrentDocument.Name)
@@ -1178,10 +1179,10 @@ namespace WelraNia.UI.Common.JobBaseManager
         internal void SplitTo(SortedList<string, int> pageMap, SortedList<string, DocumentBase> docs, string toDocName)
         {
             DocumentBase to = GetDocument(toDocName);
-            List<PageBase> pages = to.Pages;
+            List<PageBase> pages = pageMap.Keys.OrderBy(k => GetDocumentIndex(k)).SelectMany(k => ((k == to.Name) ? to : docs[k]).Pages).ToList();
 
             int count = 0;
-            foreach (KeyValuePair<string, int> pair in pageMap)
+            foreach (KeyValuePair<string, int> pair in pageMap.OrderBy(p => GetDocumentIndex(p.Key)))
             {
                 //Move all the page numbers from lastpages to index to the new document
                 List<PageBase> toPages = pages.GetRange(count, pair.Value);
