@@ -616,7 +616,7 @@ namespace WelraNia.UI.Common.JobBaseManager.Exceptions
     {
       get
       {
-        return string.Empty;
+        return ErrorMessage ?? string.Empty;
       }
     }
 
