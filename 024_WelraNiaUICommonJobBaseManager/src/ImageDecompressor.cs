@@ -197,7 +197,7 @@ namespace WelraNia.UI.Common.JobBaseManager
             /// </summary>
             public bool IsFull
             {
-                get { return m_dict.Count == m_capacity; }
+                get { return m_dict.Count > m_capacity; }
             }
         }
 
@@ -240,6 +240,16 @@ namespace WelraNia.UI.Common.JobBaseManager
                 if (!m_batchProcessing)
                 {
                     PlaceQuery(new QueryData(fileName, size, buffer), async);
+                    if (!async)
+                    {
+                        lock (m_readyList)
+                        {
+                            if (m_readyList.ContainsKey(fileName))
+                            {
+                                bmp = m_readyList.Get(fileName).ThumbBitmap;
+                            }
+                        }
+                    }
                 }
                 else
                 {
@@ -254,7 +264,14 @@ namespace WelraNia.UI.Common.JobBaseManager
         {
             lock (m_readyList)
             {
-                m_readyList.AddLast(fileName, new ThumbData(bmp, size));
+                if (m_readyList.ContainsKey(fileName))
+                {
+                    m_readyList.Replace(fileName, new ThumbData(bmp, size));
+                }
+                else
+                {
+                    m_readyList.AddLast(fileName, new ThumbData(bmp, size));
+                }
                 if (m_readyList.IsFull)
                 {
                     m_readyList.RemoveFirst();
@@ -397,7 +414,19 @@ namespace WelraNia.UI.Common.JobBaseManager
                 obj.m_queryingList.Add(data.FileName, data);
             }
 
-            Bitmap bmp = ImageUtility.GetThumbnail(data.Buffer, data.ThumbSize);
+            Bitmap bmp;
+            try
+            {
+                bmp = ImageUtility.GetThumbnail(data.Buffer, data.ThumbSize);
+            }
+            catch (Exception)
+            {
+                lock (obj.m_queryingList)
+                {
+                    obj.m_queryingList.Remove(data.FileName);
+                }
+                return;
+            }
             lock (obj.m_readyList)
             {
                 if (obj.m_readyList.ContainsKey(data.FileName))
