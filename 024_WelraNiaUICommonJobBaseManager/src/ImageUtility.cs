@@ -91,7 +91,12 @@ namespace WelraNia.UI.Common.JobBaseManager
             }
 
 
-            Bitmap thumbnail = new Bitmap(thumbWidth, thumbHeight, aBitmap.PixelFormat);
+            System.Drawing.Imaging.PixelFormat thumbFormat = aBitmap.PixelFormat;
+            if ((thumbFormat & System.Drawing.Imaging.PixelFormat.Indexed) != 0)
+            {
+                thumbFormat = System.Drawing.Imaging.PixelFormat.Format32bppArgb;
+            }
+            Bitmap thumbnail = new Bitmap(thumbWidth, thumbHeight, thumbFormat);
 
             using (Graphics gr = Graphics.FromImage(thumbnail))
             {
@@ -139,6 +144,10 @@ namespace WelraNia.UI.Common.JobBaseManager
         {
             using (Bitmap thumbnail = IFCreateThumbnail(fileName))
             {
+                if (thumbnail == null)
+                {
+                    return null;
+                }
                 using (System.IO.MemoryStream ms = new System.IO.MemoryStream())
                 {
                     thumbnail.Save(ms, System.Drawing.Imaging.ImageFormat.Jpeg);
