@@ -262,6 +262,11 @@ namespace WelraNia.UI.Common.JobBaseManager
         {
             BatchBase batch = GetBatch(batchName);
 
+            if (batch == null)
+            {
+                return;
+            }
+
             if (batch == m_CurrentBatch)
             {
                 m_CurrentBatch = null;
@@ -279,7 +284,10 @@ namespace WelraNia.UI.Common.JobBaseManager
         virtual public void RepairBatch(String batchName)
         {
             BatchBase batch = GetBatch(batchName);
-            batch.TryRestore();
+            if (batch != null)
+            {
+                batch.TryRestore();
+            }
         }
 
         public void SelectBatches(List<string> batchNames)
