@@ -226,6 +226,11 @@ namespace WelraNia.UI.Common.JobBaseManager
             List<Galtarix.Eclipse.Toolkit.ColorMode> availableColors = new List<ColorMode>();
 
             //RSUIC-6487
+            if (Page == null)
+            {
+                return availableColors;
+            }
+
             if (Page.MasterImage != null)
             {
                 availableColors = Utils.GetAvailableColors(Page.MasterImage.ColorMode);
@@ -292,6 +297,8 @@ namespace WelraNia.UI.Common.JobBaseManager
             result.OfDocument = null; // why do we have to clone the OfDocument? clone document should be set as owner
             result.Number = Number;
             result.Selected = false;
+            result.m_ScanProfile = m_ScanProfile;
+            result.m_BarCodes = new List<BarCodeResult>(m_BarCodes);
 
             if (ThumbnailBuffer != null)
             {
