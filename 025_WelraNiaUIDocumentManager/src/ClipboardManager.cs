@@ -106,6 +106,14 @@ namespace WelraNia.UI.DocumentManager
                     _bIsFirstPageCopiedFromKXP = true;
                 }
                 catch { }
+                finally
+                {
+                    copiedImage.Dispose();
+                }
+            }
+            else
+            {
+                Clipboard.Clear();
             }
         }
 
