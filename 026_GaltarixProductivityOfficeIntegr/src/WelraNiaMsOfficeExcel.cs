@@ -105,6 +105,10 @@ namespace Galtarix.Productivity.Office.Integrations
             try
             {
                 oWorksheet = m_oExcelApp.ActiveSheet as Excel.Worksheet;
+                if (oWorksheet == null && m_oExcelApp.ActiveWorkbook != null && m_oExcelApp.ActiveWorkbook.Worksheets.Count > 0)
+                    oWorksheet = m_oExcelApp.ActiveWorkbook.Worksheets[1] as Excel.Worksheet;
+                if (oWorksheet == null)
+                    return;
                 oWorksheet.Activate();
                 oExcelApp = oWorksheet.Application;
                 oExcelApp.ScreenUpdating = false;
