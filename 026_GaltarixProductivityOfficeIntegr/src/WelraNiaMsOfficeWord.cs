@@ -145,8 +145,8 @@ namespace Galtarix.Productivity.Office.Integrations
 
                         // Pick the last paragraph to determine to insert to a new blank page in Word.
                         oLastParagraph = doc.Paragraphs.Last;
-                        Range range;
-                        if (doc.Paragraphs.Count > 1)
+                        Range range = oLastParagraph.Range;
+                        if (doc.Paragraphs.Count > 1 && !(this.IsEmptyWordRange(ref range) && "\r".Equals(range.Text)))
                         {
                             // Insert section break starting on a new page.
                             Object oWordBreakTypePageBreak = WdBreakType.wdSectionBreakNextPage;
