@@ -113,6 +113,16 @@ namespace VrsServer
 			m_Server.Stop(); // When the main form is being closed, then the server is going down.
 		}
 
+		/// <summary>
+		/// Closes the main form, which stops the server.
+		/// </summary>
+		/// <param name="sender"></param>
+		/// <param name="e"></param>
+		private void buttonKill_Click(object sender, EventArgs e)
+		{
+			this.Close();
+		}
+
 
 		#endregion
 
@@ -192,6 +202,7 @@ namespace VrsServer
 			this.buttonKill.TabIndex = 2;
 			this.buttonKill.Text = "Kill";
 			this.buttonKill.UseVisualStyleBackColor = true;
+			this.buttonKill.Click += new System.EventHandler(this.buttonKill_Click);
 			// 
 			// panelButtons
 			// 
