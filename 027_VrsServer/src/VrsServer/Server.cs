@@ -300,6 +300,7 @@ namespace VrsServer
 
 				// Started after the request has arrived, so time spent waiting for it is not
 				// counted.
+				timer.Reset();
 				timer.Start();
 
 				// inform the main form about the request
