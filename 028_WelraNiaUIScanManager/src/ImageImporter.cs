@@ -29,6 +29,7 @@ namespace WelraNia.UI.ScanManager {
         private Thread _workingThread;
         private bool _isWorkingThreadRunning;
         private string _temporaryFolder;
+        private readonly object _queueLock = new object();
 
         public event EventHandler<SheetReadyEventArgs> NewSheetReady;
 
@@ -103,8 +104,12 @@ namespace WelraNia.UI.ScanManager {
             _isWorkingThreadRunning = true;
 
             try {
-                while (_importQueue.Count != 0) {
-                    var filePath = _importQueue.Dequeue();
+                while (true) {
+                    string filePath;
+                    lock (_queueLock) {
+                        if (_importQueue.Count == 0) break;
+                        filePath = _importQueue.Dequeue();
+                    }
                     ImageSourceProcessingResult [] results;
 
                     var status = Galtarix.Eclipse.Toolkit.ImageSources.ImageImport.ImportImage2SingleTif (
@@ -152,7 +157,10 @@ namespace WelraNia.UI.ScanManager {
                 CheckImportDone();
             } finally {
                 ImageStorage.Terminate();
-                _isWorkingThreadRunning = false;
+                lock (_queueLock) {
+                    _isWorkingThreadRunning = false;
+                    if (_importQueue.Count != 0 && !_stopImport) StartWorkingThread();
+                }
             }
         }
 
@@ -206,7 +214,7 @@ namespace WelraNia.UI.ScanManager {
 
         private Sheet CreateErrorSheet (string srcFilePath, int status) {
             var temporaryFolder = Path.Combine (ToolkitManager.TempImageFolder,
-                Path.GetFileNameWithoutExtension (srcFilePath));
+                Path.GetFileNameWithoutExtension (srcFilePath) + "_" + Guid.NewGuid().ToString ("N"));
 
             if (Directory.Exists (temporaryFolder))
                 Directory.Delete (temporaryFolder, true);
@@ -262,13 +270,19 @@ namespace WelraNia.UI.ScanManager {
         }
 
         public void ImportFile (string filePath) {
-            if (!_importFileList) {
-                PrepareToImport();
-                _totalFilesToImport = 1;
-            }
+            lock (_queueLock) {
+                if (!_importFileList) {
+                    if (_isWorkingThreadRunning && !_stopImport && _importedFile < _totalFilesToImport) {
+                        _totalFilesToImport++;
+                    } else {
+                        PrepareToImport();
+                        _totalFilesToImport = 1;
+                    }
+                }
 
-            _importQueue.Enqueue (filePath);
-            if (!_isWorkingThreadRunning) StartWorkingThread();
+                _importQueue.Enqueue (filePath);
+                if (!_isWorkingThreadRunning) StartWorkingThread();
+            }
         }
     }
 }
