@@ -188,10 +188,10 @@ namespace ZalnoNo
 
 						for (int j = 0; j < strParamValues[i].Length; j++) 
 						{
-							Marshal.WriteByte(new IntPtr(pszParams.ToInt32() + nOffset++), (byte)strParamValues[i][j]);
+							Marshal.WriteByte(new IntPtr(pszParams.ToInt64() + nOffset++), (byte)strParamValues[i][j]);
 						}
 						// write the null to terminate the string
-						Marshal.WriteByte( new IntPtr( pszParams.ToInt32() + nOffset++ ), (byte) 0);  
+						Marshal.WriteByte( new IntPtr( pszParams.ToInt64() + nOffset++ ), (byte) 0);  
 					}
 				}
 
@@ -199,11 +199,12 @@ namespace ZalnoNo
 				if (pszParams != System.IntPtr.Zero)
 				{
 					// terminate the memory with a single null
-					Marshal.WriteByte(new IntPtr(pszParams.ToInt32()+ nOffset), (byte)0);
+					Marshal.WriteByte(new IntPtr(pszParams.ToInt64()+ nOffset), (byte)0);
 
 					Int32 nStatus = KCIO_SetConfigParamSet (strCategoryPath, pszParams, ref nParamSize);
 					if (nStatus != 0)
 					{
+						Marshal.FreeCoTaskMem(pszParams);
 						KPMError kpmError = new KPMError(nStatus, c_strModuleIDGETCONFIGPARAMSTR, "", true);
 						kpmError.Throw();
 					}
@@ -239,7 +240,7 @@ namespace ZalnoNo
 				{
 					for (int i=0; i<(nParamSize - 2); i++)
 					{
-						sbParamValue.Append((char)Marshal.ReadByte(new IntPtr(pszParams.ToInt32()+i)));
+						sbParamValue.Append((char)Marshal.ReadByte(new IntPtr(pszParams.ToInt64()+i)));
 					}
 					Marshal.FreeCoTaskMem(pszParams);
 
@@ -249,6 +250,7 @@ namespace ZalnoNo
 				} 
 				else
 				{
+					Marshal.FreeCoTaskMem(pszParams);
 					KPMError kpmError = new KPMError(nStatus, c_strModuleIDGETCONFIGPARAMSTR, "", true);
 					kpmError.Throw();
 				}
