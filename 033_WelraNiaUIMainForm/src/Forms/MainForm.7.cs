@@ -91,6 +91,7 @@ namespace WelraNia.UI.MainForm.Forms
             {                
                 LogManager.GetInstance().Log(this, ex, LogLevel.ERROR);
                 MsgBox.ShowError(this, UtilityHelper.BuildMessageBasedOnRule(ex.Message));
+                e.Cancel = true;
             }
             finally
             {
