@@ -668,7 +668,7 @@ namespace WelraNia.UI.MainForm.Forms
             this.barEditItem_ScanSettings_ImprintingAnnotation_FontSize.AutoHideEdit = false;
             resources.ApplyResources(this.barEditItem_ScanSettings_ImprintingAnnotation_FontSize, "barEditItem_ScanSettings_ImprintingAnnotation_FontSize");
             this.barEditItem_ScanSettings_ImprintingAnnotation_FontSize.Edit = this.repoItem_ScanSettings_ImprintingAnnotation_FontSize;
-            this.barEditItem_ScanSettings_ImprintingAnnotation_FontSize.EditValue = global::WelraNia.UI.MainForm.Properties.TooltipResources.BarcodeType_Tooltip;
+            this.barEditItem_ScanSettings_ImprintingAnnotation_FontSize.EditValue = resources.GetObject("repoItem_ScanSettings_ImprintingAnnotation_FontSize.Items1");
             this.barEditItem_ScanSettings_ImprintingAnnotation_FontSize.Id = 60;
             this.barEditItem_ScanSettings_ImprintingAnnotation_FontSize.Name = "barEditItem_ScanSettings_ImprintingAnnotation_FontSize";
             this.barEditItem_ScanSettings_ImprintingAnnotation_FontSize.EditValueChanged += new System.EventHandler(this.barEditItem_ScanSettings_ImprintingAnnotation_FontSize_EditValueChanged);
