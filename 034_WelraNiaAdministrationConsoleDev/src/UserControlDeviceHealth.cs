@@ -177,6 +177,8 @@ namespace WelraNia.Administration.Console.DeviceHealth
             }
             else if (!m_pipeDeviceHealthAgent.IsConnected)
             {
+                m_pipeDeviceHealthAgent.Close();
+                m_pipeDeviceHealthAgent = new NamedPipeClientStream(".", "dorvolinDevHealthUI", PipeDirection.InOut);
                 bOK = this.ConnectPipe();
             }
             
@@ -212,6 +214,8 @@ namespace WelraNia.Administration.Console.DeviceHealth
             }
             else if (!m_pipeDeviceHealthAgent.IsConnected)
             {
+                m_pipeDeviceHealthAgent.Close();
+                m_pipeDeviceHealthAgent = new NamedPipeClientStream(".", "dorvolinDevHealthUI", PipeDirection.InOut);
                 bOK = this.ConnectPipe();
             }
 
@@ -363,9 +367,11 @@ namespace WelraNia.Administration.Console.DeviceHealth
             m_pipeDeviceHealthAgent.Write(m_commandDeviceHealth, 0, m_commandDeviceHealth.Length);
             // Each exchange is one write followed by one read into the shared 500-byte buffer.
             // Requests therefore must not overlap, and a reply is expected to fit in that buffer.
-            m_pipeDeviceHealthAgent.Read(m_ReplyDeviceHealthBytes, 0, m_ReplyDeviceHealthBytes.Length);
+            int readCount = m_pipeDeviceHealthAgent.Read(m_ReplyDeviceHealthBytes, 0, m_ReplyDeviceHealthBytes.Length);
+            byte[] replyBytes = new byte[readCount];
+            Array.Copy(m_ReplyDeviceHealthBytes, replyBytes, readCount);
 
-            return DeviceHealthUtils.ByteArrayToString(m_ReplyDeviceHealthBytes);
+            return DeviceHealthUtils.ByteArrayToString(replyBytes);
         }
 
         private void UpdateUI()
@@ -513,9 +519,11 @@ namespace WelraNia.Administration.Console.DeviceHealth
         {
             m_commandDeviceHealth = DeviceHealthUtils.StringToByteArray(commandRequest);
             m_pipeDeviceHealthAgent.Write(m_commandDeviceHealth, 0, m_commandDeviceHealth.Length);
-            m_pipeDeviceHealthAgent.Read(m_ReplyDeviceHealthBytes, 0, m_ReplyDeviceHealthBytes.Length);
+            int readCount = m_pipeDeviceHealthAgent.Read(m_ReplyDeviceHealthBytes, 0, m_ReplyDeviceHealthBytes.Length);
+            byte[] replyBytes = new byte[readCount];
+            Array.Copy(m_ReplyDeviceHealthBytes, replyBytes, readCount);
 
-            return DeviceHealthUtils.ByteArrayToString(m_ReplyDeviceHealthBytes);
+            return DeviceHealthUtils.ByteArrayToString(replyBytes);
         }
 
         public void LoadSettings()
