@@ -58,7 +58,16 @@ namespace VRSInstallUtil
 
             m_oInstaller = (WindowsInstaller.Installer) Activator.CreateInstance(
                     Type.GetTypeFromProgID("WindowsInstaller.Installer"));
-            m_oDatabase = (WindowsInstaller.Database)m_oInstaller.OpenDatabase(m_strMsiFilePath, (System.Object)WindowsInstaller.MsiOpenDatabaseMode.msiOpenDatabaseModePatchFile);
+            try
+            {
+                m_oDatabase = (WindowsInstaller.Database)m_oInstaller.OpenDatabase(m_strMsiFilePath, (System.Object)WindowsInstaller.MsiOpenDatabaseMode.msiOpenDatabaseModePatchFile);
+            }
+            catch
+            {
+                Marshal.ReleaseComObject(m_oInstaller);
+                m_oInstaller = null;
+                throw;
+            }
         }
 
         /// <summary>
