@@ -122,9 +122,14 @@ namespace WelraNia.UI.Common.SingleImageViewer.ImageViewer
                 {
                     // The old control's back-reference is cleared before the field is overwritten,
                     // because afterwards the old control can no longer be reached.
-                    if (value == null)
+                    if (_viewerControl != null)
                     {
-                        _viewerControl.ViewerManager = null;
+                        // The field is emptied first, so the old control's call back to View = null
+                        // finds nothing left to clear.
+                        ViewerControl oldControl = _viewerControl;
+                        _viewerControl = null;
+                        oldControl.ViewerManager = null;
+                        oldControl.OffsetChanged -= new EventHandler<OffsetChangedEventArgs>(View_OffsetChanged);
                     }
                     _viewerControl = value;
 
