@@ -208,11 +208,12 @@ namespace WelraNia.UI.Common.SingleImageViewer.ImageViewer
         /// <param name="rc"></param>
         public void InitTrackerRects(MyRectangle rc)
         {
-            // Positions count from rc.X and rc.Y, which are P1's coordinates, plus the absolute
+            // Positions count from the normalized left and top edges of rc, plus the absolute
             // Width and Height, with integer halving for midpoints. For X=100, Y=50, Width=200,
             // Height=100, the top-left handle sits at (96,46), top-center at (196,46) and
             // bottom-right at (296,146), each 8 by 8.
             Size s = new Size(m_nOffset, m_nOffset);
+            rc = new MyRectangle(rc.GetRectangle().Location, rc.GetRectangle().Size);
             m_TopLeft = new MyRectangle(new Point(rc.X - m_nOffset / 2, rc.Y - m_nOffset / 2), s);
             m_TopCenter = new MyRectangle(new Point(rc.X + rc.Width / 2 - m_nOffset / 2, rc.Y - m_nOffset / 2), s);
             m_TopRight = new MyRectangle(new Point(rc.X + rc.Width - m_nOffset / 2, rc.Y - m_nOffset / 2), s);
