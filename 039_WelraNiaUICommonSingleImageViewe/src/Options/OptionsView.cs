@@ -28,13 +28,12 @@ namespace WelraNia.UI.Common.SingleImageViewer.Options
             }
             set
             {
-                // Raised only when the reference actually changes; the notification uses the name
-                // "ViewerToolbar", not "Toolbar", so listeners filtering on this property's own
-                // name won't see it.
+                // Raised only when the reference actually changes; the notification uses this
+                // property's own name, "Toolbar".
                 if (Owner.ViewerToolbar != value)
                 {
                     Owner.ViewerToolbar = value;
-                    OnPropertyChanged("ViewerToolbar");
+                    OnPropertyChanged("Toolbar");
                 }
             }
         }
