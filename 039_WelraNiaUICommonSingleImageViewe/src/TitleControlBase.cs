@@ -36,7 +36,7 @@ namespace WelraNia.UI.Common.SingleImageViewer
             {
                 // Only a changed value triggers a repaint, so reassigning the same text does
                 // nothing.
-                if (false == _caption.Equals(value))
+                if (false == string.Equals(_caption, value))
                 {
                     _caption = value;
                     // Passing true also invalidates child controls, so child controls added by
@@ -156,6 +156,7 @@ namespace WelraNia.UI.Common.SingleImageViewer
             // rows get no gradient, and vertically centred text sits 2 pixels higher.
             bounds.Offset(0, -2);
             graphics.FillRectangle(lBrush, bounds);
+            lBrush.Dispose();
             // The text is inset 5 pixels on the left while its right edge stays put. At Width 389,
             // the text spans x = 5 to 389.
             bounds.Width -= 5;
