@@ -158,6 +158,7 @@ namespace WelraNia.UI.Common.SingleImageViewer
                 {
                 // NOTE: This code must always execute when the object is explicitly disposed.
                 Terminate();
+                Application.Idle -= Application_Idle;
 
                 // Removes all rectangles.
                 RemoveRectangles();
@@ -203,6 +204,7 @@ namespace WelraNia.UI.Common.SingleImageViewer
         private void RegisterEvents()
             {
             Paint += ViewerControl_Paint;
+            SizeChanged += ViewerControl_SizeChanged;
             MouseMove += ViewerControl_MouseMove;
             MouseDown += ViewerControl_MouseDown;
             MouseUp += ViewerControl_MouseUp;
@@ -414,7 +416,7 @@ namespace WelraNia.UI.Common.SingleImageViewer
                 }
             finally
                 {
-                _ckViewInitialized = m_IntPtrView.ToInt32() != 0;
+                _ckViewInitialized = m_IntPtrView != IntPtr.Zero;
                 }
             }
 
@@ -505,6 +507,7 @@ namespace WelraNia.UI.Common.SingleImageViewer
                 m_graphics = null;
                 _graphics = null;
                 m_IntPtrView = IntPtr.Zero;
+                _ckViewInitialized = false;
                 m_bInitialized = false;
                 }
             }
@@ -1855,7 +1858,10 @@ namespace WelraNia.UI.Common.SingleImageViewer
         /// </summary>
         private void NoneImagePart()
             {
-            NoneImagePart(CreateGraphics());
+            using (var graphics = CreateGraphics())
+                {
+                NoneImagePart(graphics);
+                }
             }
 
         public void NoneImagePart( Graphics graphics )
@@ -1870,11 +1876,12 @@ namespace WelraNia.UI.Common.SingleImageViewer
                     }
                 if (drawingRectangle.Width > imageRectangle.Width || drawingRectangle.Height > imageRectangle.Height)
                     {
-                    var graphicsPath = new Region(drawingRectangle);
-                    graphicsPath.Exclude(imageRectangle);
-
-                    var solidBrush = new SolidBrush(BackColor);
-                    graphics.FillRegion(solidBrush, graphicsPath);
+                    using (var graphicsPath = new Region(drawingRectangle))
+                    using (var solidBrush = new SolidBrush(BackColor))
+                        {
+                        graphicsPath.Exclude(imageRectangle);
+                        graphics.FillRegion(solidBrush, graphicsPath);
+                        }
                     }
                 }
             }
@@ -1983,6 +1990,7 @@ namespace WelraNia.UI.Common.SingleImageViewer
 
             if (_currentImageFile != (null) && _currentImageFile.Equals(string.Empty))
                 {
+                OptimizedUpdateUIRequest = UpdateUIRequest.None;
                 return;
                 }
 
@@ -2066,7 +2074,7 @@ namespace WelraNia.UI.Common.SingleImageViewer
                     }
                 else
                     {
-                    NoneImagePart(CreateGraphics());
+                    NoneImagePart();
                     }
                 }
             UpdateCropUI();
@@ -2460,13 +2468,13 @@ namespace WelraNia.UI.Common.SingleImageViewer
                         var nWidth = ((Control) MiniToolbar).Width;
                         if (screen.Bounds.X > Screen.PrimaryScreen.Bounds.X)
                             {
-                            if (ptScreen.X + nWidth >= screen.Bounds.X + screen.Bounds.Width)
+                            if (ptScreen.X + nWidth < screen.Bounds.X + screen.Bounds.Width)
                                 {
                                 MiniToolbar.Location = ptScreen;
                                 }
                             else
                                 {
-                                MiniToolbar.Location = new Point(ptScreen.X + nWidth, ptScreen.Y);
+                                MiniToolbar.Location = new Point(ptScreen.X - nWidth, ptScreen.Y);
                                 }
                             }
                         else
@@ -2583,10 +2591,9 @@ namespace WelraNia.UI.Common.SingleImageViewer
                     }
                 m_rectLastCropRectangle.SetRectangle( Rectangle.Empty );
                 }
-            catch (Exception)
+            finally
                 {
                 Cursor = OldCursor;
-                throw;
                 }
             }
 
@@ -2684,11 +2691,10 @@ namespace WelraNia.UI.Common.SingleImageViewer
 
         protected void DrawRectangle( Rectangle rect, Pen pen )
             {
-            if (_graphics == null)
+            using (var graphics = CreateGraphics())
                 {
-                CreateGraphics();
+                DrawRectangle( graphics, rect, pen );
                 }
-            DrawRectangle( CreateGraphics(), rect, pen );
             }
 
         protected void DrawRectangle( Graphics graphics, Rectangle rect, Pen pen )
@@ -2706,14 +2712,16 @@ namespace WelraNia.UI.Common.SingleImageViewer
             adjustedRect.Height = (int)(rect.Height * dScale);
             adjustedRect.Width = (int)(rect.Width * dScale);
 
-            var adjustedPen = (Pen)pen.Clone();
-            if (synchronizeThickness)
+            using (var adjustedPen = (Pen)pen.Clone())
                 {
-                var currentPenWidth = pen.Width;
-                adjustedPen.Width = (float)Math.Max(currentPenWidth * dScale, 1);
-                }
+                if (synchronizeThickness)
+                    {
+                    var currentPenWidth = pen.Width;
+                    adjustedPen.Width = (float)Math.Max(currentPenWidth * dScale, 1);
+                    }
 
-            graphics.DrawRectangle( adjustedPen, adjustedRect );
+                graphics.DrawRectangle( adjustedPen, adjustedRect );
+                }
             }
         #endregion AdditionRectangle Set
 
@@ -3261,7 +3269,7 @@ namespace WelraNia.UI.Common.SingleImageViewer
 
             while (dblRawZoomScale > MinCKViewZoomScale && dblRawZoomScale < MaxCKViewZoomScale )
                 {            
-                dblRawZoomScale = CKViewZoomScale + dblTmpStep;
+                dblRawZoomScale += dblTmpStep;
 
                 double dontCare;
                 Zoom_ConvertToCKViewZoomFactors(out newScaleN, out newScaleM, dblRawZoomScale, out dontCare, out dontCare );
@@ -3361,11 +3369,11 @@ namespace WelraNia.UI.Common.SingleImageViewer
 
             if (actualZoomFocusPoint.X >= ImageWidth)
                 {
-                actualZoomFocusPoint = new Point(ImageWidth, ZoomFocusPoint.Y);
+                actualZoomFocusPoint = new Point(ImageWidth, actualZoomFocusPoint.Y);
                 }
             if (actualZoomFocusPoint.Y >= ImageHeight)
                 {
-                actualZoomFocusPoint = new Point (ZoomFocusPoint.X, ImageHeight);
+                actualZoomFocusPoint = new Point (actualZoomFocusPoint.X, ImageHeight);
                 }
 
             if (ZoomFocusPoint != actualZoomFocusPoint)
@@ -3447,6 +3455,10 @@ namespace WelraNia.UI.Common.SingleImageViewer
                 if (index < OptionsZoom.ZoomStepsCore.Count - 1)
                     {
                     ++index;
+                    }
+                else if (index >= OptionsZoom.ZoomStepsCore.Count)
+                    {
+                    return ZoomScale;
                     }
                 }
             else
