@@ -1,5 +1,5 @@
 namespace WelraNia.UI.Common.ImageResources.ImagesCollection {
-    public class SmallImages : DevExpress.Utils.ImageCollection {
+    public partial class SmallImages : DevExpress.Utils.ImageCollection {
         /// <summary> 
         /// Required designer variable.
         /// </summary>
