@@ -213,6 +213,7 @@ namespace WelraNia.Tests
             Assert.Equal(new[] { 8.3, 11.7 }, PaperHelper.GetPaperSizeDimensions(PaperSize.A4, PaperOrientation.Portrait));
             Assert.Equal(new[] { 297.0, 210.0 }, PaperHelper.GetPaperSizeDimensions(PaperSize.A4, PaperOrientation.Landscape, UnitType.Millimeter));
             Assert.Equal(new[] { 11.0, 17.0 }, PaperHelper.GetPaperSizeDimensions(PaperSize.Ledger, PaperOrientation.Portrait));
+            Assert.Equal(new[] { 176.0, 250.0 }, PaperHelper.GetPaperSizeDimensions(PaperSize.ISO_B5, PaperOrientation.Portrait, UnitType.Millimeter));
         }
 
         [Fact]

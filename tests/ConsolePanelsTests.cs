@@ -232,7 +232,7 @@ namespace WelraNia.Tests
         public void TrapActionsReadBackByTheirNamesAndAnUnknownNameIsNoAction()
         {
             foreach (eCondor_TrapAction action in new[] { eCondor_TrapAction.COR_TRAP_ACTION_IGNORE_ERROR, eCondor_TrapAction.COR_TRAP_ACTION_RETURN_ERROR, eCondor_TrapAction.COR_TRAP_ACTION_INTERACTIVE,
-                eCondor_TrapAction.COR_TRAP_ACTION_AUTORESOLVE, eCondor_TrapAction.COR_TRAP_ACTION_INTERVENTION, eCondor_TrapAction.COR_TRAP_ACTION_RESET_LAUNCHER })
+                eCondor_TrapAction.COR_TRAP_ACTION_AUTORESOLVE, eCondor_TrapAction.COR_TRAP_ACTION_INTERVENTION, eCondor_TrapAction.COR_TRAP_ACTION_RESET_LAUNCHER, eCondor_TrapAction.COR_TRAP_ACTION_DELETE_BLANK_PAGE })
             {
                 Assert.Equal(action, ExceptionsUtils.StringToAction(ExceptionsUtils.ActionToString(action)));
             }

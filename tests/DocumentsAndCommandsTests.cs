@@ -184,6 +184,7 @@ namespace WelraNia.Tests
             using (var form = new Form())
             {
                 Commands commands = NewCommands(scanManager, documents, form);
+                commands.SwitchToThumbnail();
                 Assert.True(commands.CanOpen());
                 Assert.False(commands.CanSave());
 

@@ -63,6 +63,8 @@ namespace WelraNia.Tests
             {
                 Form viewer = OpenViewer(form);
                 string page = Field<DocumentManager>(form, "_documentManager").CurrentPage.OutputFileName;
+                // Enabled by the viewer, the gamma setting keeps its value.
+                Assert.Equal(0, Field<VrsImageManager>(Field<object>(VIVFacade.GetInstance(), "m_oVIVMan"), "m_oVRSImgMan").GammaRaw.Value);
                 Size before = ImageSize(page);
 
                 MethodInfo rotate = viewer.GetType().GetMethod("Rotate", BindingFlags.Instance | BindingFlags.NonPublic);
