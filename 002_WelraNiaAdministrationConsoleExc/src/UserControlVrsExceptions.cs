@@ -119,7 +119,7 @@ namespace WelraNia.Administration.Console.Exceptions
             }
             else if (m_OEMCode.Equals("SVRS", StringComparison.OrdinalIgnoreCase))
             {
-                /* SVRS-905 : Show or Hide the Clarity Radios */
+                /* Show or Hide the Clarity Radios */
                 int iShowClarityRadios = Commons.GetConfigParamInt(Commons.VRSInput, "ShowClarityRadios", 0);
                 m_ShowClarityRadios = (iShowClarityRadios == 1) ? true : false;
                 m_IsSVRS = true;
@@ -636,7 +636,7 @@ namespace WelraNia.Administration.Console.Exceptions
         }
 
         /// <summary>
-        /// Save, for VRSWK-283, there are some extra duplicate items for the new
+        /// Save, there are some extra duplicate items for the new
         /// blank page and blank image traps.... Set those tarp to mimic the older
         /// blank image trap.
         /// </summary>
@@ -676,7 +676,7 @@ namespace WelraNia.Administration.Console.Exceptions
             int scanZoom = (trackBarAccelScanning.Value < 3) ? 100 - (trackBarAccelScanning.Value * 25) : 33;
             WelraNia.UI.Common.Utilities.Commons.SetConfigParamInt(WelraNia.UI.Common.Utilities.Commons.VRSInput, "ScanZoom", scanZoom);
 
-            // SVRS-879 Notify the Tray application to update the scanner settings
+            // Notify the Tray application to update the scanner settings
             // Handle from the TRAY Exe
             IntPtr m_hMsgHook = ExceptionsUtils.FindWindow("CondorTrayWindowClass", "VirtualReScan Tray Window");
 

@@ -32,7 +32,7 @@ namespace WelraNia.Administration.Console.ProfileManager
         private static extern int
             ScannerConfig_GetDefaultScanner(StringBuilder defaultScannerName, int sz);
 
-        // Must be unique per form instance. Fixes bug 246
+        // Must be unique per form instance.
         object m_oToolTipActiveObject = Guid.NewGuid();
 
         public UserControlProfileManager()
@@ -173,7 +173,7 @@ namespace WelraNia.Administration.Console.ProfileManager
             {
                 listBoxProfiles.SetSelected(m_ProfileList.ActiveProfileIndex, true);
             }
-            else //bug 20235
+            else
             {
                 EnableDisableButtons();
             }
@@ -382,7 +382,6 @@ namespace WelraNia.Administration.Console.ProfileManager
 
                     m_ProfileList.Refresh();
                     InitializeProfileList(false);
-                    //bug 20686
                     listBoxProfiles.SetSelected(iIndex - 1, true);
                 }
             }
@@ -401,7 +400,6 @@ namespace WelraNia.Administration.Console.ProfileManager
 
                     m_ProfileList.Refresh();
                     InitializeProfileList(false);
-                    //bug 20686
                     listBoxProfiles.SetSelected(iIndex + 1, true);
                 }
             }

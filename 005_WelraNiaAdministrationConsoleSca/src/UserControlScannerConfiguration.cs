@@ -494,7 +494,6 @@ namespace WelraNia.Administration.Console.ScannerConfiguration
 					i++;
 				}
 
-				// case 802162
 				if (comboBoxEditManufacturer.SelectedItem == null)
 				{
 					m_CurrentManufacturer = cm_strAll;
@@ -697,7 +696,7 @@ namespace WelraNia.Administration.Console.ScannerConfiguration
 				if (0 == ScannerConfigUtils.ScannerConfig_DeviceHasSources(si.Name))
 					rval = false;
 			}
-			else if (checkEditVRSCertified.Checked && !String.IsNullOrEmpty(this.m_CurrentOEMName)) // case 801125.  the OEM is installed let's only show its scanners
+			else if (checkEditVRSCertified.Checked && !String.IsNullOrEmpty(this.m_CurrentOEMName)) // the OEM is installed let's only show its scanners
 			{
 				bool retVal = false;
 

@@ -272,7 +272,7 @@ namespace WelraNia.UI.FastScanApplication
             // splash.
             Application.SetCompatibleTextRenderingDefault(false);
 
-            // Ref#6089 Wab Thread (DMS) Exceptions instead Process Termination.
+            // Wab Thread (DMS) Exceptions instead Process Termination.
             Application.SetUnhandledExceptionMode(UnhandledExceptionMode.ThrowException);
 
             // Catch all Exceptions from Windows Forms

@@ -225,7 +225,6 @@ namespace WelraNia.UI.Common.JobBaseManager
         {
             List<Galtarix.Eclipse.Toolkit.ColorMode> availableColors = new List<ColorMode>();
 
-            //RSUIC-6487
             if (Page == null)
             {
                 return availableColors;

@@ -37,10 +37,8 @@ namespace WelraNia.UI.InteractiveViewer.Controls.VRSControlGroup
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.DoubleBuffered = true;
-            //++ Bug #6429 - New tooltip
             this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.BaseControlGroup_MouseMove);
             this.VisibleChanged += new System.EventHandler(BaseControlGroup_VisibleChanged);
-            //-- Bug #6429
             this.Name = "BaseControlGroup";
             this.ResumeLayout(false);
 

@@ -125,7 +125,6 @@ namespace WelraNia.UI.InteractiveViewer.Controls.VRSControlGroup
         {
         }        
 
-        //++ Bug #6429 - New tooltip
         #region Event Handling
 
         private Control _lastControl;
@@ -256,7 +255,6 @@ namespace WelraNia.UI.InteractiveViewer.Controls.VRSControlGroup
             HideTooltip();
         }
 
-        //-- Bug #6429
         protected override void Dispose(bool disposing)
         {
             timerShowTooltip.Stop();
