@@ -145,10 +145,11 @@ namespace WelraNia.Tests
         [Fact]
         public void ADeviceHealthTrapReadsAsItsIndicatorsValueAndOtherTextAsNothing()
         {
-            string trap = DeviceHealthUtils.ByteArrayToString(Encoding.ASCII.GetBytes("`A,T,C,0100,0250~"));
+            string trap = DeviceHealthUtils.ByteArrayToString(Encoding.ASCII.GetBytes("`A,T,C,007,0100,0250~"));
 
-            Assert.Equal("`A,T,C,0100,0250", trap);
+            Assert.Equal("`A,T,C,007,0100,0250", trap);
             string text = DeviceHealthUtils.ParseMessage(trap, false);
+            Assert.Contains("250", text);
             Assert.True(text.IndexOf("250") < text.IndexOf("100"), text);
             Assert.Empty(DeviceHealthUtils.ParseMessage("hello", false));
             Assert.Empty(DeviceHealthUtils.ByteArrayToString(Encoding.ASCII.GetBytes("`A,T,C")));

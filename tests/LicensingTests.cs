@@ -2,6 +2,8 @@ using System;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Runtime.Remoting.Channels;
+using System.Runtime.Remoting.Channels.Http;
 using System.ServiceModel;
 using ACLicInf;
 using Galtarix.SAL.Inf;
@@ -155,6 +157,26 @@ namespace WelraNia.Tests
         {
             var main = Assembly.Load("LicenseCheck").GetType("LicenseCheck.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
             return (int)main.Invoke(null, new object[] { args });
+        }
+
+        [Fact]
+        public void TheServerStartsAgainAfterStopBesideAnHttpChannelRegisteredElsewhere()
+        {
+            var channel = new HttpChannel(0);
+            ChannelServices.RegisterChannel(channel, false);
+            try
+            {
+                var server = new SALicSvr();
+                server.Init(new SALicSvrOptions { WcfServerType = eSALLicSvrWcfType.LEGACYONLY });
+                server.Start();
+                server.Stop();
+                server.Start();
+                server.Stop();
+            }
+            finally
+            {
+                ChannelServices.UnregisterChannel(channel);
+            }
         }
 
         [Fact]

@@ -68,6 +68,11 @@ namespace WelraNia.Tests
             Assert.Equal(4, document.PageCount);
             Assert.NotEqual(document.GetPage(1).OutputFileName, document.GetPage(4).OutputFileName);
             Assert.True(File.Exists(document.GetPage(4).OutputFileName));
+            document.SetCurrentPage(1);
+            document.Paste(document.CopyPages(new List<int> { 3 }), true);
+            Assert.Equal("a.png", Files(document)[2]);
+            document.Paste(document.CopyPages(new List<int> { 1 }), false);
+            Assert.Equal(2, deleted.Count);
             Assert.Throws<WelraNia.UI.Common.JobBaseManager.Exceptions.PageNotFoundException>(
                 () => document.MovePages(new List<int> { 9 }, 1));
         }

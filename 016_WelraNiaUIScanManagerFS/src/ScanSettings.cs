@@ -4,9 +4,8 @@
  * through to a ScannerSettingsManager, while the scanner name and a combined paper list are
  * controllers kept here. Init connects each ID's controller to ControllerChanged. Changes to paper
  * size or orientation rebuild the paper list, and a choice made in that list is written back to
- * size and orientation. Serialize and Deserialize carry only FolderScan. Controller states are
- * written and read separately by the protected state methods, and CurrentState is also what Equals
- * compares.
+ * size and orientation. Serialize and Deserialize carry FolderScan and, through the protected
+ * state methods, the controller states; CurrentState is also what Equals compares.
  */
 using System;
 using System.Collections.Generic;
@@ -551,17 +550,19 @@ namespace WelraNia.UI.ScanManagerFS
         }
 
         /// <summary>
-        /// Replaces FolderScan with the object stored under FolderscanSettings. Controller states
-        /// are not touched here.
+        /// Replaces FolderScan with the object stored under FolderscanSettings, then applies the
+        /// controller states.
         /// </summary>
         public void Deserialize(Deserializer deserializer, int classVersion)
         {
             FolderScan = deserializer.Read<FolderScan>(c_FolderscanSettingsField);
+            DeserializeControllerState(deserializer);
         }
 
         public void Serialize(Serializer serializer)
         {
             serializer.Write(c_FolderscanSettingsField, FolderScan);
+            SerializeControllerState(serializer);
         }
         #endregion
         #region properties

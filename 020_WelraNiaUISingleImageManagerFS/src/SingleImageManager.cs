@@ -33,6 +33,7 @@ namespace WelraNia.UI.SingleImageManagerFS
             m_singleImageUI.SingleImageViewer.ZoomScaleChanged += ImageViewer_ZoomScaleChanged;
             m_singleImageUI.ImageViewer.MouseDoubleClick += ImageViewer_MouseDoubleClick;
             m_singleImageUI.ImageViewer.MouseWheel += ImageViewer_MouseWheel;
+            m_singleImageUI.ImageViewer.RequestShowView += ImageViewer_RequestShowView;
 
             m_singleImageUI.SingleImageViewer.ActiveFeatureChanged += SingleImageViewer_ActiveFeatureChanged;
 
@@ -212,6 +213,7 @@ namespace WelraNia.UI.SingleImageManagerFS
             m_singleImageUI.SingleImageViewer.ZoomScaleChanged -= ImageViewer_ZoomScaleChanged;
             m_singleImageUI.ImageViewer.MouseDoubleClick -= ImageViewer_MouseDoubleClick;
             m_singleImageUI.ImageViewer.MouseWheel -= ImageViewer_MouseWheel;
+            m_singleImageUI.ImageViewer.RequestShowView -= ImageViewer_RequestShowView;
             m_singleImageUI.VScrollBar.ValueChanged -= VScrollbar_ValueChanged;
             m_singleImageUI = null;
 

@@ -607,7 +607,7 @@ namespace WelraNia.Administration.Console.VRSRepository
                 }
 
                 // delete profiles
-                StorageFileInfo[] deleteFileList = m_ServiceClient.List(Path.Combine(Path.Combine(VRSRepositoryUtilities.c_Profiles
+                StorageFileInfo[] deleteFileList = m_ServiceClient.List(Path.Combine(Path.Combine(serverProfileFolder
                     , scannerName), VRSRepositoryUtilities.c_DeletedProfileExt));
                 if (deleteFileList.Length > 0)
                 {

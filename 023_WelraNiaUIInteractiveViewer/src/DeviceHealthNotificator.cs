@@ -96,6 +96,7 @@ namespace WelraNia.UI.InteractiveViewer
                     m_running = false;
                 }
                 var ar = result as AsyncResult;
+                m_isPipeReading = false;
 
                 if (m_running)
                 {
@@ -108,7 +109,6 @@ namespace WelraNia.UI.InteractiveViewer
 
                         RaiseMessageArrived(Resources.DeviceHealth_Error_Title, readData);
                     }
-                    m_isPipeReading = false;
                     GetMessageAsync();
                 }
             }

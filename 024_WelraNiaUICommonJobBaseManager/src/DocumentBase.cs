@@ -1169,7 +1169,7 @@ namespace WelraNia.UI.Common.JobBaseManager
         {
             if (null != CurrentPage)
             {
-                Paste(pages, CurrentPage.Number + 1, isCopied);
+                Paste(pages, CurrentPage.Number, isCopied);
             }
             else
             {
@@ -1232,10 +1232,6 @@ namespace WelraNia.UI.Common.JobBaseManager
                 afterPageID = AfterPageID;
 
                 DeletePages(deletedPageNumbers);
-
-                var deletedPageIDs = new SortedList<String, List<int>>();
-                deletedPageIDs.Add(this.Name, deletedPageNumbers);
-                OnPagesDeleted(new PagesDeletedEventArgs(deletedPageIDs));
             }
 
             if (afterPageID > m_Pages.Count)

@@ -688,19 +688,19 @@ namespace WelraNia.UI.ScanManager
         public static string DefaultFileName = "ScanSettings.ssp";
 
         /// <summary>
-        /// Restores only FolderScan. Controller states are read only through
-        /// DeserializeControllerState.
+        /// Restores FolderScan, then the controller states through DeserializeControllerState.
         /// </summary>
         public void Deserialize(Deserializer deserializer, int classVersion)
         {
             FolderScan = deserializer.Read<FolderScan>(c_FolderscanSettingsField);
+            DeserializeControllerState(deserializer);
         }
 
         public void Serialize(Serializer serializer)
         {
-            // Writes only FolderScan. Controller states are written only through
-            // SerializeControllerState.
+            // Writes FolderScan, then the controller states through SerializeControllerState.
             serializer.Write(c_FolderscanSettingsField, FolderScan);
+            SerializeControllerState(serializer);
         }
 
         #endregion

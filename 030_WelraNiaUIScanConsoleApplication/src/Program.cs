@@ -437,7 +437,8 @@ namespace WelraNia.UI.ScanConsoleApplication
             // Bring the splash form up, and show the main
             m_oTimer = new System.Timers.Timer(500);
             // The timer is created disabled. It is enabled only in Form_FormClosed after the main
-            // form is shown.
+            // form is shown. Elapsed runs on the main form's thread.
+            m_oTimer.SynchronizingObject = m_oMainForm;
             m_oTimer.Elapsed += Timer_Elapsed;
             m_oSplashForm.Show();
             // TopMost keeps the splash above other windows while it is visible.

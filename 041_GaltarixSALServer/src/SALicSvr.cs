@@ -164,9 +164,9 @@ namespace Galtarix.SAL.Server
 			if (m_oChannel != null && m_bWeRegisteredChannel)
 			{
 				ChannelServices.UnregisterChannel(m_oChannel);
-				m_oChannel = null;
 				m_bWeRegisteredChannel = false;
 			}
+			m_oChannel = null;
 		}
 
 

@@ -7,7 +7,8 @@
  * The scanner's reports stand on the standard input, one a line: "<module> <n>", the module being
  * an indicator's letter (P, F, M exceptions; R, U, C image values), n the exceptions it adds or the
  * image value it measured. When a report takes an indicator past its warning or critical threshold,
- * a trap "`A,T,<module>,<threshold>,<health>~" goes to every reader of the interactive viewer's pipe
+ * a trap "`A,T,<module>,<trap id>,<threshold>,<health>~" (the trap id being the indicator's place in
+ * the list) goes to every reader of the interactive viewer's pipe
  * "dorvolinDevHealthManagerIn".
  *
  *   dorvolinDevHealth.exe [dorvolinLauncher]
@@ -118,7 +119,7 @@ namespace DorvolinDevHealth
                     }
                     if (indicator.State > state)
                     {
-                        SendTrap(string.Format("`A,T,{0},{1:D4},{2:D4}~", indicator.Module, indicator.State == 2 ? indicator.Critical : indicator.Warning, indicator.Health));
+                        SendTrap(string.Format("`A,T,{0},{1:D3},{2:D4},{3:D4}~", indicator.Module, s_Indicators.IndexOf(indicator), indicator.State == 2 ? indicator.Critical : indicator.Warning, indicator.Health));
                     }
                 }
             }

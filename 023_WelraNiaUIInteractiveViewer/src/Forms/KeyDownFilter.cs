@@ -35,12 +35,11 @@ namespace WelraNia.UI.InteractiveViewer.Forms
 		{
 			if (IgnoreNextEscOrEnterKey)
 			{
-				// The flag is cleared by whatever message arrives next, key or not, so it only
-				// ever covers the message that immediately follows.
-				IgnoreNextEscOrEnterKey = false;
-
+				// The flag is cleared by the next key-down, so it covers the key that follows and
+				// no other message clears it.
 				if (m.Msg == WM_KEYDOWN || m.Msg == WM_SYSKEYDOWN)
 				{
+					IgnoreNextEscOrEnterKey = false;
 					Keys key = (Keys)((int)m.WParam & 0xffff);
 					if (key == Keys.Escape || key == Keys.Return)
 					{

@@ -82,7 +82,7 @@ namespace WelraNia.UI.InteractiveViewer.Utils
 
         /// <summary>
         /// Returns empty for anything not starting with the start marker. A trap message needs at
-        /// least five fields, and int.Parse throws on a non-numeric threshold or current field,
+        /// least six fields, and int.Parse throws on a non-numeric threshold or current field,
         /// leaving the exception to the caller. Other indicators come back unchanged unless
         /// errorOnly is set.
         /// </summary>
@@ -131,11 +131,11 @@ namespace WelraNia.UI.InteractiveViewer.Utils
 
                     }
 
-                    // Fields 3 and 4 are read as the threshold and the current value; for example,
-                    // "`A,T,C,0100,0250" gives the clarity error text, a line break, then the
+                    // The field positions count after the start marker; for example,
+                    // "`A,T,C,007,0100,0250" gives the clarity error text, a line break, then the
                     // value message formatted with 250 and 100.
-                    int currentValue = int.Parse(strParts[DeviceHealthUtils.c_eiCurrentValue]);
-                    int thresholdValue = int.Parse(strParts[DeviceHealthUtils.c_eiThresholdValue]);
+                    int currentValue = int.Parse(strParts[DeviceHealthUtils.c_eiCurrentValue + 1]);
+                    int thresholdValue = int.Parse(strParts[DeviceHealthUtils.c_eiThresholdValue + 1]);
                     return string.Format("{0}\r\n{1}", component, string.Format(Resources.DeviceHealth_Value_Message, currentValue, thresholdValue));
                 }
                 else if(!errorOnly)
