@@ -198,13 +198,13 @@ namespace WelraNia.Tests
             string saved = Path.Combine(TestImages.NewFolder(), ScanSettings.DefaultFileName);
             Environment.SetEnvironmentVariable(FolderScan.FolderVariable, Paper(2));
             var settings = new ScanSettings();
-            settings.SetSetting(ScanSettingsId.DPI, 200);
+            settings.SetSetting(ScanSettingsId.DPI, 300);
             settings.Save(saved);
 
             VscScanManager manager = Start(TestImages.NewFolder());
             var seen = new Recorder(manager);
             manager.ScanSettings = ScanSettings.FromFile(saved);
-            Assert.Equal(200, manager.ScanSettings.GetSetting(ScanSettingsId.DPI));
+            Assert.Equal(300, manager.ScanSettings.GetSetting(ScanSettingsId.DPI));
             manager.ScanAll();
             seen.Wait();
             Assert.Empty(seen.Errors);
