@@ -244,7 +244,8 @@ namespace WelraNia.Tests
                 Commands commands = NewCommands(scanManager, documents, form, statusBar);
                 ScanAll(scanManager, commands.ScanAll);
                 statusBar.ViewMode = ViewModeEnum.ThumbnailView;
-                new WelraNia.UI.SingleImageManagerFS.SingleImageManager().Initialize(commands, documents, view, statusBar, null);
+                var manager = new WelraNia.UI.SingleImageManagerFS.SingleImageManager();
+                manager.Initialize(commands, documents, view, statusBar, null);
 
                 statusBar.ViewMode = ViewModeEnum.SIV;
                 PageBase page = documents.CurrentPage;
@@ -257,6 +258,13 @@ namespace WelraNia.Tests
 
                 statusBar.FitMode = FitModeEnum.FitWidth;
                 Assert.Equal(ZoomMode.VERSZoomModeFitHorizontal, view.SingleImageViewer.ZoomMode);
+
+                // a hidden view asked to show comes up when the viewer's idle request runs
+                form.Show();
+                view.Visible = false;
+                manager.ShowView();
+                view.ImageViewer.ExectueOptimizedUpdateUIRequest();
+                Assert.True(view.Visible);
             }
             scanManager.Exit();
         }
