@@ -50,7 +50,8 @@ namespace WelraNia.Tests
         /// <summary>Runs the action on a UI thread of its own, as the program's main thread.</summary>
         private static Thread OnUiThread(Action action)
         {
-            var thread = new Thread(() => action());
+            // A background thread: a program left running by a failed test does not keep the test host alive.
+            var thread = new Thread(() => action()) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             return thread;
@@ -73,7 +74,16 @@ namespace WelraNia.Tests
         {
             for (int i = 0; i < 600; i++)
             {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(match);
+                T form;
+                try
+                {
+                    form = Application.OpenForms.OfType<T>().FirstOrDefault(match);
+                }
+                catch (InvalidOperationException)
+                {
+                    // The program's thread opened or closed a form meanwhile: look again.
+                    form = null;
+                }
                 if (form != null)
                 {
                     return form;
